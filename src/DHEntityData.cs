@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public struct DHEntityData
+{
+	public int entityCode;
+	public uint typeCode;
+	public DHGameDataDefine.EntityForm formCode;
+	public DHGameDataDefine.Force forceCode;
+}

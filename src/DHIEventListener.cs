@@ -1,0 +1,4 @@
+public interface DHIEventListener
+{
+	void OnEvent(DHEventObject EventObject);
+}

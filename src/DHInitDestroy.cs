@@ -1,0 +1,8 @@
+using UnityEngine;
+
+	public interface DHInitDestroy
+	{
+		void OnInit();
+		
+		void OnDestroy();
+	}

@@ -1,0 +1,5 @@
+public interface DHMissileEntityCollectorListener
+{
+    bool CheckCollectableCondition(DHUnitEntity Target);
+    void UnitCollectorHasChanged(DHMissileEntityCollector Collector);
+}

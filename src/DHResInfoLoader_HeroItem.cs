@@ -1,0 +1,323 @@
+using UnityEngine;
+
+using System;
+using System.IO;
+using System.Text;
+using System.Xml;
+using System.Xml.Serialization;
+
+public sealed class DHResInfoLoader_HeroItem
+{
+	public DHResInfoLoader_HeroItem()
+	{
+	}
+
+	public bool Load(string FilePath, DHResInfoTable_HeroItem OwnerTable)
+	{
+		if (OwnerTable == null) { return false; }
+
+		TextAsset XMLAsset = (TextAsset)Resources.Load(FilePath, typeof(TextAsset)) as TextAsset;
+		if (null == XMLAsset) { return false; }
+
+		return LoadWithTextAsset(XMLAsset, OwnerTable);
+	}
+
+	public bool LoadFromAssetBundle(AssetBundle AB, DHResInfoTable_HeroItem OwnerTable)
+	{
+		if(OwnerTable == null) {
+			return false;
+		}
+		
+		TextAsset XMLAsset = AB.Load("HeroItem", typeof(TextAsset)) as TextAsset;
+		if(null == XMLAsset) {
+			return false;
+		}
+		
+		return LoadWithTextAsset(XMLAsset, OwnerTable);
+	}
+	
+	private bool LoadWithTextAsset(TextAsset XMLAsset, DHResInfoTable_HeroItem OwnerTable)
+	{
+		byte[] bytes = Encoding.UTF8.GetBytes(XMLAsset.text);
+		MemoryStream stream = new MemoryStream(bytes);
+		if (null == stream) { return false; }
+
+		XmlTextReader reader = new XmlTextReader(stream);
+		if (null == reader) { return false; }
+		reader.XmlResolver = null;
+		
+		while(reader.Read()) {
+			if(reader.NodeType != XmlNodeType.Element) { continue; }
+			
+			if(reader.Name == "Data") {
+				ParseNode_Item(reader, ref OwnerTable);
+			}
+		}
+		
+		reader.Close();
+
+		return true;
+	}
+	
+	private void ParseNode_Item(XmlTextReader Reader, ref DHResInfoTable_HeroItem TargetTable)
+	{
+		DHResInfo_HeroItem resoureInfo = new DHResInfo_HeroItem(); //	※DHResInfo객체는 new를 통해서 생성해야 한다.
+		
+		bool foundParseEnd = false;
+		while(Reader.Read()) {
+			if(resoureInfo == null) { return; }
+			if(foundParseEnd) { break; }
+
+			switch(Reader.NodeType) {
+			case XmlNodeType.Element:
+				if(Reader.Name == "UniqueCode") {
+					DHResourceInfoLoader.ParseNode_UniqueCode( Reader, out resoureInfo.code, "UniqueCode");
+					resoureInfo.composition = new DHResInfo_HeroItemComposition();
+					resoureInfo.composition.code = resoureInfo.code;
+				}
+				
+				if(Reader.Name == "Type") {
+					string strReadInnerXml = Reader.ReadInnerXml();
+					resoureInfo.type = DHTypeConverter.ToHeroItemType(strReadInnerXml);
+					resoureInfo.data = DHHeroItemBase.Create(resoureInfo.type, resoureInfo.code);
+				}
+				
+				if(Reader.Name == "UseType") {
+					string strReadInnerXml = Reader.ReadInnerXml();
+					resoureInfo.useType = DHTypeConverter.ToHeroItemUseType(strReadInnerXml);
+				}
+				
+				if(Reader.Name == "CooldownTime") {
+					string strReadInnerXml = Reader.ReadInnerXml();
+					resoureInfo.cooldownTime = XmlConvert.ToSingle(strReadInnerXml);
+				}
+				
+				if(Reader.Name == "Name") {
+					resoureInfo.name = DHLocalization.getString(Reader.ReadInnerXml());
+				}
+				
+				if(Reader.Name == "Description") {
+					resoureInfo.description = Reader.ReadInnerXml();
+				}
+
+				if(Reader.Name == "TradeInfo") {
+					ParseNode_TradeInfo( Reader, resoureInfo.data );
+				}
+				if(Reader.Name == "StatusInfo") {
+					resoureInfo.description = ParseNode_StatusInfo( Reader, resoureInfo.data );
+				}
+				
+				break;
+				
+			case XmlNodeType.EndElement:
+				if(Reader.Name == "Data") {
+					TargetTable.contResourceInfo.Add( resoureInfo.code, resoureInfo );
+					foundParseEnd = true;
+				}
+				break;
+			}
+		}
+	}
+	
+	private void ParseNode_TradeInfo(XmlTextReader Reader, DHHeroItemBase Data)
+	{
+		bool foundParseEnd = false;
+		while(Reader.Read()) {
+			if(Data == null) { return; }
+			if(foundParseEnd) { break; }
+			
+			switch(Reader.NodeType) {
+			case XmlNodeType.Element:
+				if(Reader.Name == "Price_Buy") {
+					string strReadInnerXml = Reader.ReadInnerXml();
+					Data.setSoulToBuy( XmlConvert.ToInt32(strReadInnerXml));
+				}
+				if(Reader.Name == "Price_Sell") {
+					string strReadInnerXml = Reader.ReadInnerXml();
+					Data.setSoulToSell( XmlConvert.ToInt32(strReadInnerXml));
+				}
+				if(Reader.Name == "RequiredHeroLevel") {
+					string strReadInnerXml = Reader.ReadInnerXml();
+					Data.trade.requiredHeroLevel = XmlConvert.ToSByte(strReadInnerXml);
+				}
+				if(Reader.Name == "InventorySlotCapacityMax") {
+					string strReadInnerXml = Reader.ReadInnerXml();
+					if(strReadInnerXml == "Infinity") {
+						Data.trade.maxInventorySlotCapacity = -1;
+					} else {
+						Data.trade.maxInventorySlotCapacity = XmlConvert.ToInt32(strReadInnerXml);
+					}
+				}
+				if(Reader.Name == "EnablePossessionCountMax") {
+					string strReadInnerXml = Reader.ReadInnerXml();
+					if(strReadInnerXml == "Infinity") {
+						Data.trade.maxEnablePossessionCount = -1;
+					} else {
+						Data.trade.maxEnablePossessionCount = XmlConvert.ToInt32(strReadInnerXml);
+					}
+				}
+
+				break;
+			
+			case XmlNodeType.EndElement:
+				if(Reader.Name == "TradeInfo") {
+					foundParseEnd = true;
+				}
+				break;
+			}
+		}
+	}
+
+	private string ParseNode_StatusInfo(XmlTextReader Reader, DHHeroItemBase Data)
+	{
+		bool foundParseEnd = false;
+		string description = string.Empty;
+		while(Reader.Read()) {
+			if(Data == null) { return string.Empty; }
+			if(foundParseEnd) { break; }
+			
+			switch(Reader.NodeType) {
+			case XmlNodeType.Element:
+
+				string strAbilityReadInnerXml = Reader.GetAttribute("Ability");
+				if( strAbilityReadInnerXml != "0"){
+					description 
+						+= SetStatus( Data, Reader.Name, "Ability", strAbilityReadInnerXml ) + "\n";
+				}
+
+				string strConstantReadInnerXml = Reader.GetAttribute("Constant");
+				if( strConstantReadInnerXml != "0"){
+					description 
+						+= SetStatus( Data, Reader.Name, "Constant", strConstantReadInnerXml ) + "\n";
+				}
+
+				string strPercentReadInnerXml = Reader.GetAttribute("Percent");
+				if( strPercentReadInnerXml != "0"){
+					description 
+						+= SetStatus( Data, Reader.Name, "Percent", strPercentReadInnerXml ) + "%\n";
+				}
+
+
+				break;
+				
+			case XmlNodeType.EndElement:
+				if(Reader.Name == "StatusInfo") {
+					foundParseEnd = true;
+				}
+				break;
+			}
+		}
+
+		return description;
+	}
+	
+	private string SetStatus( DHHeroItemBase Data, string ReaderName, string type, string strValue )
+	{
+		int statusType = DHTypeConverter.ToStatusDataValue( type );
+		string description = string.Empty;
+		switch(ReaderName) {
+		case "Life":
+			Data.status.SetLife( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (0) + " +" + strValue;
+			break;
+		case "RegenerateLife":
+			Data.status.SetRegenerateLife( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (1) + " +" + strValue;
+			break;
+		case "Magic":
+			Data.status.SetMagic( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (2) + " +" + strValue;
+			break;
+		case "RegenerateMagic":
+			Data.status.SetRegenerateMagic( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (3) + " +" + strValue;
+			break;
+		case "Strength":
+			Data.status.SetStrength( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (4) + " +" + strValue;
+			break;
+		case "Agility":
+			Data.status.SetAgility( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (6) + " +" + strValue;
+			break;
+		case "Intelligence":
+			Data.status.SetIntelligence( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (5) + " +" + strValue;
+			break;
+		case "Lucky":
+			Data.status.SetLucky( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (7) + " +" + strValue;
+			break;
+		case "Concentration":
+			Data.status.SetConcentration( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (18) + " +" + strValue;
+			break;
+		case "PhysicalDamage":
+			Data.status.SetPhysicalDamage( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (8) + " +" + strValue;
+			break;
+		case "PhysicalDefence":
+			Data.status.SetPhysicalDefence( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (9) + " +" + strValue;
+			break;
+		case "PhysicalPenetration":
+			Data.status.SetPhysicalPenetration( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (10) + " +" + strValue;
+			break;
+		case "MagicalDamage":
+			Data.status.SetMagicalDamage( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (11) + " +" + strValue;
+			break;
+		case "MagicalDefence":
+			Data.status.SetMagicalDefence( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (12) + " +" + strValue;
+			break;
+		case "MagicalPenetration":
+			Data.status.SetMagicalPenetration( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (13) + " +" + strValue;
+			break;
+		case "MoveSpeed":
+			Data.status.SetMoveSpeed( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (16) + " +" + strValue;
+			break;
+		case "CriticalStrike":
+			Data.status.SetCriticalStrike( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (14) + " +" + strValue;
+			break;
+		case "Evasion":
+			Data.status.SetEvasion( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (15) + " +" + strValue;
+			break;
+		case "ExtraExperience":
+			Data.status.SetExtraExperience( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (20) + " +" + strValue;
+			break;
+		case "ExtraInPlayMoney":
+			Data.status.SetExtraInPlayMoney( statusType, strValue );
+			description 
+				= DHStatusData.TempConvertStatusName (21) + " +" + strValue;
+			break;
+		}
+
+		return description;
+	}
+}

@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+using DashFire;
+using DBDefine;
+
+// 地图碎片中用于存储单位信息的结构
+public class DHTileUnitInfo
+{
+    private Dictionary<DHGameDataDefine.Force, HashSet<int>> hashSetOfUnitData = new Dictionary<DHGameDataDefine.Force, HashSet<int>>();
+
+    public DHTileUnitInfo()
+    {
+        int forceMaxIndex = 3;
+        for (int forceIndex = 0; forceIndex < forceMaxIndex; forceIndex++)
+        {
+            DHGameDataDefine.Force forceCode = (DHGameDataDefine.Force)forceIndex;
+            hashSetOfUnitData.Add(forceCode, new HashSet<int>());
+        }
+    }
+    
+    public void AddUnit(DHGameDataDefine.Force ForceCode, int UnitInstanceID)
+    {
+        HashSet<int> hashSetOfUnit = hashSetOfUnitData[ForceCode];
+        hashSetOfUnit.Add(UnitInstanceID);
+    }
+
+    public void RemoveUnit(DHGameDataDefine.Force ForceCode, int UnitInstanceID)
+    {
+        HashSet<int> hashSetOfUnit = hashSetOfUnitData[ForceCode];
+        hashSetOfUnit.Remove(UnitInstanceID);
+    }
+
+    // 获得某个指定派系的部队列表
+    public HashSet<int> GetListOfForceUnit(DHGameDataDefine.Force ForceCode)
+    {
+        if (ForceCode == DHGameDataDefine.Force.Max || ForceCode == DHGameDataDefine.Force.Invalid)
+        {
+            return null;
+        }
+
+        return hashSetOfUnitData[ForceCode];
+    }   
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+public class DHUIButton_AIRoom_HeroMenu : MonoBehaviour
+{
+    public int playerSlotNumber;
+    public DHUIEvent_MainMenu_1_Main_AIRoom.HeroMenu selectMenu;
+    public void Awake()
+    {
+    }
+    public void Start()
+    {
+    }
+    public void Update()
+    {
+        base.enabled = false;
+    }
+    public void OnClick()
+    {
+        DHScene_MainMenu dHScene_MainMenu = DHGameManager.Singleton.currScene as DHScene_MainMenu;
+        dHScene_MainMenu.AIPlayerMenu(this.playerSlotNumber, this.selectMenu);
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+public class DHUIButton_AIRoom_RoomMenu : MonoBehaviour
+{
+    public DHUIEvent_MainMenu_1_Main_AIRoom.RoomMenu selectMenu;
+    public void Awake()
+    {
+    }
+    public void Start()
+    {
+    }
+    public void Update()
+    {
+    }
+    public void OnClick()
+    {
+        DHScene_MainMenu dHScene_MainMenu = DHGameManager.Singleton.currScene as DHScene_MainMenu;
+        dHScene_MainMenu.AIRoomMenuSelect(this.selectMenu);
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+public class DHUIButton_BuyBoostItem : MonoBehaviour
+{
+    public DHUIEvent_MainMenu_1_Main_CashShop.BoostType boostType = DHUIEvent_MainMenu_1_Main_CashShop.BoostType.Inviled;
+    public void Update()
+    {
+        base.enabled = false;
+    }
+    public void OnClick()
+    {
+        DHScene_MainMenu dHScene_MainMenu = DHGameManager.Singleton.currScene as DHScene_MainMenu;
+        dHScene_MainMenu.BuyBoostShopItem(this.boostType);
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+public class DHUIButton_BuyGemItem : MonoBehaviour
+{
+    public DHUIEvent_MainMenu_1_Main_CashShop.GemType gemType = DHUIEvent_MainMenu_1_Main_CashShop.GemType.Inviled;
+    public void Awake()
+    {
+    }
+    public void Start()
+    {
+    }
+    public void Update()
+    {
+        base.enabled = false;
+    }
+    public void OnClick()
+    {
+        DHScene_MainMenu dHScene_MainMenu = DHGameManager.Singleton.currScene as DHScene_MainMenu;
+        dHScene_MainMenu.BuyGemShopItem(this.gemType);
+    }
+}
