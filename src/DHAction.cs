@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Behave.Runtime;
 
 public class DHAction : DHITimeObjectSingle
 {

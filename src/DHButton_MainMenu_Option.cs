@@ -2,7 +2,6 @@ using UnityEngine;
 using System; // String class.
 using System.Text.RegularExpressions;
 
-using StructureOfArray;
 
 public class DHButton_MainMenu_Option : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using System;
-using Networks;
 using UnityEngine;
 
 public class DHCheckTurn : MonoBehaviour

@@ -1,4 +1,3 @@
-using System.Net.Json;
 
 using UnityEngine;
 

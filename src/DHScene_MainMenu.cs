@@ -3,9 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using System.IO;
-using Kii;
-using Heroes;
-using Heroes.ICE;
 
 public sealed class DHScene_MainMenu :
 	DHSceneBase

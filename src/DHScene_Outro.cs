@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Kii;
 
 public sealed class DHScene_Outro :
 	DHSceneBase

@@ -1,7 +1,5 @@
 using System.Collections;
-using Bundles;
 using UnityEngine;
-using Networks;
 
 public class DHShowOnlyWhenThereIsRoom : MonoBehaviour
 {

@@ -1,12 +1,3 @@
-using System.Net.Json;
-using BattleField.UnitControl.SkillStatus;
-using BattleField.UnitControl.Behavior;
-using BattleField.DataType;
-using BattleField.Main;
-using BattleField.StageManager;
-using BattleField.SOM;
-using BattleField.UnitControl.ActionModule;
-using BattleField.UnitControl.Movement;
 
 public sealed class DHSkillStatus_Archer_Snipe : DHSkillStatusBase
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System;
 using System.IO.Compression;
 using System.Text;
-using Kii;
-using Heroes.ICE;
 
 public class DHSnapShot
 {

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using DashFire;
-using DBDefine;
 
 // 地图碎片中用于存储单位信息的结构
 public class DHTileUnitInfo

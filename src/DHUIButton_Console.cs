@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Pathfinding;
 
 public class DHUIButton_Console : MonoBehaviour {
 #region public variable definition

@@ -1,4 +1,3 @@
-using Kysl;
 using UnityEngine;
 public class DHUIButton_ScrollAccount : MonoBehaviour
 {

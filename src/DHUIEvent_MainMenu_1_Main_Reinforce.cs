@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using UnityEngine;
-using NetworkProtocol;
 
 public class DHUIEvent_MainMenu_1_Main_Reinforce : DHUIEventBase
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using System.Net.Json ;
 
 public class DHUserData : ICloneable, DHISnapshotHelper
 {

@@ -1,0 +1,596 @@
+// Stand-in for Unity's UnityEngine.Object, GameObject, Component, Behaviour and MonoBehaviour: the engine is not
+// here. Objects keep the hierarchy and the components that the game's scripts build and look up; the frame loop that
+// calls their messages is UnityEngine.Player.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public class Object
+	{
+		public string name;
+		internal bool destroyed;
+
+		public static bool operator ==(Object a, Object b)
+		{
+			bool aNull = ReferenceEquals(a, null) || a.destroyed;
+			bool bNull = ReferenceEquals(b, null) || b.destroyed;
+			if (aNull || bNull) return aNull == bNull;
+			return ReferenceEquals(a, b);
+		}
+
+		public static bool operator !=(Object a, Object b)
+		{
+			return !(a == b);
+		}
+
+		public static implicit operator bool(Object o)
+		{
+			return o != null;
+		}
+
+		internal Object CloneMembers()
+		{
+			return (Object)MemberwiseClone();
+		}
+
+		public override bool Equals(object o)
+		{
+			return ReferenceEquals(this, o);
+		}
+
+		public override int GetHashCode()
+		{
+			return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
+		}
+
+		public override string ToString()
+		{
+			return name + " (" + GetType().Name + ")";
+		}
+
+		public int GetInstanceID()
+		{
+			return GetHashCode();
+		}
+
+		public static void Destroy(Object obj)
+		{
+			Player.Destroy(obj);
+		}
+
+		public static void Destroy(Object obj, float delay)
+		{
+			Player.DestroyLater(obj, delay);
+		}
+
+		public static void DestroyImmediate(Object obj)
+		{
+			Player.Destroy(obj);
+		}
+
+		public static void DontDestroyOnLoad(Object obj)
+		{
+			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
+			if (null != (object)go)
+				go.transform.root.gameObject.keepOnLoad = true;
+		}
+
+		public static Object Instantiate(Object original)
+		{
+			return Player.Clone(original, null);
+		}
+
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		{
+			Object copy = Player.Clone(original, null);
+			Transform t = (copy as GameObject)?.transform ?? (copy as Component)?.transform;
+			if (null != (object)t)
+			{
+				t.position = position;
+				t.rotation = rotation;
+			}
+			return copy;
+		}
+
+		public static T Instantiate<T>(T original) where T : Object
+		{
+			return (T)Player.Clone(original, null);
+		}
+
+		public static Object FindObjectOfType(Type type)
+		{
+			Object[] found = FindObjectsOfType(type);
+			return found.Length > 0 ? found[0] : null;
+		}
+
+		public static T FindObjectOfType<T>() where T : Object
+		{
+			return (T)FindObjectOfType(typeof(T));
+		}
+
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			List<Object> found = new List<Object>();
+			foreach (GameObject go in Player.AllObjects())
+			{
+				if (false == go.activeInHierarchy) continue;
+				if (type.IsAssignableFrom(typeof(GameObject))) found.Add(go);
+				foreach (Component c in go.components)
+					if (type.IsInstanceOfType(c)) found.Add(c);
+			}
+			return found.ToArray();
+		}
+
+		public static T[] FindObjectsOfType<T>() where T : Object
+		{
+			return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o);
+		}
+	}
+
+	public enum SendMessageOptions
+	{
+		RequireReceiver,
+		DontRequireReceiver,
+	}
+
+	public enum HideFlags
+	{
+		None,
+		HideAndDontSave,
+	}
+
+	public sealed class GameObject : Object
+	{
+		internal readonly List<Component> components = new List<Component>();
+		internal bool activeSelfValue = true;
+		internal bool keepOnLoad;
+		public string tag = "Untagged";
+		public int layer;
+
+		public GameObject() : this("New Game Object")
+		{
+		}
+
+		public GameObject(string name, params Type[] components)
+		{
+			this.name = name;
+			AddComponentInternal(typeof(Transform));
+			Player.Register(this);
+			foreach (Type type in components)
+				AddComponent(type);
+		}
+
+		internal GameObject(string name, bool register)
+		{
+			this.name = name;
+			AddComponentInternal(typeof(Transform));
+			if (register) Player.Register(this);
+		}
+
+		public Transform transform
+		{
+			get { return (Transform)components[0]; }
+		}
+
+		public GameObject gameObject
+		{
+			get { return this; }
+		}
+
+		public bool activeSelf
+		{
+			get { return activeSelfValue; }
+		}
+
+		public bool activeInHierarchy
+		{
+			get
+			{
+				if (destroyed || false == activeSelfValue) return false;
+				Transform parent = transform.parent;
+				return null == (object)parent || parent.gameObject.activeInHierarchy;
+			}
+		}
+
+		public bool active
+		{
+			get { return activeInHierarchy; }
+			set { SetActive(value); }
+		}
+
+		public void SetActive(bool value)
+		{
+			if (activeSelfValue == value) return;
+			bool before = activeInHierarchy;
+			activeSelfValue = value;
+			Player.ActiveChanged(this, before);
+		}
+
+		public void SetActiveRecursively(bool value)
+		{
+			SetActive(value);
+			foreach (Transform child in transform.Children())
+				child.gameObject.SetActiveRecursively(value);
+		}
+
+		public Renderer renderer
+		{
+			get { return GetComponent<Renderer>(); }
+		}
+
+		public Collider collider
+		{
+			get { return GetComponent<Collider>(); }
+		}
+
+		public Camera camera
+		{
+			get { return GetComponent<Camera>(); }
+		}
+
+		public AudioSource audio
+		{
+			get { return GetComponent<AudioSource>(); }
+		}
+
+		public ParticleSystem particleSystem
+		{
+			get { return GetComponent<ParticleSystem>(); }
+		}
+
+		internal Component AddComponentInternal(Type type)
+		{
+			Component c = (Component)Activator.CreateInstance(type, true);
+			c.gameObjectValue = this;
+			c.name = name;
+			components.Add(c);
+			return c;
+		}
+
+		public Component AddComponent(Type type)
+		{
+			Component c = AddComponentInternal(type);
+			Player.Added(c);
+			return c;
+		}
+
+		public T AddComponent<T>() where T : Component
+		{
+			return (T)AddComponent(typeof(T));
+		}
+
+		public Component AddComponent(string className)
+		{
+			return AddComponent(Player.FindType(className));
+		}
+
+		public Component GetComponent(Type type)
+		{
+			foreach (Component c in components)
+				if (type.IsInstanceOfType(c) && false == c.destroyed) return c;
+			return null;
+		}
+
+		public T GetComponent<T>()
+		{
+			return (T)(object)GetComponent(typeof(T));
+		}
+
+		public Component GetComponent(string type)
+		{
+			foreach (Component c in components)
+				if (c.GetType().Name == type && false == c.destroyed) return c;
+			return null;
+		}
+
+		public Component[] GetComponents(Type type)
+		{
+			return components.FindAll(c => type.IsInstanceOfType(c) && false == c.destroyed).ToArray();
+		}
+
+		public T[] GetComponents<T>()
+		{
+			return Array.ConvertAll(GetComponents(typeof(T)), c => (T)(object)c);
+		}
+
+		public Component GetComponentInChildren(Type type)
+		{
+			if (false == activeInHierarchy) return null;
+			Component c = GetComponent(type);
+			if (null != (object)c) return c;
+			foreach (Transform child in transform.Children())
+			{
+				c = child.gameObject.GetComponentInChildren(type);
+				if (null != (object)c) return c;
+			}
+			return null;
+		}
+
+		public T GetComponentInChildren<T>()
+		{
+			return (T)(object)GetComponentInChildren(typeof(T));
+		}
+
+		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
+		{
+			List<Component> found = new List<Component>();
+			CollectInChildren(type, includeInactive, found);
+			return found.ToArray();
+		}
+
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+		{
+			return Array.ConvertAll(GetComponentsInChildren(typeof(T), includeInactive), c => (T)(object)c);
+		}
+
+		void CollectInChildren(Type type, bool includeInactive, List<Component> found)
+		{
+			if (false == includeInactive && false == activeInHierarchy) return;
+			found.AddRange(GetComponents(type));
+			foreach (Transform child in transform.Children())
+				child.gameObject.CollectInChildren(type, includeInactive, found);
+		}
+
+		public bool CompareTag(string tag)
+		{
+			return this.tag == tag;
+		}
+
+		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			Player.SendMessage(this, methodName, value, options);
+		}
+
+		public void SendMessage(string methodName, SendMessageOptions options)
+		{
+			Player.SendMessage(this, methodName, null, options);
+		}
+
+		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			bool received = false;
+			for (Transform t = transform; null != (object)t; t = t.parent)
+				received |= Player.SendMessage(t.gameObject, methodName, value, SendMessageOptions.DontRequireReceiver);
+			if (false == received && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+
+		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			Player.SendMessage(this, methodName, value, SendMessageOptions.DontRequireReceiver);
+			foreach (Transform child in transform.Children())
+				child.gameObject.BroadcastMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
+		}
+
+		public static GameObject Find(string name)
+		{
+			return Player.Find(name);
+		}
+
+		public static GameObject FindGameObjectWithTag(string tag)
+		{
+			GameObject[] found = FindGameObjectsWithTag(tag);
+			return found.Length > 0 ? found[0] : null;
+		}
+
+		public static GameObject FindWithTag(string tag)
+		{
+			return FindGameObjectWithTag(tag);
+		}
+
+		public static GameObject[] FindGameObjectsWithTag(string tag)
+		{
+			List<GameObject> found = new List<GameObject>();
+			foreach (GameObject go in Player.AllObjects())
+				if (go.activeInHierarchy && go.tag == tag) found.Add(go);
+			return found.ToArray();
+		}
+	}
+
+	public class Component : Object
+	{
+		internal GameObject gameObjectValue;
+
+		public GameObject gameObject
+		{
+			get { return gameObjectValue; }
+		}
+
+		public Transform transform
+		{
+			get { return gameObjectValue.transform; }
+		}
+
+		public string tag
+		{
+			get { return gameObjectValue.tag; }
+			set { gameObjectValue.tag = value; }
+		}
+
+		public Renderer renderer
+		{
+			get { return GetComponent<Renderer>(); }
+		}
+
+		public Collider collider
+		{
+			get { return GetComponent<Collider>(); }
+		}
+
+		public Camera camera
+		{
+			get { return GetComponent<Camera>(); }
+		}
+
+		public AudioSource audio
+		{
+			get { return GetComponent<AudioSource>(); }
+		}
+
+		public ParticleSystem particleSystem
+		{
+			get { return GetComponent<ParticleSystem>(); }
+		}
+
+		public Component GetComponent(Type type)
+		{
+			return gameObjectValue.GetComponent(type);
+		}
+
+		public T GetComponent<T>()
+		{
+			return gameObjectValue.GetComponent<T>();
+		}
+
+		public Component GetComponent(string type)
+		{
+			return gameObjectValue.GetComponent(type);
+		}
+
+		public T[] GetComponents<T>()
+		{
+			return gameObjectValue.GetComponents<T>();
+		}
+
+		public T GetComponentInChildren<T>()
+		{
+			return gameObjectValue.GetComponentInChildren<T>();
+		}
+
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+		{
+			return gameObjectValue.GetComponentsInChildren<T>(includeInactive);
+		}
+
+		public bool CompareTag(string tag)
+		{
+			return gameObjectValue.tag == tag;
+		}
+
+		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			gameObjectValue.SendMessage(methodName, value, options);
+		}
+
+		public void SendMessage(string methodName, SendMessageOptions options)
+		{
+			gameObjectValue.SendMessage(methodName, null, options);
+		}
+
+		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			gameObjectValue.SendMessageUpwards(methodName, value, options);
+		}
+
+		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			gameObjectValue.BroadcastMessage(methodName, value, options);
+		}
+	}
+
+	public class Behaviour : Component
+	{
+		internal bool enabledValue = true;
+
+		public bool enabled
+		{
+			get { return enabledValue; }
+			set
+			{
+				if (enabledValue == value) return;
+				enabledValue = value;
+				Player.EnabledChanged(this);
+			}
+		}
+	}
+
+	public class Coroutine
+	{
+		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal object waitingFor;
+		internal MonoBehaviour owner;
+		internal string methodName;
+		internal bool done;
+	}
+
+	public class MonoBehaviour : Behaviour
+	{
+		internal List<Coroutine> coroutines = new List<Coroutine>();
+		internal bool awoken;
+		internal bool started;
+		public bool useGUILayout = true;
+
+		public Coroutine StartCoroutine(IEnumerator routine)
+		{
+			return Player.StartCoroutine(this, routine, null);
+		}
+
+		public Coroutine StartCoroutine(string methodName, object value = null)
+		{
+			MethodInfo method = Player.FindMethod(GetType(), methodName);
+			object[] args = method.GetParameters().Length == 0 ? null : new object[] { value };
+			return Player.StartCoroutine(this, (IEnumerator)method.Invoke(this, args), methodName);
+		}
+
+		public Coroutine StartCoroutine_Auto(IEnumerator routine)
+		{
+			return StartCoroutine(routine);
+		}
+
+		public void StopCoroutine(string methodName)
+		{
+			foreach (Coroutine c in coroutines)
+				if (c.methodName == methodName) c.done = true;
+		}
+
+		public void StopCoroutine(IEnumerator routine)
+		{
+			foreach (Coroutine c in coroutines)
+				if (c.stack.Contains(routine)) c.done = true;
+		}
+
+		public void StopCoroutine(Coroutine routine)
+		{
+			if (null != routine) routine.done = true;
+		}
+
+		public void StopAllCoroutines()
+		{
+			foreach (Coroutine c in coroutines)
+				c.done = true;
+		}
+
+		public void Invoke(string methodName, float time)
+		{
+			Player.Invoke(this, methodName, time, -1f);
+		}
+
+		public void InvokeRepeating(string methodName, float time, float repeatRate)
+		{
+			Player.Invoke(this, methodName, time, repeatRate);
+		}
+
+		public void CancelInvoke()
+		{
+			Player.CancelInvoke(this, null);
+		}
+
+		public void CancelInvoke(string methodName)
+		{
+			Player.CancelInvoke(this, methodName);
+		}
+
+		public bool IsInvoking(string methodName)
+		{
+			return Player.IsInvoking(this, methodName);
+		}
+
+		public static void print(object message)
+		{
+			Debug.Log(message);
+		}
+	}
+}
