@@ -1,0 +1,42 @@
+/// <summary>
+/// Index of a status in a DHStatusData. The second group names the same statuses as the in-match HUD calls them.
+/// </summary>
+public enum DHStatusType
+{
+	MaxLife = 0,
+	LifeRegeneration,
+	MaxMagic,
+	MagicRegeneration,
+	Strength,
+	Intelligence,
+	Agility,
+	Luck,
+	PhysicalAttack,
+	PhysicalDefence,
+	IgnorePhysicalDefence,
+	MagicalAttack,
+	MagicalDefence,
+	IgnoreMagicalDefence,
+	CriticalStroke,
+	Dodge,
+	MoveSpeed,
+	BattleAbility,
+	Focus,
+	TScore,
+	ExpPoint,
+	Gold,
+	AttackSpeedRate,
+	AttackRange,
+
+	LifePointMax			= MaxLife,
+	RegenerateLifeRate		= LifeRegeneration,
+	MagicPointMax			= MaxMagic,
+	RegenerateMagicRate		= MagicRegeneration,
+	PhysicalDamage			= PhysicalAttack,
+	PhysicalPenetration		= IgnorePhysicalDefence,
+	MagicalDamage			= MagicalAttack,
+	MagicalPenetration		= IgnoreMagicalDefence,
+	CriticalStrikeRate		= CriticalStroke,
+	EvasionRate				= Dodge,
+	ReduceCooldownTimeRate	= Focus,
+}

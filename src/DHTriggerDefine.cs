@@ -1,0 +1,11 @@
+/// <summary>
+/// Identifiers of the trigger methods that action tracks call (the "MethodCode" of the Action design table); an
+/// identifier is the index of its unit in DHTriggerManager.contTriggerUnit.
+/// </summary>
+public static class DHTriggerDefine
+{
+	public enum Type
+	{
+		Invalid = -1,
+	}
+}
