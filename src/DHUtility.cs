@@ -11,6 +11,15 @@ public static class DHUtility
 	}
 
 	/// <summary>
+	/// The MD5 of a text (UTF-8) as lower-case hex, as the web server keeps passwords.
+	/// </summary>
+	public static string GetMD5String(string Text)
+	{
+		byte[] hash = System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(Text));
+		return System.Convert.ToHexString(hash).ToLowerInvariant();
+	}
+
+	/// <summary>
 	/// The value kept within [Min, Max].
 	/// </summary>
 	public static int GetLimitedNumber(int Min, int Max, int Value)

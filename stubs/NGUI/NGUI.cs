@@ -2,6 +2,18 @@
 // keep the values the scripts set and read, and draw nothing. A click is SendMessage("OnClick") on the button's object.
 using UnityEngine;
 
+/// <summary>Sends a message to a target object when its button is clicked.</summary>
+public class NGUIButtonMessage : MonoBehaviour
+{
+	public GameObject target;
+	public string functionName;
+
+	void OnClick()
+	{
+		(null == target ? gameObject : target).SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+	}
+}
+
 public class NGUIWidget : MonoBehaviour
 {
 	public Color color = Color.white;

@@ -118,9 +118,28 @@ namespace UnityEngine
 		public int fingerId;
 	}
 
+	public enum KeyCode
+	{
+		None,
+		Escape,
+	}
+
 	public static class Input
 	{
 		static readonly List<Touch> touches = new List<Touch>();
+		static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
+
+		/// <summary>True in the frame after the host pressed the key (Escape is Android's back key).</summary>
+		public static bool GetKeyDown(KeyCode key)
+		{
+			return keysDown.Contains(key);
+		}
+
+		/// <summary>Host side: a key press that lasts for the next frame.</summary>
+		public static void PressKey(KeyCode key)
+		{
+			keysDown.Add(key);
+		}
 
 		public static int touchCount
 		{
@@ -141,11 +160,12 @@ namespace UnityEngine
 		internal static void EndFrame()
 		{
 			touches.Clear();
+			keysDown.Clear();
 		}
 
 		internal static void Reset()
 		{
-			touches.Clear();
+			EndFrame();
 		}
 	}
 

@@ -38,6 +38,12 @@ namespace UnityEngine
 		/// <summary>Clears every object and all of the engine's state, as a fresh start of the player.</summary>
 		public static void Reset()
 		{
+			foreach (GameObject go in objects)
+			{
+				go.destroyed = true;
+				foreach (Component c in go.components)
+					c.destroyed = true;
+			}
 			objects.Clear();
 			invocations.Clear();
 			lateDestroys.Clear();
@@ -46,6 +52,8 @@ namespace UnityEngine
 			frameCount = 0;
 			Time.Reset();
 			Application.loadedLevelName = string.Empty;
+			Application.quitRequested = false;
+			Application.openedURLs.Clear();
 			Input.Reset();
 			GUI.Reset();
 		}
@@ -154,7 +162,7 @@ namespace UnityEngine
 			Assembly.Load(new AssemblyName(scriptAssembly));
 			foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
 			{
-				Type type = assembly.GetType(name, false);
+				Type type = assembly.GetType(name, false) ?? assembly.GetType("UnityEngine." + name, false);
 				if (null != type) return type;
 			}
 			throw new InvalidOperationException("no component class " + name);

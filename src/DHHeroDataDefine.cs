@@ -1,0 +1,24 @@
+/// <summary>
+/// Display data of the heroes, by hero index (the hero code's middle code less 3): the portrait sprite (with its
+/// outer line; a skin's number is appended to it) and the name.
+/// </summary>
+public static class DHHeroDataDefine
+{
+	public static readonly string[,] Heros =
+	{
+		{ "Hero_Worrior_Line",			"Worrior" },			// 3
+		{ "Hero_Magician_Line",			"Magician" },			// 4
+		{ "Hero_Archer_Line",			"Archer" },				// 5
+		{ "Hero_Berserker_Line",		"Berserker" },			// 6
+		{ "",							"" },					// 7
+		{ "Hero_Minotour_Line",			"Minotour" },			// 8
+		{ "Hero_SpringDoll_Line",		"SpringDoll" },			// 9
+		{ "Hero_Hunter_Line",			"Hunter" },				// 10
+		{ "",							"" },					// 11
+		{ "Hero_BatGorilla_Line",		"BatGorilla" },			// 12
+		{ "Hero_DevilSummoner_Line",	"DevilSummoner" },		// 13
+		{ "Hero_IllusionMagician_Line",	"IllusionMagician" },	// 14
+		{ "Hero_Bella_Line",			"Bella" },				// 15
+		{ "Hero_Lucal_Line",			"Lucal" },				// 16
+	};
+}
