@@ -141,6 +141,11 @@ namespace UnityEngine
 			}
 		}
 
+		public static AssetBundle CreateFromMemoryImmediate(byte[] binary)
+		{
+			return new AssetBundle(binary);
+		}
+
 		public Object Load(string name, Type type)
 		{
 			if (false == assets.TryGetValue(name, out byte[] data)) return null;

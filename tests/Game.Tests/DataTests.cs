@@ -1,4 +1,7 @@
 using System.Collections;
+using System.IO;
+using System.IO.Compression;
+using System.Xml;
 using UnityEngine;
 using Xunit;
 
@@ -14,24 +17,115 @@ public class DataTests : Frames
 		DHGlobalData.Singleton.targetAssetBundle = Bundle;
 		DHResourceInfoManager manager = DHResourceInfoManager.Singleton;
 		new GameObject("Loader").AddComponent<Runner>().StartCoroutine(manager.StartLoadResourceInfo());
-		Assert.True(Player.RunUntil(() => manager.isLoaded, 100));
+		Player.RunUntil(() => manager.isLoaded, 100);
+		DHGlobalData.Singleton.targetAssetBundle = null;
 		return manager;
 	}
 
-	[Fact]
-	public void EveryTableLoadsFromResources()
+	/// <summary>A bundle of the game-data files, with one file's text replaced.</summary>
+	static AssetBundle Bundle(string ChangedFile = null, string From = null, string To = null)
 	{
-		DHResourceInfoManager m = LoadTables();
-		Assert.Equal(0, m.failedCount);
-		Assert.NotNull(DHGlobalData.Singleton.gameData);
-		foreach (ICollection table in new ICollection[] {
+		MemoryStream zip = new MemoryStream();
+		using (ZipArchive archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+		{
+			foreach (string file in Directory.GetFiles(Path.Combine(Resources.Folder, "GameData")))
+			{
+				string text = File.ReadAllText(file);
+				if (Path.GetFileName(file) == ChangedFile)
+					text = text.Replace(From, To);
+				using (StreamWriter writer = new StreamWriter(archive.CreateEntry(Path.GetFileName(file)).Open()))
+					writer.Write(text);
+			}
+		}
+		return AssetBundle.CreateFromMemoryImmediate(zip.ToArray());
+	}
+
+	static ICollection[] Tables(DHResourceInfoManager m)
+	{
+		return new ICollection[] {
 			m.infoTable_Action.contResourceInfo, m.infoTable_CachePrefab.contResourceInfo, m.infoTable_GUIBoostItem.contResourceInfo,
 			m.infoTable_GUIGameCash.contResourceInfo, m.infoTable_GUIGameMoney.contResourceInfo, m.infoTable_GUIGemSlot.contResourceInfo,
 			m.infoTable_GUIMainMessage.contResourceInfo, m.infoTable_GUIPlayMessage.contResourceInfo, m.infoTable_GUIPopupMessage.contResourceInfo,
 			m.infoTable_GemStatus.contResourceInfo, m.infoTable_HeroItem.contResourceInfo, m.infoTable_HeroItemComposition.contResourceInfo,
 			m.infoTable_HeroItemRecommend.contResourceInfo, m.infoTable_Mission.contResourceInfo, m.infoTable_SkillStatus.contResourceInfo,
 			m.infoTable_SocketBone.contResourceInfo, m.infoTable_Sound.contResourceInfo, m.infoTable_User.contResourceInfo,
-			m.infoTable_UnitStatus.contResourceInfo })
+			m.infoTable_UnitStatus.contResourceInfo };
+	}
+
+	[Fact]
+	public void EveryTableLoadsFromResources()
+	{
+		DHResourceInfoManager m = LoadTables();
+		Assert.True(m.isLoaded);
+		Assert.Equal(0, m.failedCount);
+		Assert.Equal(5, DHGlobalData.Singleton.gameData.settings.clientLevelMax);
+		foreach (ICollection table in Tables(m))
 			Assert.True(table.Count >= 2);
+	}
+
+	[Fact]
+	public void EveryTableLoadsFromTheBundleAndAMissingTableFails()
+	{
+		DHResourceInfoManager m = LoadTables(Bundle("GemStatus.xml", "<Data>", "<Data>"));
+		Assert.Equal(0, m.failedCount);
+		foreach (ICollection table in Tables(m))
+			Assert.True(table.Count >= 2);
+
+		MemoryStream empty = new MemoryStream();
+		new ZipArchive(empty, ZipArchiveMode.Create, true).Dispose();
+		m = LoadTables(AssetBundle.CreateFromMemoryImmediate(empty.ToArray()));
+		Assert.Equal(20, m.failedCount);
+		Assert.Contains("Error: Failed to load the design table Sound", Debug.lines);
+	}
+
+	[Fact]
+	public void ItemsFormCompositionsAndAnUnknownPartIsRefused()
+	{
+		DHResourceInfoManager m = LoadTables();
+		uint great = DHUniqueCodeInfo.MakeUniqueCode(6, 1, 3), dull = DHUniqueCodeInfo.MakeUniqueCode(6, 1, 1);
+		Assert.Contains(great, m.infoTable_HeroItem.contResourceInfo[dull].composition.fabricableItemList);
+
+		// a composition of an item that the item table lacks takes the loader's own error path
+		m = LoadTables(Bundle("HeroItemComposition.xml", "<Low>1</Low>", "<Low>99</Low>"));
+		Assert.Contains("H=6 M=1 L=99", Debug.lines);
+	}
+
+	[Fact]
+	public void ABadNumberStopsTheLoadingWithTheLoadersException()
+	{
+		DHResourceInfoManager m = LoadTables(Bundle("GlobalSettings.xml", "<ClientLevelMax>5</ClientLevelMax>", "<ClientLevelMax>five</ClientLevelMax>"));
+		Assert.False(m.isLoaded);
+		Assert.Contains(Debug.lines, line => line.StartsWith("Exception: System.FormatException"));
+	}
+
+	[Fact]
+	public void UniqueCodesPackAndSplitHighMiddleLow()
+	{
+		uint code = DHUniqueCodeInfo.MakeUniqueCode(16, 3, 300);
+		Assert.Equal(0x1003012Cu, code);
+		Assert.Equal(new DHUniqueCodeInfo(16, 3, 300).Code, code);
+		DHUniqueCodeInfo.SplitUniqueCode(code, out sbyte high, out byte middle, out ushort low);
+		Assert.Equal((16, 3, 300), (high, middle, low));
+		Assert.Equal(0xFFFFu, DHUniqueCodeInfo.GetLowCode(DHUniqueCodeInfo.MakeUniqueCode(1, 1, 0x1FFFF)));
+		Assert.False(DHUniqueCodeInfo.IsValid(0));
+
+		XmlReader reader = XmlReader.Create(new StringReader("<UniqueCode><High>7</High><Middle>2</Middle><Low>4</Low></UniqueCode>"));
+		reader.Read();
+		DHResourceInfoLoader.ParseNode_UniqueCode(reader, out uint parsed, "UniqueCode");
+		Assert.Equal(DHUniqueCodeInfo.MakeUniqueCode(7, 2, 4), parsed);
+	}
+
+	[Fact]
+	public void ConvertersTakeTheTablesNamesAndRefuseOthers()
+	{
+		Assert.Equal(DHGameDataDefine.Force.Demonicia, DHTypeConverter.ToForce(" Demonicia "));
+		Assert.Equal(DHGameDataDefine.Force.Invalid, DHTypeConverter.ToForce("Nobody"));
+		Assert.Equal(DHInAppPurchaseEvent.Market.SKT, DHTypeConverter.ToMarketType("SKT"));
+		Assert.Equal(DHInAppPurchaseEvent.Market.Invalid, DHTypeConverter.ToMarketType("2"));
+		Assert.Equal(DHGameDataDefine.SocketBoneType.Top, DHTypeConverter.ToSocketBoneType("Top"));
+		Assert.Equal(DHStatusData.VALUETYPE_PERCENT, DHTypeConverter.ToStatusDataValue("Percent"));
+		Assert.Equal(DHStatusData.VALUETYPE_INVALID, DHTypeConverter.ToStatusDataValue("Half"));
+		Assert.Equal("Yes", DHLocalization.getString("msg4"));
+		Assert.Equal("no_such_key", DHLocalization.getString("no_such_key"));
 	}
 }
