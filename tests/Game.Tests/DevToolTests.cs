@@ -37,6 +37,126 @@ public class DevToolTests : Frames
 		Assert.Same(a, b.parent);
 	}
 
+	[Fact]
+	public void ClockShaderSweepsCritValFromZeroToOneEachSecond()
+	{
+		GameObject clock = new GameObject("Clock", typeof(MeshRenderer), typeof(ClockShader));
+		Material material = clock.renderer.material;
+		Player.RunFrame();
+		Player.RunFrame();
+
+		Assert.Equal(Player.frameTime, material.GetFloat("_CritVal"), 5);
+		Assert.True(Player.RunUntil(() => 0f == material.GetFloat("_CritVal"), 40));
+		Assert.InRange(Player.frameCount, 31, 32);
+	}
+
+	[Fact]
+	public void CameraOverlayPrintsTheMainCameraPositionWhenItMoves()
+	{
+		GameObject camera = new GameObject("Camera", typeof(Camera)) { tag = "MainCamera" };
+		camera.transform.localPosition = new Vector3(3, 4, 0);
+		NGUILabel label = new GameObject("Overlay").AddComponent<NGUILabel>();
+		label.gameObject.AddComponent<DrawMainCameraLocalPosition>();
+		Player.RunFrame();
+		Player.RunFrame();
+		Assert.Equal("Camera : X = 3 Y = 4 Z = 0\nDistance = 5", label.text);
+
+		camera.transform.localPosition = new Vector3(0, 0, -2);
+		Player.RunFrame();
+		Assert.Equal("Camera : X = 0 Y = 0 Z = -2\nDistance = 2", label.text);
+	}
+
+	[Fact]
+	public void GetTypeShowTwoShowsTheInvitationAlertWhoseButtonCloses()
+	{
+		Player.Start("Scene_Intro");
+		Player.RunFrame();
+		new GameObject("AlertTest").AddComponent<GetType>();
+		GUI.Press("ShowTwo");
+		Player.RunFrame();
+
+		DHUIAlertView alert = DHUIAlertView.GetAlertView();
+		Assert.True(alert.gameObject.activeSelf);
+		Assert.Equal("Invitation", Text(alert, "Title"));
+		Assert.Equal("친구를 초대하시겠습니까?", Text(alert, "MainText"));
+		Assert.Equal("확인", Text(alert, "ButtonPack/Button1/Label"));
+		Assert.Equal("취소", Text(alert, "ButtonPack/Button2/Label"));
+		Assert.True(alert.transform.FindChild("ButtonPack/Button2").gameObject.activeInHierarchy);
+
+		alert.transform.FindChild("ButtonPack/Button1").SendMessage("OnClick");
+		Assert.False(alert.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void OneTwoShowSendsLeftAndRightToItsObject()
+	{
+		GameObject go = new GameObject("OneTwo");
+		go.AddComponent<OneTwoShow>();
+		TriggerReceiver receiver = go.AddComponent<TriggerReceiver>();
+		GUI.Press("Left");
+		GUI.Press("Right");
+		Player.RunFrame();
+
+		Assert.Equal(new[] { "Left", "Right" }, receiver.values);
+	}
+
+	[Fact]
+	public void PollowMeLogsItsQueueInOrder()
+	{
+		new GameObject("PollowMe").AddComponent<PollowMe>();
+		Player.RunFrame();
+
+		Assert.Equal(new[] { "Value=3", "Value=4", "Value=5" }, Debug.lines);
+	}
+
+	[Fact]
+	public void ShowOnlyVisibleEnablesEachRendererByItsVisibilityEverySecond()
+	{
+		Renderer seen = new GameObject("Seen").AddComponent<MeshRenderer>();
+		Renderer unseen = new GameObject("Unseen").AddComponent<MeshRenderer>();
+		unseen.isVisible = false;
+		new GameObject("Culling").AddComponent<ShowOnlyVisible>();
+
+		Assert.True(Player.RunUntil(() => false == unseen.enabled, 40));
+		Assert.True(Time.time >= 1f);
+		Assert.True(seen.enabled);
+		unseen.isVisible = true;
+		Assert.True(Player.RunUntil(() => unseen.enabled, 40));
+	}
+
+	[Fact]
+	public void TestForParticleButtonsDriveTheParticleSystem()
+	{
+		ParticleSystem particle = new GameObject("Particle").AddComponent<ParticleSystem>();
+		particle.gameObject.AddComponent<TestForParticle>();
+		GUI.Press("Play");
+		GUI.Press("Emission_False");
+		GUI.Press("EmitRate = 0");
+		Player.RunFrame();
+		Assert.True(particle.isPlaying);
+		Assert.False(particle.enableEmission);
+		Assert.Equal(0f, particle.emissionRate);
+
+		GUI.Press("Stop");
+		Player.RunFrame();
+		Assert.False(particle.isPlaying);
+	}
+
+	public class TriggerReceiver : MonoBehaviour
+	{
+		public List<string> values = new List<string>();
+
+		void OnCustomTriggerWithValue(string Value)
+		{
+			values.Add(Value);
+		}
+	}
+
+	static string Text(DHUIAlertView alert, string path)
+	{
+		return alert.transform.FindChild(path).GetComponent<NGUILabel>().text;
+	}
+
 	static List<DHNode> Adjacent(DHNode node)
 	{
 		List<DHNode> list = new List<DHNode>();
