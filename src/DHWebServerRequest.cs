@@ -210,15 +210,14 @@ public class DHWebServerRequest
 		int code = root.TryGetProperty("result", out JsonElement resultElement) ? resultElement.GetInt32() : StatusOf(Answer);
 		if (root.TryGetProperty("logout", out JsonElement logout))
 			LogOut = (OverlapLogOut)logout.GetInt32();
+		// the version answer carries the newest data version with its update flags too (2: download it)
+		if (WebServerRequestCode.user_info_version == Code && root.TryGetProperty("data_version", out JsonElement dataVersion))
+			DHGlobalData.Singleton.newestDataVersion = dataVersion.GetInt32();
 		if (200 != code && -2 != code)
 			return code;
 
 		switch (Code)
 		{
-		case WebServerRequestCode.user_info_version:
-			DHGlobalData.Singleton.newestDataVersion = root.GetProperty("data_version").GetInt32();
-			break;
-
 		case WebServerRequestCode.user_notice:
 			DHNetworkManager.Singleton.notices = root.GetProperty("notices").Deserialize<List<Notice>>(jsonOptions);
 			DHNetworkManager.Singleton.webpages.Clear();
