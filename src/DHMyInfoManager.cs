@@ -46,4 +46,21 @@ public class DHMyInfoManager
 	public uint SelectHeroItem;
 	public uint SelectHeroSkinItem;
 	#endregion
+
+	#region Money and belongings
+	/// <summary>
+	/// The shop and what the player owns of it, his money and boosts (the web server's user info).
+	/// </summary>
+	public DHItemManager ItemManager = new DHItemManager();
+	public DHMoneyManager MoneyManager = new DHMoneyManager();
+	public DHBoostInfo boostInfo = new DHBoostInfo();
+	#endregion
+
+	#region Match preparation
+	public ScrollInfo scrollInfo = new ScrollInfo();
+	#endregion
+
+	#region Purchase
+	public DHPurchaseInfo purchaseInfo = new DHPurchaseInfo();
+	#endregion
 }

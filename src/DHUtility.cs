@@ -5,6 +5,11 @@ public static class DHUtility
 {
 	public const float EPSILON = 0.0001f;
 
+	/// <summary>
+	/// The scale of a widget at its own size.
+	/// </summary>
+	public static readonly UnityEngine.Vector3 SCALE_NORMAL = UnityEngine.Vector3.one;
+
 	public static bool EqualEpsilon(float A, float B)
 	{
 		return System.Math.Abs(A - B) < EPSILON;
@@ -17,6 +22,14 @@ public static class DHUtility
 	{
 		byte[] hash = System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(Text));
 		return System.Convert.ToHexString(hash).ToLowerInvariant();
+	}
+
+	/// <summary>
+	/// A number with thousands separators ("12,000"), as the shop shows prices.
+	/// </summary>
+	public static string BuildDemicalString(decimal Value)
+	{
+		return Value.ToString("#,##0");
 	}
 
 	/// <summary>

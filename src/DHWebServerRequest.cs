@@ -271,6 +271,18 @@ public class DHWebServerRequest
 		Client.UserData.Level = (sbyte)Client.level;
 		Client.UserData.Hero = Info.GetProperty("hero").GetUInt32();
 		Client.UserData.Skin = Info.GetProperty("skin").GetUInt32();
+
+		DHMyInfoManager myInfo = DHMyInfoManager.Singleton;
+		myInfo.MoneyManager.Gold = Client.gold;
+		myInfo.MoneyManager.SoulStone = Client.gem;
+		List<KeyValuePair<uint, int>> owned = new List<KeyValuePair<uint, int>>();
+		foreach (JsonElement item in Info.GetProperty("items").EnumerateArray())
+			owned.Add(new KeyValuePair<uint, int>(item.GetProperty("code").GetUInt32(), item.GetProperty("count").GetInt32()));
+		myInfo.ItemManager.SetOwnedItems(owned);
+		myInfo.boostInfo.ExpCount = Info.GetProperty("exp_boost_count").GetInt32();
+		myInfo.boostInfo.GoldCount = Info.GetProperty("gold_boost_count").GetInt32();
+		myInfo.boostInfo.ExpTime = Info.GetProperty("exp_boost_time").GetString();
+		myInfo.boostInfo.GoldTime = Info.GetProperty("gold_boost_time").GetString();
 	}
 
 	static int StatusOf(WWW Answer)

@@ -117,6 +117,10 @@ namespace UnityEngine
 			this.w = w;
 		}
 
+		// as Unity: a Vector3 widens with w = 0, a Vector4 narrows by dropping w
+		public static implicit operator Vector4(Vector3 v) { return new Vector4(v.x, v.y, v.z, 0f); }
+		public static implicit operator Vector3(Vector4 v) { return new Vector3(v.x, v.y, v.z); }
+
 		public static bool operator ==(Vector4 a, Vector4 b) { return a.x == b.x && a.y == b.y && a.z == b.z && a.w == b.w; }
 		public static bool operator !=(Vector4 a, Vector4 b) { return false == (a == b); }
 		public override bool Equals(object o) { return o is Vector4 v && v == this; }
