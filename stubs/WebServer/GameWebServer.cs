@@ -31,6 +31,15 @@ namespace WebServer
 			public int level = 1, experience, gold, gem, swin, slose, pwin, plose;
 			public uint hero, skin;
 			public Dictionary<uint, uint[]> insignia = new Dictionary<uint, uint[]>();
+			public List<OwnedItem> items = new List<OwnedItem>();
+			public int exp_boost_count, gold_boost_count;
+			public string exp_boost_time = string.Empty, gold_boost_time = string.Empty;
+		}
+
+		sealed class OwnedItem
+		{
+			public uint code;
+			public int count;
 		}
 
 		sealed class NoticeData
@@ -260,7 +269,9 @@ namespace WebServer
 				if (null == account)
 					return Result(401);
 				return Result(200, "level", account.level, "experience", account.experience, "gold", account.gold, "gem", account.gem,
-					"swin", account.swin, "slose", account.slose, "pwin", account.pwin, "plose", account.plose, "hero", account.hero, "skin", account.skin);
+					"swin", account.swin, "slose", account.slose, "pwin", account.pwin, "plose", account.plose, "hero", account.hero, "skin", account.skin,
+					"items", account.items, "exp_boost_count", account.exp_boost_count, "gold_boost_count", account.gold_boost_count,
+					"exp_boost_time", account.exp_boost_time, "gold_boost_time", account.gold_boost_time);
 
 			case "user_insignia_get":
 				account = Session(Form);
