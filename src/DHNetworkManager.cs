@@ -74,6 +74,10 @@ public class DHNetworkManager : MonoBehaviour
 	#endregion
 
 	#region Game server
+	/// <summary>
+	/// The room of the game server that the player is in (null: none).
+	/// </summary>
+	public DHGameRoomData currRoom;
 	public bool isNetworkPlay;
 	public bool isInvitation;
 	#endregion
