@@ -1133,6 +1133,14 @@ public class DHGameDataDefine
     public const int ACCOUNT_PASSWORD_MIN = 4;
     public const int ACCOUNT_PASSWORD_MAX = 12;
 
+    /// <summary>
+    /// Kinds of the units' components (DHComponentBase.type). DHComponent_Action is kind 4.
+    /// </summary>
+    public static class ComponentType
+    {
+        public const int ComponentType_GamePlay_Common_HeroItemShop = 5;
+    }
+
     public struct Settings
     {
         public sbyte clientLevelMax;

@@ -21,4 +21,20 @@ public static class DHHeroDataDefine
 		{ "Hero_Bella_Line",			"Bella" },				// 15
 		{ "Hero_Lucal_Line",			"Lucal" },				// 16
 	};
+
+	/// <summary>
+	/// A hero's portrait on the HUD: the portrait of its form, with its player's skin number appended as in the
+	/// loading scene; empty for a form that is no hero.
+	/// </summary>
+	public static string HeroMiniMap(DHUnitEntity Unit, DHGameDataDefine.EntityForm Form)
+	{
+		int heroIndex = (int)DHUniqueCodeInfo.GetMiddleCode(DHGlobalData.Singleton.ConvertBasicEntityFromForm(Form)) - 3;
+		if (heroIndex < 0 || heroIndex >= Heros.GetLength(0))
+			return string.Empty;
+
+		string spriteName = Heros[heroIndex, (int)DHHeroUtility.eSting.WithOuterLine];
+		if (null != Unit.linkedUserData && 0 != Unit.linkedUserData.HeroSkin)
+			spriteName += (Unit.linkedUserData.HeroSkin - 1).ToString();
+		return spriteName;
+	}
 }

@@ -80,6 +80,11 @@ public class DHNetworkManager : MonoBehaviour
 	public DHGameRoomData currRoom;
 	public bool isNetworkPlay;
 	public bool isInvitation;
+
+	/// <summary>
+	/// The match's events with the other players (chat, turn data, votes) through the game server.
+	/// </summary>
+	public DHNetworkEvent_ClientToClient eventPlayGame = new DHNetworkEvent_ClientToClient();
 	#endregion
 
 	#region Ads

@@ -180,6 +180,14 @@ public class DHStatusData : ICloneable
 	public float StatusConcentrationReal(int ValueType)		{ return GetValue(ValueType, (int)DHStatusType.Focus); }
 	public float StatusSenseEnemyRangeReal(int ValueType)	{ return GetValue(ValueType, STATUS_SENSE_ENEMY_RANGE); }
 
+	/// <summary>
+	/// The attack speed change (a rate: 0 is the normal speed), all columns summed.
+	/// </summary>
+	public float AttackSpeedRate
+	{
+		get { return GetStatusReal((int)DHStatusType.AttackSpeedRate); }
+	}
+
 	// 0 for an unknown value type or status.
 	float GetValue(int ValueType, int StatusIndex)
 	{

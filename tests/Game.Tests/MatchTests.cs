@@ -1,0 +1,375 @@
+using System.Collections;
+using System.Collections.Generic;
+using BattleFieldCommon.Operations;
+using ExitGames.Client.Photon;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The match (Scene_GamePlay): the world and its heroes, the HUD, the lockstep turns, the cheat console, pause, the
+/// in-match shop, messages and the end of the match.
+/// </summary>
+public class MatchTests : Frames
+{
+	class Runner : MonoBehaviour
+	{
+	}
+
+	// counts the steps of each turn, as the updator calls its updatees
+	class StepCounter : DHIFixedUpdatee
+	{
+		public List<int> stepsOfTurn = new List<int>();
+		int steps = -1;	// -1: added within a turn
+
+		public string NameOfUpdatee() { return "StepCounter"; }
+		public void TurnStarting(DHFixedUpdator Global) { steps = 0; }
+		public void TurnFinished(DHFixedUpdator Global) { if (steps >= 0) stepsOfTurn.Add(steps); }
+		public void FixedStep(DHFixedUpdator Global) { if (steps >= 0) ++steps; }
+		public void LateFixedStep(DHFixedUpdator Global) { }
+		public void TurnPaused(DHFixedUpdator Global) { }
+		public void UpdateeDestroyed(DHFixedUpdator Global) { }
+	}
+
+	const string UI = "SceneRoot_GamePlay/UIScreenSpace/Camera/";
+	const string HUD = UI + "NGUIAnchor_TopLeft/NGUIPanel_Main/HeroStatus/";
+	const string SHOP = UI + "NGUIAnchor_Center/NGUIPanel_Shop/";
+	const string SCORE = UI + "NGUIAnchor_Center/NGUIPanel_Score";
+
+	static readonly uint Magician = DHUniqueCodeInfo.MakeUniqueCode(3, 4, 0);
+	static readonly uint Berserker = DHUniqueCodeInfo.MakeUniqueCode(3, 6, 0);
+	static readonly uint DullEdgedSword = DHUniqueCodeInfo.MakeUniqueCode(6, 1, 1);
+
+	readonly DHUserData me = new DHUserData(7, "Tester");
+
+	public MatchTests()
+	{
+		DHResourceInfoManager tables = DHResourceInfoManager.Singleton;
+		new GameObject("Loader").AddComponent<Runner>().StartCoroutine(tables.StartLoadResourceInfo());
+		Assert.True(Player.RunUntil(() => tables.isLoaded, 100));
+
+		me.Hero = Magician;
+		DHNetworkManager.Singleton.ClientData = new DHClientData(7, "guid", me);
+		DHGlobalData.Singleton.recoverPrevGameState = DHGlobalData.RecoverPrevGameState.None;
+	}
+
+	public override void Dispose()
+	{
+		DHGlobalData.Singleton.gameState = DHGlobalData.GameState.Null;
+		base.Dispose();
+	}
+
+	static DHScene_GamePlay StartMatch()
+	{
+		Application.LoadLevel(DHSceneBase.SCENENAME_GAMEPLAY);
+		Player.RunFrame();
+		Player.RunFrame();
+		return DHScene_GamePlay.Singleton;
+	}
+
+	// a room of the game server with the player in slot 0 and the others after it
+	void InNetworkRoom(params DHUserData[] Others)
+	{
+		DHGameRoomData room = DHGameRoomData.CreateGameRoom(1, 1, 2, "room", true, false, default(ROOM_RULE), ROOM_WARINFO.Type_Normal, 0u, 5);
+		room.AddUser(me, 0);
+		for (int i = 0; i < Others.Length; ++i)
+			room.AddUser(Others[i], i + 1);
+		DHNetworkManager.Singleton.currRoom = room;
+		DHNetworkManager.Singleton.isNetworkPlay = true;
+	}
+
+	static void RunSeconds(float Seconds)
+	{
+		for (int i = 0; i < Mathf.RoundToInt(Seconds / Player.frameTime); ++i)
+			Player.RunFrame();
+	}
+
+	static T Find<T>(string Path) where T : Component
+	{
+		return Transform(Path).GetComponent<T>();
+	}
+
+	static Transform Transform(string Path)
+	{
+		int slash = Path.IndexOf('/');
+		return GameObject.Find(Path.Substring(0, slash)).transform.Find(Path.Substring(slash + 1));
+	}
+
+	static void Click(string Path)
+	{
+		Transform(Path).gameObject.SendMessage("OnClick");
+	}
+
+	static void Console(string Command)
+	{
+		Transform(UI + "NGUIAnchor_TopLeft/NGUIPanel_Cheat").gameObject.SetActive(true);
+		Find<NGUIInput>(UI + "NGUIAnchor_TopLeft/NGUIPanel_Cheat/Input").text = Command;
+		Click(UI + "NGUIAnchor_TopLeft/NGUIPanel_Cheat/Console");
+	}
+
+	[Fact]
+	public void TheMatchSpawnsThePlayersHeroTheEnemyAndTheHud()
+	{
+		DHScene_GamePlay scene = StartMatch();
+		Player.RunFrame();
+
+		DHUnitEntity hero = scene.myCharacter;
+		Assert.Equal(Magician, hero.entityCode);
+		Assert.Same(me, hero.linkedUserData);
+		Assert.Equal(DHGameDataDefine.Force.Ataracia, scene.MyTeamInfo.ForceCode);
+		Assert.Equal(new Vector3(-40, 0, 0), hero.Position);
+		Assert.Equal(Berserker, scene.EnemyTeamInfo.contHero[0].entityCode);
+
+		Assert.Equal("420 / 420", Find<NGUILabel>(HUD + "HeroHpLabel").text);
+		Assert.Equal("300 / 300", Find<NGUILabel>(HUD + "HeroMpLabel").text);
+		Assert.Equal("1", Find<NGUILabel>(HUD + "HeroLevelLabel").text);
+		Assert.Equal("700", Find<NGUILabel>(HUD + "HeroMoneyLabel").text);
+		Assert.Equal(1f, Find<NGUISlider>(HUD + "HeroHpProgress").sliderValue);
+		Assert.Equal("Hero_Magician_Line", Find<NGUISprite>(HUD + "HeroFace").spriteName);
+		Assert.Equal("Lv.1", Find<NGUILabel>(SCORE + "/Red_Hero1_Score/HeroLevel").text);
+	}
+
+	[Fact]
+	public void SinglePlayTurnsAdvanceWithTimeAndEachTurnHasItsSteps()
+	{
+		DHScene_GamePlay scene = StartMatch();
+		StepCounter counter = new StepCounter();
+		DHFixedUpdator.Singleton.AddUpdatee(counter);
+		int turn = DHFixedUpdator.Singleton.CurrentTurn;
+
+		RunSeconds(3f);
+
+		// a turn is 4 steps of 0.05 s: 3 s are 15 turns; gold comes 2 a second
+		Assert.InRange(DHFixedUpdator.Singleton.CurrentTurn - turn, 14, 16);
+		Assert.All(counter.stepsOfTurn, steps => Assert.Equal(DHFixedUpdator.STEP_COUNT_PER_TURN, steps));
+		Assert.Equal(706, scene.myCharacter.Inventory.Money);
+	}
+
+	[Fact]
+	public void TheConsoleLevelsTheHeroUpAndGivesABuffThatEnds()
+	{
+		DHScene_GamePlay scene = StartMatch();
+
+		Console("LevelUp 1");
+		Player.RunFrame();
+		Assert.Equal(2, scene.myCharacter.level);
+		Assert.Equal("2", Find<NGUILabel>(HUD + "HeroLevelLabel").text);
+		Assert.Equal("480 / 480", Find<NGUILabel>(HUD + "HeroHpLabel").text);
+
+		Console("LevelUpEnemy 5");
+		Assert.Equal(3, scene.EnemyTeamInfo.contHero[0].level);
+
+		float speed = scene.myCharacter.MoveSpeed;
+		Console("IncSpeed 2");
+		Assert.Equal(speed + 2f, scene.myCharacter.MoveSpeed);
+		RunSeconds(10.5f);
+		Assert.Equal(speed, scene.myCharacter.MoveSpeed);
+	}
+
+	[Fact]
+	public void PauseStopsTheTurnsOfASinglePlayMatchUntilResume()
+	{
+		StartMatch();
+		Click(UI + "NGUIAnchor_TopRight/NGUIPanel_Menu/Pause");
+		int turn = DHFixedUpdator.Singleton.CurrentTurn;
+		RunSeconds(1f);
+		Assert.Equal(turn, DHFixedUpdator.Singleton.CurrentTurn);
+
+		Click(UI + "NGUIAnchor_TopRight/NGUIPanel_Menu/Resume");
+		RunSeconds(1f);
+		Assert.True(DHFixedUpdator.Singleton.CurrentTurn > turn);
+	}
+
+	[Fact]
+	public void TheShopShowsATabAndTheHeroNearItsShopBuysAnItem()
+	{
+		DHScene_GamePlay scene = StartMatch();
+		RunSeconds(1.2f);
+
+		// a tap on the team's shop opens the panel; a tab shows its items only
+		GameObject shop = Object.FindObjectOfType<DHComponent_HeroItemShop>().gameObject;
+		shop.SendMessage("OnEventClick");
+		Assert.True(scene.uiShopEvent.PanelShop.gameObject.activeSelf);
+		Click(SHOP + "Filter_Defence");
+		Assert.True(Transform(SHOP + "Items/Item_RustedArmor").gameObject.activeSelf);
+		Assert.False(Transform(SHOP + "Items/Item_DullEdgedSword").gameObject.activeSelf);
+		Click(SHOP + "Filter_Attack");
+
+		int money = scene.myCharacter.Inventory.Money;
+		float damage = scene.myCharacter.PhysicalDamage;
+		Click(SHOP + "Items/Item_DullEdgedSword");
+		RunSeconds(0.3f);
+
+		Assert.Equal(DullEdgedSword, scene.myCharacter.Inventory.contItem[0].code);
+		Assert.InRange(scene.myCharacter.Inventory.Money, money - 300, money - 298);
+		Assert.Equal(damage + 10f, scene.myCharacter.PhysicalDamage);
+
+		// its slot shows it; pressed, the slot describes it
+		GameObject slot = Transform(UI + "NGUIAnchor_Bottom/NGUIPanel_ItemSlots/Slot1").gameObject;
+		Assert.Equal("DullEdgedSword", slot.GetComponent<NGUISprite>().spriteName);
+		slot.SendMessage("OnPress", true);
+		Assert.Equal("[ffff00]Dull Sword", Find<NGUILabel>(UI + "NGUIAnchor_Bottom/NGUIPanel_ItemSlots/ItemTooltip/Label_Title").text);
+		Assert.Contains("Physical Damage", Find<NGUILabel>(UI + "NGUIAnchor_Bottom/NGUIPanel_ItemSlots/ItemTooltip/Label_Ability").text);
+	}
+
+	[Fact]
+	public void AHeroAwayFromItsShopCannotBuy()
+	{
+		DHScene_GamePlay scene = StartMatch();
+		scene.myCharacter.transform.position = Vector3.zero;
+		RunSeconds(1.2f);
+
+		int money = scene.myCharacter.Inventory.Money;
+		Click(SHOP + "Items/Item_DullEdgedSword");
+		RunSeconds(0.3f);
+
+		Assert.Null(scene.myCharacter.Inventory.contItem[0]);
+		Assert.True(scene.myCharacter.Inventory.Money >= money);
+	}
+
+	[Fact]
+	public void ADeadHerosPortraitCountsDownItComesBackAndTheScoreWindowResetsIt()
+	{
+		DHScene_GamePlay scene = StartMatch();
+		NGUISprite icon = Find<NGUISprite>(SCORE + "/Blue_Hero1_Score/HeroIcon");
+		NGUILabel wait = Find<NGUILabel>(SCORE + "/Blue_Hero1_Score/Wait_Time");
+
+		Console("SendEvent MyCharacter OnDeath");
+		Assert.True(scene.myCharacter.IsDead);
+		RunSeconds(0.5f);
+		Assert.Equal(Color.gray, icon.color);
+		Assert.Equal("3", wait.text);
+
+		// the score window opens: the portraits start afresh
+		Transform(SCORE).gameObject.SetActive(true);
+		Assert.Equal(Color.white, icon.color);
+		Assert.Equal(string.Empty, wait.text);
+
+		// level 1: back at the base after 2 s, with full life
+		scene.myCharacter.transform.position = Vector3.zero;
+		RunSeconds(2f);
+		Assert.True(scene.myCharacter.IsAlive);
+		Assert.Equal(scene.myCharacter.LifePointMax, scene.myCharacter.LifePoint);
+		Assert.Equal(new Vector3(-40, 0, 0), scene.myCharacter.Position);
+	}
+
+	[Fact]
+	public void TheMasterSoulComesAtTheMissionsTimeWithItsHealthBarOverIt()
+	{
+		DHScene_GamePlay scene = StartMatch();
+		scene.GameWorld.mission.startTime_SpawnMasterSoul = 1f;
+		Assert.Null(Object.FindObjectOfType<DHMasterSoul_HealthBar>());
+		RunSeconds(1.2f);
+
+		DHMasterSoul_HealthBar masterSoul = Object.FindObjectOfType<DHMasterSoul_HealthBar>();
+		Assert.Equal(new Vector3(0, 0, 10), masterSoul.transform.position);
+		Assert.Equal("WorldUI", masterSoul.statusBarObject.transform.parent.name);
+		Assert.Equal(masterSoul.transform.position, masterSoul.statusBarObject.transform.position);
+		Assert.Equal(1f, masterSoul.statusBarObject.GetComponent<NGUISlider>().sliderValue);
+	}
+
+	[Fact]
+	public void TheStatusWindowsShowTheHerosStatus()
+	{
+		StartMatch();
+		Transform(UI + "NGUIAnchor_Center/NGUIPanel_HeroStatus").gameObject.SetActive(true);
+		Transform(UI + "NGUIAnchor_Center/NGUIPanel_PickedStat").gameObject.SetActive(true);
+		Player.RunFrame();
+
+		Assert.Equal("420", Find<NGUILabel>(UI + "NGUIAnchor_Center/NGUIPanel_HeroStatus/FundamentalStatus/Life/Ability").text);
+		Assert.Equal("5.5", Find<NGUILabel>(UI + "NGUIAnchor_Center/NGUIPanel_HeroStatus/FundamentalStatus/MoveSpeed/Ability").text);
+		Assert.StartsWith("420 / 420\n300 / 300\n38 / 55", Find<NGUILabel>(UI + "NGUIAnchor_Center/NGUIPanel_PickedStat/CurStatus").text);
+	}
+
+	[Fact]
+	public void ASurrenderEndsTheMatchWithItsMessageAndResult()
+	{
+		DHScene_GamePlay scene = StartMatch();
+		DHCoroutineManager.PlayCoroutine(DHGameWorldEvent.OnGameCompletedResult_Surrendered(DHGameDataDefine.Force.Demonicia));
+		RunSeconds(2.1f);
+
+		Assert.Equal("Victory!", Find<NGUILabel>(UI + "NGUIAnchor_Center/PlayMessage/NGUIPanel_Information/Sprite_Label").text);
+		Assert.True(GameObject.Find("SceneRoot_GamePlay/Sound").GetComponent<AudioSource>().isPlaying);
+		Assert.True(Transform(UI + "NGUIAnchor_Center/NGUIPanel_Result").gameObject.activeSelf);
+
+		int turn = DHFixedUpdator.Singleton.CurrentTurn;
+		RunSeconds(5.5f);
+		Assert.Equal(turn, DHFixedUpdator.Singleton.CurrentTurn);
+		Assert.Equal(string.Empty, Find<NGUILabel>(UI + "NGUIAnchor_Center/PlayMessage/NGUIPanel_Information/Sprite_Label").text);
+	}
+
+	[Fact]
+	public void ANetworkTurnIsPlayedOnlyOnceTheServerConfirmedIt()
+	{
+		DHUserData other = new DHUserData(8, "Other");
+		other.Hero = Berserker;
+		InNetworkRoom(other);
+		List<Hashtable> sent = new List<Hashtable>();
+		DHNetworkManager.Singleton.eventPlayGame.Send_Game_MasterRelay = data => { sent.Add(data); return true; };
+
+		// the player's data of turn 1 goes at the start; without the server's confirmation no turn is played
+		DHScene_GamePlay scene = StartMatch();
+		Assert.Equal(DHGameDataDefine.Force.Demonicia, scene.EnemyTeamInfo.ForceCode);
+		Assert.Null(Assert.Single(sent));
+		RunSeconds(0.5f);
+		Assert.Equal(0, DHFixedUpdator.Singleton.CurrentTurn);
+
+		for (int turn = 1; turn <= 6; ++turn)
+			DHSlaveTurnClient.Singleton.ConfirmTurn(turn);
+		RunSeconds(1.5f);
+		Assert.Equal(6, DHFixedUpdator.Singleton.CurrentTurn);
+
+		// the player buys: the command goes with its data of turn 8, sent when turn 7 starts
+		scene.uiShopEvent.PanelShop.gameObject.SetActive(true);
+		Click(SHOP + "Items/Item_DullEdgedSword");
+		DHSlaveTurnClient.Singleton.ConfirmTurn(7);
+		RunSeconds(0.5f);
+		Assert.Equal(7, DHFixedUpdator.Singleton.CurrentTurn);
+		Assert.Equal("7", Find<NGUILabel>(UI + "NGUIAnchor_TopLeft/NGUIPanel_Debug/CheckTurn/Current").text);
+		Assert.Equal(8, sent.Count);
+		Assert.Equal((int)DullEdgedSword, DHNetCToCTurnData.ToDataStatic(sent[7], 0).BuyHeroItem_ItemCode);
+		Assert.Null(scene.myCharacter.Inventory.contItem[0]);
+
+		// the server relays it back with turn 8 and confirms: the hero buys
+		DHSlaveTurnClient.Singleton.OnTurnEvent(8, sent[7]);
+		DHSlaveTurnClient.Singleton.ConfirmTurn(8);
+		RunSeconds(0.3f);
+		Assert.Equal(8, DHFixedUpdator.Singleton.CurrentTurn);
+		Assert.Equal(DullEdgedSword, scene.myCharacter.Inventory.contItem[0].code);
+	}
+
+	[Fact]
+	public void AVoteOnTheSurrenderGoesToTheServer()
+	{
+		InNetworkRoom();
+		List<bool> votes = new List<bool>();
+		DHNetworkManager.Singleton.eventPlayGame.Send_GiveUp_Vote = agree => { votes.Add(agree); return true; };
+		StartMatch();
+
+		DHUIPanel_RetireVote.singleton.ShowRetireVote();
+		Click(UI + "NGUIAnchor_Center/NGUIPanel_RetireVote/Deny");
+
+		Assert.Equal(new[] { false }, votes);
+		Assert.False(Transform(UI + "NGUIAnchor_Center/NGUIPanel_RetireVote/Accept").gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void AChatLineOfTheConsoleGoesToTheOthersAndShowsWhereItArrives()
+	{
+		DHUserData other = new DHUserData(8, "Other");
+		InNetworkRoom(other);
+		DHNetworkEvent_ClientToClient link = DHNetworkManager.Singleton.eventPlayGame;
+		EventData relayed = new EventData();
+		link.Send_Game_RaiseEvent = (code, data, group) =>
+		{
+			relayed.Code = code;
+			relayed.Parameters = new Dictionary<byte, object> { { (byte)ParameterCode.ID, 8L }, { (byte)ParameterCode.HashString, data } };
+			return true;
+		};
+		StartMatch();
+
+		Console("SendMessage hello");
+		link.RaiseEvent(relayed);
+
+		Assert.Equal("Other : hello", Find<NGUILabel>(UI + "NGUIAnchor_Center/PlayMessage/NGUIPanel_Information/Sprite_Label").text);
+	}
+}
