@@ -100,6 +100,32 @@ public class DHGlobalData
 		FailedRecoverGameData,
 	}
 
+	/// <summary>
+	/// How a force stands to the player's force.
+	/// </summary>
+	public enum ForceRelationship
+	{
+		Neutral,
+		Ally,
+		Enemy,
+	}
+
+	/// <summary>
+	/// One chart per force of the player (DHGameDataDefine.Force: Neutral, Ataracia, Demonicia), giving how each force
+	/// stands to it; a single play puts the player on Ataracia, chart 1.
+	/// </summary>
+	public readonly ForceRelationship[][] FORCE_RELATIONSHIP_CHART = new ForceRelationship[][]
+	{
+		new ForceRelationship[] { ForceRelationship.Neutral, ForceRelationship.Neutral, ForceRelationship.Neutral },
+		new ForceRelationship[] { ForceRelationship.Neutral, ForceRelationship.Ally, ForceRelationship.Enemy },
+		new ForceRelationship[] { ForceRelationship.Neutral, ForceRelationship.Enemy, ForceRelationship.Ally },
+	};
+
+	/// <summary>
+	/// The chart of the match being prepared or played.
+	/// </summary>
+	public ForceRelationship[] currForceRelationship;
+
 	public RejoinState isRejoining = RejoinState.None;
 	public GameState gameState = GameState.Null;
 	public RecoverPrevGameState recoverPrevGameState = RecoverPrevGameState.None;

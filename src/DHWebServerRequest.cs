@@ -24,6 +24,16 @@ public class DHWebServerRequest
 		user_promotion,
 		user_info_get,
 		user_insignia_get,
+		user_insignia_set,
+		item_reinforce,
+		item_buy,
+		item_buy_genkey,
+		user_nickname_change,
+		user_reset_log,
+		user_escape,
+		friend_list,
+		friend_invite,
+		friend_answer,
 	}
 
 	/// <summary>
@@ -50,6 +60,13 @@ public class DHWebServerRequest
 	/// The log id of the match being played, sent with the match's reports.
 	/// </summary>
 	public string gameID = string.Empty;
+
+	/// <summary>
+	/// The outcome of the last gem reinforcement: empty when it succeeded, "F" when it failed; and the gem it gave (the
+	/// new gem, or the center gem that a failure leaves).
+	/// </summary>
+	public string reinforceSuccess = string.Empty;
+	public int reinforceItemId;
 
 	WWW request;
 	WebServerRequestCode requestCode = WebServerRequestCode.Inviled;
@@ -186,6 +203,84 @@ public class DHWebServerRequest
 	{
 		Post(WebServerRequestCode.user_insignia_get, "user_id", UserId, "hero", HeroCode);
 	}
+
+	/// <summary>
+	/// Keeps the 30 gem slots of a hero (0: locked, 1: open, else the gem in it); the gems put in or taken out go from or
+	/// to the player's gems.
+	/// </summary>
+	public void UserInsigniaSet(uint HeroCode, uint[] Slots)
+	{
+		Post(WebServerRequestCode.user_insignia_set, "hero", HeroCode.ToString(), "slots", string.Join(",", Slots));
+	}
+
+	/// <summary>
+	/// Reinforces the center gem with the three side gems (their codes; the reinforcement costs gems).
+	/// </summary>
+	public void ItemReinforce(string UserId, string Center, string Top, string Left, string Right)
+	{
+		Post(WebServerRequestCode.item_reinforce, "user_id", UserId, "center", Center, "top", Top, "left", Left, "right", Right);
+	}
+
+	/// <summary>
+	/// Buys a shop item (a hero, a skin, a gem, a boost, a gem slot or gold) with gold or with gems.
+	/// </summary>
+	public void ItemBuy(uint Code, bool PayGold)
+	{
+		Post(WebServerRequestCode.item_buy, "code", Code.ToString(), "pay", PayGold ? "gold" : "gem");
+	}
+
+	/// <summary>
+	/// Asks for the key of a store purchase of the product DHMyInfoManager.purchaseInfo.pid.
+	/// </summary>
+	public void ItemBuyGenKey()
+	{
+		Post(WebServerRequestCode.item_buy_genkey, "pid", DHMyInfoManager.Singleton.purchaseInfo.pid);
+	}
+
+	/// <summary>
+	/// Changes the nickname of the player (for gold).
+	/// </summary>
+	public void RequestChangeNickname(string Nickname)
+	{
+		Post(WebServerRequestCode.user_nickname_change, "nickname", Nickname);
+	}
+
+	/// <summary>
+	/// Clears the single-play (true) or the PvP (false) record of the player (for gold).
+	/// </summary>
+	public void RequestResetLog(bool Single)
+	{
+		Post(WebServerRequestCode.user_reset_log, "single", Single ? "1" : "0");
+	}
+
+	/// <summary>
+	/// The player leaves the unfinished match of this log id for good.
+	/// </summary>
+	public void RequestUserEscape(long UserId, long LogId)
+	{
+		Post(WebServerRequestCode.user_escape, "user_id", UserId.ToString(), "log_id", LogId.ToString());
+	}
+
+	public void RequestFriendList()
+	{
+		Post(WebServerRequestCode.friend_list);
+	}
+
+	/// <summary>
+	/// Asks the player of this nickname to be a friend.
+	/// </summary>
+	public void FriendInvite(string Nickname)
+	{
+		Post(WebServerRequestCode.friend_invite, "nickname", Nickname);
+	}
+
+	/// <summary>
+	/// Accepts or refuses the friend request of a player.
+	/// </summary>
+	public void FriendAnswer(long Usn, bool Accept)
+	{
+		Post(WebServerRequestCode.friend_answer, "friend", Usn.ToString(), "accept", Accept ? "1" : "0");
+	}
 	#endregion
 
 	#region Answers
@@ -213,6 +308,9 @@ public class DHWebServerRequest
 		// the version answer carries the newest data version with its update flags too (2: download it)
 		if (WebServerRequestCode.user_info_version == Code && root.TryGetProperty("data_version", out JsonElement dataVersion))
 			DHGlobalData.Singleton.newestDataVersion = dataVersion.GetInt32();
+		// what the player has after a purchase, also when it was refused
+		if (WebServerRequestCode.user_info_get != Code)
+			ReadBelongings(root, DHNetworkManager.Singleton.ClientData);
 		if (200 != code && -2 != code)
 			return code;
 
@@ -246,11 +344,39 @@ public class DHWebServerRequest
 			break;
 
 		case WebServerRequestCode.user_insignia_get:
+		case WebServerRequestCode.user_insignia_set:
 			DHUserData user = DHNetworkManager.Singleton.ClientData.UserData;
 			int slot = 0;
 			foreach (JsonElement gem in root.GetProperty("slots").EnumerateArray())
 				user.SetInsignia(slot++, gem.GetUInt32());
 			user.SetInitializeInsignia();
+			break;
+
+		case WebServerRequestCode.item_reinforce:
+			reinforceSuccess = root.GetProperty("success").GetString();
+			reinforceItemId = root.GetProperty("item_id").GetInt32();
+			break;
+
+		case WebServerRequestCode.user_nickname_change:
+			DHNetworkManager.Singleton.ClientData.UserData.Nickname = root.GetProperty("nickname").GetString();
+			break;
+
+		case WebServerRequestCode.user_reset_log:
+		case WebServerRequestCode.user_escape:
+			ReadRecord(root, DHNetworkManager.Singleton.ClientData);
+			break;
+
+		case WebServerRequestCode.friend_list:
+		case WebServerRequestCode.friend_invite:
+		case WebServerRequestCode.friend_answer:
+			Dictionary<long, DHFriend_Data> friends = DHNetworkManager.Singleton.ClientData.Friend_List;
+			friends.Clear();
+			foreach (JsonElement friend in root.GetProperty("friends").EnumerateArray())
+			{
+				long friendUsn = friend.GetProperty("usn").GetInt64();
+				friends[friendUsn] = new DHFriend_Data(friendUsn, friend.GetProperty("nickname").GetString(), friend.GetProperty("level").GetInt32(),
+					friend.GetProperty("win").GetInt32(), friend.GetProperty("lose").GetInt32(), friend.GetProperty("state").GetInt32(), 0, true);
+			}
 			break;
 		}
 		return code;
@@ -261,27 +387,46 @@ public class DHWebServerRequest
 		Client.before_Level = Client.level;
 		Client.level = Info.GetProperty("level").GetInt32();
 		Client.experience = Info.GetProperty("experience").GetInt32();
-		Client.gold = Info.GetProperty("gold").GetInt32();
-		Client.gem = Info.GetProperty("gem").GetInt32();
+		ReadRecord(Info, Client);
+		Client.UserData.Level = (sbyte)Client.level;
+		Client.UserData.Hero = Info.GetProperty("hero").GetUInt32();
+		Client.UserData.Skin = Info.GetProperty("skin").GetUInt32();
+		ReadBelongings(Info, Client);
+	}
+
+	static void ReadRecord(JsonElement Info, DHClientData Client)
+	{
 		Client.swin = Info.GetProperty("swin").GetInt32();
 		Client.slose = Info.GetProperty("slose").GetInt32();
 		Client.pwin = Info.GetProperty("pwin").GetInt32();
 		Client.plose = Info.GetProperty("plose").GetInt32();
-		Client.UserData.Level = (sbyte)Client.level;
-		Client.UserData.Hero = Info.GetProperty("hero").GetUInt32();
-		Client.UserData.Skin = Info.GetProperty("skin").GetUInt32();
+	}
 
+	/// <summary>
+	/// Money, belongings and boosts, where the answer has them.
+	/// </summary>
+	static void ReadBelongings(JsonElement Info, DHClientData Client)
+	{
 		DHMyInfoManager myInfo = DHMyInfoManager.Singleton;
-		myInfo.MoneyManager.Gold = Client.gold;
-		myInfo.MoneyManager.SoulStone = Client.gem;
-		List<KeyValuePair<uint, int>> owned = new List<KeyValuePair<uint, int>>();
-		foreach (JsonElement item in Info.GetProperty("items").EnumerateArray())
-			owned.Add(new KeyValuePair<uint, int>(item.GetProperty("code").GetUInt32(), item.GetProperty("count").GetInt32()));
-		myInfo.ItemManager.SetOwnedItems(owned);
-		myInfo.boostInfo.ExpCount = Info.GetProperty("exp_boost_count").GetInt32();
-		myInfo.boostInfo.GoldCount = Info.GetProperty("gold_boost_count").GetInt32();
-		myInfo.boostInfo.ExpTime = Info.GetProperty("exp_boost_time").GetString();
-		myInfo.boostInfo.GoldTime = Info.GetProperty("gold_boost_time").GetString();
+		JsonElement value;
+		if (Info.TryGetProperty("gold", out value))
+			myInfo.MoneyManager.Gold = Client.gold = value.GetInt32();
+		if (Info.TryGetProperty("gem", out value))
+			myInfo.MoneyManager.SoulStone = Client.gem = value.GetInt32();
+		if (Info.TryGetProperty("items", out value))
+		{
+			List<KeyValuePair<uint, int>> owned = new List<KeyValuePair<uint, int>>();
+			foreach (JsonElement item in value.EnumerateArray())
+				owned.Add(new KeyValuePair<uint, int>(item.GetProperty("code").GetUInt32(), item.GetProperty("count").GetInt32()));
+			myInfo.ItemManager.SetOwnedItems(owned);
+		}
+		if (Info.TryGetProperty("exp_boost_time", out value))
+		{
+			myInfo.boostInfo.ExpCount = Info.GetProperty("exp_boost_count").GetInt32();
+			myInfo.boostInfo.GoldCount = Info.GetProperty("gold_boost_count").GetInt32();
+			myInfo.boostInfo.ExpTime = value.GetString();
+			myInfo.boostInfo.GoldTime = Info.GetProperty("gold_boost_time").GetString();
+		}
 	}
 
 	static int StatusOf(WWW Answer)

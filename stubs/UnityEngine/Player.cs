@@ -156,7 +156,7 @@ namespace UnityEngine
 		}
 
 		#region Messages
-		internal static Type FindType(string name)
+		internal static Type FindType(string name, bool required = true)
 		{
 			// the scripts' assembly, as the player loads Assembly-CSharp
 			Assembly.Load(new AssemblyName(scriptAssembly));
@@ -165,6 +165,7 @@ namespace UnityEngine
 				Type type = assembly.GetType(name, false) ?? assembly.GetType("UnityEngine." + name, false);
 				if (null != type) return type;
 			}
+			if (false == required) return null;
 			throw new InvalidOperationException("no component class " + name);
 		}
 

@@ -2,7 +2,8 @@
 // objects that the scripts look up or bind, one line each:
 //   Path/Of/Object [tag=MainCamera] [inactive]: Component, Component(field=value, other=Path/Of/Other)
 // A value naming a path binds a GameObject, Transform or component field to that object; other values are parsed
-// into the field's type. Lines starting with # are comments. Instantiate copies objects the same way.
+// into the field's type. Lines starting with # are comments. Instantiate copies objects the same way. A component
+// whose class the build lacks is left out with a warning, as Unity loads an object whose script is missing.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,6 +23,7 @@ namespace UnityEngine
 			Dictionary<string, GameObject> byPath = new Dictionary<string, GameObject>();
 			List<KeyValuePair<Component, string>> bindings = new List<KeyValuePair<Component, string>>();
 			List<GameObject> roots = new List<GameObject>();
+			HashSet<string> missing = new HashSet<string>();
 			foreach (string raw in lines)
 			{
 				string line = raw.Trim();
@@ -46,7 +48,15 @@ namespace UnityEngine
 				{
 					int paren = spec.IndexOf('(');
 					string typeName = (paren < 0 ? spec : spec.Substring(0, paren)).Trim();
-					Component c = go.AddComponentInternal(Player.FindType(typeName));
+					Type type = Player.FindType(typeName, false);
+					if (null == type)
+					{
+						// as Unity does with a script that the build lacks: the object loads without it (told once a file)
+						if (missing.Add(typeName))
+							Debug.LogWarning("The referenced script " + typeName + " (on " + head + " ...) is missing!");
+						continue;
+					}
+					Component c = go.AddComponentInternal(type);
 					if (paren >= 0) bindings.Add(new KeyValuePair<Component, string>(c, spec.Substring(paren + 1, spec.LastIndexOf(')') - paren - 1)));
 				}
 			}

@@ -1,0 +1,320 @@
+using System;
+using Stopwatch = System.Diagnostics.Stopwatch;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using WebServer;
+using Xunit;
+
+/// <summary>
+/// The main menu (lobby) after the login against the web server stand-in: panels, options, hero and skin choice,
+/// the hero shop, boosts, spell scrolls, gem reinforcement and the sale banners.
+/// </summary>
+public class MainMenuTests : Frames
+{
+	const string Center = "UIScreenSpace/Camera/Anchor_Center/Panel_Main/";
+	const string Menu = "UIScreenSpace/Camera/Anchor_Top/Panel_Main/Panel_Menu/";
+
+	static readonly uint Magician = DHUniqueCodeInfo.MakeUniqueCode(3, 4, 0);
+	static readonly uint Berserker = DHUniqueCodeInfo.MakeUniqueCode(3, 6, 0);
+	static readonly uint MagicianSkin = DHUniqueCodeInfo.MakeUniqueCode(4, 4, 1);
+	static readonly uint LifeGem1 = DHUniqueCodeInfo.MakeUniqueCode(5, 1, 1);
+	static readonly uint LifeGem2 = DHUniqueCodeInfo.MakeUniqueCode(5, 1, 2);
+
+	readonly string settingURL = DHWebServerRequest.baseURL;
+	readonly DHMyInfoManager myInfo = DHMyInfoManager.Singleton;
+	GameWebServer server;
+
+	public override void Dispose()
+	{
+		string[] exceptions = Debug.lines.FindAll(line => line.StartsWith("Exception")).ToArray();
+		base.Dispose();
+		server.Stop();
+		DHWebServerRequest.baseURL = settingURL;
+		Assert.Empty(exceptions);
+	}
+
+	#region Helpers
+	/// <summary>
+	/// Starts the web server with Ann's account (her Magician, his first skin, her gold, gems and gems items) and logs
+	/// in with her saved login until the main menu runs.
+	/// </summary>
+	DHScene_MainMenu Lobby(int Gold, int Gem, string Items, uint Sale = 0)
+	{
+		string accounts = Path.Combine(Application.persistentDataPath, "Accounts.json");
+		Directory.CreateDirectory(Application.persistentDataPath);
+		File.WriteAllText(accounts, "[{\"usn\":10001,\"account\":\"ann@example.com\",\"password\":\"" + DHUtility.GetMD5String("secret1")
+			+ "\",\"nickname\":\"Annie\",\"gold\":" + Gold + ",\"gem\":" + Gem + ",\"hero\":" + Magician + ",\"items\":["
+			+ "{\"code\":" + Magician + ",\"count\":1},{\"code\":" + MagicianSkin + ",\"count\":1}" + Items + "]}]");
+		server = new GameWebServer(0, Path.Combine(Resources.Folder, "GameData"), accounts);
+		server.SetSale((int)DHItemManager.KIND_OF_ITEM.GEM, Sale);
+		server.Start();
+		DHWebServerRequest.baseURL = server.BaseURL;
+		PlayerPrefs.SetString("USERID", "ann@example.com");
+		PlayerPrefs.SetString("PASSWORD", DHUtility.GetMD5String("secret1"));
+		myInfo.scrollInfo = new ScrollInfo();
+		myInfo.SelectHeroSkinItem = 0;
+
+		Player.Start("Scene_Intro");
+		Assert.True(Until(() => null != GameObject.Find("SceneRoot_Intro") && GameObject.Find("SceneRoot_Intro").transform.FindChild("UIScreenSpace/Camera/Anchor_Center/Panel_Notice").gameObject.activeSelf));
+		GameObject.Find("SceneRoot_Intro").SendMessage("SelectItem", DHUIEvent_Login_0_Start.Item.Notice);
+		Assert.True(Until(() => null == GameObject.Find("SceneRoot_Intro") && null != Scene() && null != Scene().uiEvent));
+		return Scene();
+	}
+
+	static DHScene_MainMenu Scene()
+	{
+		GameObject root = GameObject.Find("SceneRoot_MainMenu");
+		return null == root ? null : root.GetComponent<DHScene_MainMenu>();
+	}
+
+	// WWW is real HTTP: frames run in real time (up to 10 s) until the answers have come
+	static bool Until(Func<bool> Condition)
+	{
+		Stopwatch clock = Stopwatch.StartNew();
+		return Player.RunUntil(() => { Thread.Sleep(1); return Condition() || clock.Elapsed.TotalSeconds > 10; }, int.MaxValue) && Condition();
+	}
+
+	static Transform Find(string Path)
+	{
+		return GameObject.Find("SceneRoot_MainMenu").transform.FindChild(Path);
+	}
+
+	static bool Active(string Path)
+	{
+		return Find(Path).gameObject.activeInHierarchy;
+	}
+
+	static string Text(string LabelPath)
+	{
+		return Find(LabelPath).GetComponent<NGUILabel>().text;
+	}
+
+	static void Click(string Path)
+	{
+		Find(Path).gameObject.SendMessage("OnClick");
+		Player.RunFrame();
+	}
+
+	int Gold
+	{
+		get { return myInfo.MoneyManager.Gold; }
+	}
+	#endregion
+
+	[Fact]
+	public void MenuButtonsOpenTheirPanelsAndTabsAndBackReturnsToTheMain()
+	{
+		DHScene_MainMenu scene = Lobby(20000, 50, string.Empty);
+		Assert.True(Active(Center + "Panel_Play"));
+		Assert.Equal("Annie", Text("UIScreenSpace/Camera/Anchor_Top/Panel_Main/Panel_Info/Nick_Label"));
+
+		Click(Menu + "CashShop");
+		Assert.Equal(DHUIEvent_MainMenu.Panel_Main.CashShop, scene.uiEvent.CurrentSceneType);
+		Assert.False(Active(Center + "Panel_Play"));
+		Assert.True(Active(Center + "Panel_CashShop/Panel_Soul"));
+		Click(Center + "Panel_CashShop/CashTab");
+		Assert.True(Active(Center + "Panel_CashShop/Panel_Boost"));
+		Assert.False(Active(Center + "Panel_CashShop/Panel_Soul"));
+		Assert.True(Active(Menu + "Panel_BackButton"));
+
+		Click(Menu + "Panel_BackButton");
+		Assert.True(Active(Center + "Panel_Play"));
+		Assert.False(Active(Center + "Panel_CashShop"));
+
+		Click(Menu + "Workmanship");
+		Assert.True(Active(Center + "Panel_GemControl/Panel_Reinforce"));
+		Player.RunFrame();
+		Assert.False(Active(Center + "Panel_GemControl/Panel_Crafting"));
+		Input.PressKey(KeyCode.Escape);
+		Player.RunFrame();
+		Assert.Equal(DHUIEvent_MainMenu.Panel_Main.Main, scene.uiEvent.CurrentSceneType);
+		Assert.True(Active(Center + "Panel_Play"));
+	}
+
+	[Fact]
+	public void OptionsToggleSoundVibrationAndInvitesIntoPlayerPrefs()
+	{
+		DHScene_MainMenu scene = Lobby(20000, 50, string.Empty);
+		Click(Menu + "Option");
+		Click(Center + "Panel_Option/SoundTab");
+		Click(Center + "Panel_Option/Sound/Bgm");
+		Click(Center + "Panel_Option/OptionTab");
+		Click(Center + "Panel_Option/Option/Vib");
+		Click(Center + "Panel_Option/Option/Invite");
+
+		Assert.Equal(DHOptionDefine.OPTIONCODE_SOUNDBGM_OFF, PlayerPrefs.GetInt(DHOptionDefine.PREFERENCEKEY_SOUND_BGM));
+		Assert.True(scene.transform.FindChild("CameraManager/Camera/Bgm").GetComponent<AudioSource>().mute);
+		Assert.False(Find(Center + "Panel_Option/Sound/Bgm").GetComponent<NGUICheckbox>().isChecked);
+		Assert.Equal(DHOptionDefine.OPTIONCODE_VIBRATION_ON, PlayerPrefs.GetInt(DHOptionDefine.PREFERENCEKEY_VIBRATION));
+		Assert.Equal(DHOptionDefine.OPTIONCODE_INVITE_OFF, PlayerPrefs.GetInt(DHOptionDefine.PREFERENCEKEY_INVITE));
+		Assert.False(DHNetworkManager.Singleton.ClientData.isInvite);
+	}
+
+	[Fact]
+	public void NicknameChangesThroughTheWebServerForGold()
+	{
+		Lobby(20000, 50, string.Empty);
+		Click(Menu + "Option");
+		Click(Center + "Panel_Option/Info/NickConfirm");
+		Click(Center + "Panel_Option/panel_Popup_NickChange/Yes");
+		Find(Center + "Panel_Option/Info/Input/Nickname").GetComponent<NGUILabel>().text = "Annabel";
+		Click(Center + "Panel_Option/Info/NickConfirm");
+
+		Assert.True(Until(() => "Annabel" == Text("UIScreenSpace/Camera/Anchor_Top/Panel_Main/Panel_Info/Nick_Label")));
+		Assert.Equal("Annabel", DHNetworkManager.Singleton.ClientData.UserData.Nickname);
+		Assert.Equal(15000, Gold);
+		Assert.Equal(DHLocalization.getString("login24"), Text(Center + "Panel_Popup_NoticeMessage/NoticeMessage"));
+	}
+
+	[Fact]
+	public void EmptyNicknameIsRefused()
+	{
+		Lobby(20000, 50, string.Empty);
+		Click(Menu + "Option");
+		Click(Center + "Panel_Option/Info/NickConfirm");
+		Click(Center + "Panel_Option/panel_Popup_NickChange/Yes");
+		Find(Center + "Panel_Option/Info/Input/Nickname").GetComponent<NGUILabel>().text = string.Empty;
+		Click(Center + "Panel_Option/Info/NickConfirm");
+		Player.RunUntil(() => false, 10);
+
+		Assert.True(Active(Center + "Panel_Popup_NoticeMessage"));
+		Assert.Equal(DHLocalization.getString("login6"), Text(Center + "Panel_Popup_NoticeMessage/NoticeMessage"));
+		Assert.Equal("Annie", DHNetworkManager.Singleton.ClientData.UserData.Nickname);
+		Assert.Equal(20000, Gold);
+	}
+
+	[Fact]
+	public void HeroListShowsAHerosPricesAndTheCarouselSwipesToAnOwnedSkin()
+	{
+		Lobby(20000, 50, string.Empty);
+		Click(Center + "Panel_Play/HeroList/Hero_02");
+		Assert.Equal("Berserker", Text(Center + "Panel_Play/HeroName"));
+		Assert.Equal(Berserker, DHNetworkManager.Singleton.ClientData.UserData.Hero);
+		Assert.True(Active(Center + "Panel_Play/GoldBuy"));
+		Assert.Equal("15,000", Text(Center + "Panel_Play/GoldBuy/GoldPrice"));
+
+		Click(Center + "Panel_Play/HeroList/Hero_01");
+		Assert.Equal(Magician, DHNetworkManager.Singleton.ClientData.UserData.Hero);
+		Assert.False(Active(Center + "Panel_Play/GoldBuy"));
+
+		// a swipe to the right brings the first skin to the center
+		Input.AddTouch(new Touch { phase = TouchPhase.Began, position = new Vector2(100, 0) });
+		Player.RunFrame();
+		Input.AddTouch(new Touch { phase = TouchPhase.Moved, position = new Vector2(200, 0) });
+		Assert.True(Until(() => MagicianSkin == DHNetworkManager.Singleton.ClientData.UserData.Skin));
+		Assert.Equal(1, DHMyInfoManager.Singleton.skin);
+	}
+
+	[Fact]
+	public void HeroIsBoughtWithGoldThroughTheWebServer()
+	{
+		Lobby(20000, 50, string.Empty);
+		Click(Center + "Panel_Play/HeroList/Hero_02");
+		Click(Center + "Panel_Play/GoldBuy");
+		Assert.Equal("15,000", Text(Center + "Panel_Play/Panel_PopupHeroBuy/Price"));
+		Click(Center + "Panel_Play/Panel_PopupHeroBuy/Yes");
+
+		Assert.True(Until(() => 5000 == Gold));
+		Assert.Equal(1, myInfo.ItemManager.GetShopItemData(DHItemManager.Mode_Shop.Heroes, Berserker).Count);
+		Assert.False(Active(Center + "Panel_Play/GoldBuy"));
+		Assert.Equal("5000", Text("UIScreenSpace/Camera/Anchor_Top/Panel_Main/Panel_Info/Gold_Label"));
+	}
+
+	[Fact]
+	public void TooLittleGoldRefusesThePurchase()
+	{
+		Lobby(1000, 50, string.Empty);
+		Click(Center + "Panel_Play/HeroList/Hero_02");
+		Click(Center + "Panel_Play/GoldBuy");
+		Click(Center + "Panel_Play/Panel_PopupHeroBuy/Yes");
+		Player.RunUntil(() => false, 10);
+
+		Assert.Equal(DHLocalization.getString("gold2"), Text(Center + "Panel_Popup_NoticeMessage/NoticeMessage"));
+		Assert.Equal(1000, Gold);
+		Assert.Equal(0, myInfo.ItemManager.GetShopItemData(DHItemManager.Mode_Shop.Heroes, Berserker).Count);
+	}
+
+	[Fact]
+	public void ARunningBoostIsNotBoughtTwice()
+	{
+		Lobby(20000, 50, string.Empty);
+		Click(Menu + "CashShop");
+		Click(Center + "Panel_CashShop/CashTab");
+		Click(Center + "Panel_CashShop/Panel_Boost/Gold_Term_1");
+		Assert.True(Active(Center + "Panel_CashShop/Panel_Popup_BuyCash"));
+		Click(Center + "Panel_CashShop/Panel_Popup_BuyCash/Yes");
+		Assert.True(Until(() => 15000 == Gold));
+		Assert.True(DateTime.Parse(myInfo.boostInfo.GoldTime) > DateTime.Now);
+
+		Click(Center + "Panel_Popup_NoticeMessage/Yes");
+		Click(Center + "Panel_CashShop/Panel_Boost/Gold_Term_1");
+		Assert.False(Active(Center + "Panel_CashShop/Panel_Popup_BuyCash"));
+		Assert.Equal(DHLocalization.getString("shop6"), Text(Center + "Panel_Popup_NoticeMessage/NoticeMessage"));
+		Assert.Equal(15000, Gold);
+	}
+
+	[Fact]
+	public void SpellScrollsOfTheAIRoomCostTheirPriceAndTwoAtMost()
+	{
+		Lobby(1000, 50, string.Empty);
+		Find(Menu + "GameStart").gameObject.SendMessage("OnActivate", true);
+		Player.RunFrame();
+		Click(Center + "Panel_Play/Panel_PopupGameStart/AIGame");
+		Assert.True(Active(Center + "Panel_AIRoom"));
+		Assert.Equal("500", Text(Center + "Panel_AIRoom/Scrolls/Scroll_5/Price"));
+
+		Click(Center + "Panel_AIRoom/Scrolls/Scroll_5");
+		Click(Center + "Panel_AIRoom/Scrolls/Scroll_1");
+		Click(Center + "Panel_AIRoom/Scrolls/Scroll_3");
+		Assert.Equal(200, Gold);
+		Assert.Equal("12_1_5", Find(Center + "Panel_AIRoom/SingleBoost1").GetComponent<NGUISprite>().spriteName);
+		Assert.Equal("12_1_1", Find(Center + "Panel_AIRoom/SingleBoost2").GetComponent<NGUISprite>().spriteName);
+		Assert.False(Active(Center + "Panel_AIRoom/Scrolls/Scroll_3/CheckImage"));
+		Assert.Equal("200", Text(Center + "Panel_AIRoom/MyMoney/Gold"));
+
+		Click(Center + "Panel_AIRoom/ExitButton");
+		Assert.Equal(1000, Gold);
+		Assert.True(Active(Center + "Panel_Play"));
+	}
+
+	[Fact]
+	public void GemsAreReinforcedThroughTheWebServer()
+	{
+		DHScene_MainMenu scene = Lobby(20000, 5, ",{\"code\":" + LifeGem1 + ",\"count\":4}");
+		Click(Menu + "Workmanship");
+		Transform grid = Find(Center + "Panel_GemControl/Panel_Reinforce/Panel_Popup/Panel_ItemInven/ItemGrid");
+		foreach (DHUIEvent_MainMenu_1_Main_Reinforce.selectedSlotType slot in new[] { DHUIEvent_MainMenu_1_Main_Reinforce.selectedSlotType.Center,
+			DHUIEvent_MainMenu_1_Main_Reinforce.selectedSlotType.Top, DHUIEvent_MainMenu_1_Main_Reinforce.selectedSlotType.Left, DHUIEvent_MainMenu_1_Main_Reinforce.selectedSlotType.Right })
+		{
+			scene.SelectReinforceItem(slot, false);
+			Transform gem = Array.Find(grid.GetComponentsInChildren<DHUIButton_SelectReinforcePopupItem>(true), item => LifeGem1 == item.ItemCode).transform;
+			scene.SelectReinforcePopupItem(LifeGem1, gem);
+		}
+		Assert.Equal("100%", Text(Center + "Panel_GemControl/Panel_Reinforce/Reinforce_Chance"));
+
+		Click(Center + "Panel_GemControl/Panel_Reinforce/ButtonReinforce");
+		Click(Center + "Panel_GemControl/Panel_Reinforce/Panel_Popup_Reinforce/Yes");
+
+		Assert.True(Until(() => Active(Center + "Panel_GemControl/Panel_Reinforce/ItemAcquired")));
+		Assert.Equal("5_1_2", Find(Center + "Panel_GemControl/Panel_Reinforce/ItemAcquired/ItemIcon").GetComponent<NGUISprite>().spriteName);
+		Assert.Equal(1, myInfo.ItemManager.GetShopItemData(DHItemManager.Mode_Shop.StatusGem, LifeGem2).Count);
+		Assert.Equal(0, myInfo.ItemManager.GetShopItemData(DHItemManager.Mode_Shop.StatusGem, LifeGem1).Count);
+		Assert.Equal(4, myInfo.MoneyManager.SoulStone);
+	}
+
+	[Fact]
+	public void GemSaleShowsItsBannerAndLowersTheGemPrice()
+	{
+		Lobby(20000, 50, string.Empty, 20);
+		Click(Menu + "CashShop");
+		Click(Center + "Panel_CashShop/GemTab");
+		Assert.True(Active(Center + "Panel_CashShop/Panel_Gem/GemDiscount"));
+		Assert.False(Active(Center + "Panel_CashShop/Panel_Soul/Sale_20"));
+		Assert.Equal("800", Text(Center + "Panel_CashShop/Panel_Gem/Life/Price"));
+
+		Click(Center + "Panel_CashShop/Panel_Gem/Life");
+		Assert.True(Until(() => 19200 == Gold));
+		Assert.Equal(1, myInfo.ItemManager.GetShopItemData(DHItemManager.Mode_Shop.StatusGem, LifeGem1).Count);
+	}
+}
