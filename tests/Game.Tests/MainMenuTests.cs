@@ -317,4 +317,17 @@ public class MainMenuTests : Frames
 		Assert.True(Until(() => 19200 == Gold));
 		Assert.Equal(1, myInfo.ItemManager.GetShopItemData(DHItemManager.Mode_Shop.StatusGem, LifeGem1).Count);
 	}
+
+	[Fact]
+	public void BackKeyInTheLobbyAsksToEndTheGame()
+	{
+		DHScene_MainMenu scene = Lobby(0, 0, string.Empty);
+		Input.PressKey(KeyCode.Escape);
+		Player.RunFrame();
+
+		DHUIAlertView alert = DHUIAlertView.GetAlertView();
+		Assert.Same(scene, DHGameManager.Singleton.currScene);
+		Assert.True(alert.gameObject.activeSelf);
+		Assert.True(alert.transform.FindChild("ButtonPack/Button2").gameObject.activeSelf);
+	}
 }
