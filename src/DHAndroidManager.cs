@@ -1,6 +1,6 @@
 /// <summary>
-/// The bridge to the phone's own services. The phone is not here: push registration does nothing, and a store
-/// purchase is cancelled (stand-in).
+/// The bridge to the phone's own services. The phone is not here: push registration does nothing, and a purchase goes
+/// to the store stand-in (Store.PhoneStore), whose answer comes back as the phone's callback would.
 /// </summary>
 public class DHAndroidManager
 {
@@ -24,10 +24,26 @@ public class DHAndroidManager
 	}
 
 	/// <summary>
-	/// Buys DHMyInfoManager.purchaseInfo.pid in the phone's store (stand-in: the purchase is cancelled; nothing is
-	/// bought or paid).
+	/// Buys DHMyInfoManager.purchaseInfo.pid (its name pname, with the web server's key where one was asked) in the
+	/// phone's store; the key goes with this purchase only.
 	/// </summary>
 	public void Purchase()
 	{
+		DHPurchaseInfo info = DHMyInfoManager.Singleton.purchaseInfo;
+		string key = info.key;
+		info.key = string.Empty;
+		Store.PhoneStore.Singleton.Purchase(info.pid, info.pname, key, PurchaseResult);
+	}
+
+	/// <summary>
+	/// The store's answer to a purchase: the order id when it was paid, else empty (cancelled). It goes to the cash shop
+	/// of the main menu.
+	/// </summary>
+	public void PurchaseResult(string OrderId)
+	{
+		DHScene_MainMenu scene = DHGameManager.Singleton.currScene as DHScene_MainMenu;
+		if (null == scene)
+			return;
+		scene.uiEvent.uiCashShop.StoreResult(OrderId);
 	}
 }

@@ -19,18 +19,25 @@ public abstract class DHInAppPurchaseEvent
 	/// <summary>
 	/// The main menu scene that made the handler.
 	/// </summary>
-	protected DHSceneBase ownerScene;
+	protected DHScene_MainMenu ownerScene;
 
 	/// <summary>
-	/// The handler of a market for the main menu: its class DHInAppPurchaseEvent_&lt;Market&gt;, made with the scene;
-	/// none for a market without a store (Demo).
+	/// The handler of a market for the main menu; none for a market without a store (Demo).
 	/// </summary>
-	public static DHInAppPurchaseEvent Create(Market MarketType, DHSceneBase MainMenuScene)
+	public static DHInAppPurchaseEvent Create(Market MarketType, DHScene_MainMenu MainMenuScene)
 	{
-		System.Type handler = System.Type.GetType("DHInAppPurchaseEvent_" + MarketType.ToString());
-		if (null == handler)
-			return null;
-		return (DHInAppPurchaseEvent)System.Activator.CreateInstance(handler, MainMenuScene);
+		switch (MarketType)
+		{
+		case Market.Google:
+			return new DHInAppPurchaseEvent_Google(MainMenuScene);
+		case Market.Apple:
+			return new DHInAppPurchaseEvent_Apple(MainMenuScene);
+		case Market.KT:
+			return new DHInAppPurchaseEvent_KT(MainMenuScene);
+		case Market.SKT:
+			return new DHInAppPurchaseEvent_SKT(MainMenuScene);
+		}
+		return null;
 	}
 
 	public abstract bool Initialize();

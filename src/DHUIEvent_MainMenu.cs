@@ -140,6 +140,14 @@ public class DHUIEvent_MainMenu
 				BuyHeroItemResult(Result);
 			break;
 
+		case DHWebServerRequest.WebServerRequestCode.item_buy_genkey:
+			uiCashShop.GenKeyResult(Result);
+			break;
+
+		case DHWebServerRequest.WebServerRequestCode.item_buy_cash:
+			uiCashShop.BuyResult(Result);
+			break;
+
 		case DHWebServerRequest.WebServerRequestCode.user_insignia_get:
 		case DHWebServerRequest.WebServerRequestCode.user_insignia_set:
 			if (200 != Result)

@@ -131,8 +131,36 @@ public class DHUIEvent_MainMenu_1_Main_CashShop
 		popup.gameObject.SetActive(false);
 		if (null == ownerEvent.ownerScene.inAppPurchaseEvent)
 			return;
+		DHResInfo_GUIGameCash cash;
+		DHResourceInfoManager.Singleton.infoTable_GUIGameCash.contResourceInfo.TryGetValue(CashCode(cashType), out cash);
+		DHResInfo_GUIGameCash.Location location = null == cash ? null : cash.GetLocationInfo(0);
+		buyingCode = CashCode(cashType);
+		buyingDone = null == location ? string.Empty : location.UIString_CompleteBuy;
 		DHUniqueCodeInfo product = new DHUniqueCodeInfo((sbyte)HIGHCODE_GOODS, (byte)MIDDLECODE_CASH, (ushort)cashType);
 		ownerEvent.ownerScene.inAppPurchaseEvent.RequestPurchaseProduct(product, 1);
+	}
+
+	/// <summary>
+	/// The web server's answer to the key of a store purchase: with the key, the purchase goes to the phone's store.
+	/// </summary>
+	public void GenKeyResult(int Result)
+	{
+		if (200 == Result)
+			DHAndroidManager.Singleton.Purchase();
+		else
+			ownerEvent.ShowNotice(DHLocalization.getString("msg2"));
+	}
+
+	/// <summary>
+	/// The store's answer: a paid order is credited by the web server (its answer goes to BuyResult); a cancelled
+	/// purchase (no order) buys nothing.
+	/// </summary>
+	public void StoreResult(string OrderId)
+	{
+		if (string.IsNullOrEmpty(OrderId))
+			ownerEvent.ShowNotice(DHLocalization.getString("msg2"));
+		else
+			DHNetworkManager.Singleton.webServer.ItemBuyCash(OrderId);
 	}
 
 	static uint CashCode(CashType cashType)

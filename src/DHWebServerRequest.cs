@@ -28,6 +28,7 @@ public class DHWebServerRequest
 		item_reinforce,
 		item_buy,
 		item_buy_genkey,
+		item_buy_cash,
 		user_nickname_change,
 		user_reset_log,
 		user_escape,
@@ -238,6 +239,14 @@ public class DHWebServerRequest
 	}
 
 	/// <summary>
+	/// Takes the gems of a pack bought in the store: the order id of the store's paid answer, which the server checks.
+	/// </summary>
+	public void ItemBuyCash(string OrderId)
+	{
+		Post(WebServerRequestCode.item_buy_cash, "order", OrderId);
+	}
+
+	/// <summary>
 	/// Changes the nickname of the player (for gold).
 	/// </summary>
 	public void RequestChangeNickname(string Nickname)
@@ -355,6 +364,10 @@ public class DHWebServerRequest
 		case WebServerRequestCode.item_reinforce:
 			reinforceSuccess = root.GetProperty("success").GetString();
 			reinforceItemId = root.GetProperty("item_id").GetInt32();
+			break;
+
+		case WebServerRequestCode.item_buy_genkey:
+			DHMyInfoManager.Singleton.purchaseInfo.key = root.GetProperty("key").GetString();
 			break;
 
 		case WebServerRequestCode.user_nickname_change:

@@ -3,6 +3,7 @@
 // /<request code> with a form, answered by JSON {"result": <code>, ...data}. GET /gamedata/<production> answers the
 // game-data bundle: a zip of the table files of a folder, whose content gives the data version; the prices of the
 // shop come from the same tables. Accounts live in memory; the host may keep them in a file between its starts.
+// A gem pack bought in the phone's store is credited only when the store stand-in (Store.PhoneStore) has the order paid.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -77,7 +78,14 @@ namespace WebServer
 		const int PVP_RESET_GOLD = 3000;
 		// kinds of items (the high code), as the promotion's sale table is indexed
 		const uint KIND_HERO = 3, KIND_SKIN = 4, KIND_GEM = 5, KIND_GOODS = 7;
-		const uint GOODS_GOLD = 1, GOODS_BOOST = 3, GOODS_GEMSLOT = 4;
+		const uint GOODS_GOLD = 1, GOODS_CASH = 2, GOODS_BOOST = 3, GOODS_GEMSLOT = 4;
+		// the gem packs (GUIGameCash, the low code from 1) as products of the stores: Google and Apple, KT, SKT
+		static readonly string[][] STORE_PRODUCTS = new string[][]
+		{
+			new string[] { "100gem", "550gem", "1200gem", "3900gem", "7000gem", "15000gem" },
+			new string[] { "0001", "0002", "0003", "0004", "0005", "0006" },
+			new string[] { "0901245819", "0901246180", "0901246181", "0901246182", "0901246183", "0901246184" },
+		};
 
 		static readonly JsonSerializerOptions jsonOptions = new JsonSerializerOptions { IncludeFields = true };
 
@@ -87,6 +95,8 @@ namespace WebServer
 		readonly uint[] sale = new uint[SALE_COUNT];
 		readonly Dictionary<uint, Goods> shop = new Dictionary<uint, Goods>();
 		readonly Dictionary<int, int> unlockedSlots = new Dictionary<int, int>();
+		// the keys of store purchases that were given: to whom (usn) and for which product
+		readonly Dictionary<string, string> purchaseKeys = new Dictionary<string, string>();
 		readonly Random random = new Random();
 
 		// the version of the game data that it serves (from the tables' content)
@@ -215,6 +225,8 @@ namespace WebServer
 			}
 			foreach (XElement data in Table("GUIGameMoney"))
 				shop[Code(data.Element("UniqueCode"))] = new Goods { gem = Int(data, "Price"), amount = Int(data, "Amount") };
+			foreach (XElement data in Table("GUIGameCash2"))
+				shop[Code(data.Element("UniqueCode"))] = new Goods { amount = Int(data.Element("ItemInformation").Element("LocalInformation"), "Amount") };
 			foreach (XElement data in Table("User"))
 				unlockedSlots[Int(data, "Level")] = Int(data, "UnlockedInsigniaSlotCount");
 		}
@@ -409,9 +421,19 @@ namespace WebServer
 			case "item_buy_genkey":
 				// the key that the store purchase of the product carries, to be checked when the store's receipt comes
 				account = Session(Form);
-				if (null == account || string.IsNullOrEmpty(Form["pid"]))
+				if (null == account)
 					return Result(401);
-				return Result(200, "key", Guid.NewGuid().ToString("N"));
+				if (0 == StorePack(Form["pid"]))
+					return Result(404);
+				string key = Guid.NewGuid().ToString("N");
+				purchaseKeys[key] = account.usn + " " + Form["pid"];
+				return Result(200, "key", key);
+
+			case "item_buy_cash":
+				account = Session(Form);
+				if (null == account)
+					return Result(401);
+				return BuyCash(account, Form["order"]);
 
 			case "user_nickname_change":
 				account = Session(Form);
@@ -588,6 +610,35 @@ namespace WebServer
 				Add(Owner, code, 1);
 			if (KIND_HERO == kind && 0 == Owner.hero)
 				Owner.hero = code;
+			Save();
+			return Belongings(200, Owner);
+		}
+
+		/// <summary>
+		/// The low code of the gem pack that a store's product is, else 0.
+		/// </summary>
+		static uint StorePack(string Pid)
+		{
+			foreach (string[] products in STORE_PRODUCTS)
+				if (0 <= Array.IndexOf(products, Pid))
+					return (uint)Array.IndexOf(products, Pid) + 1;
+			return 0;
+		}
+
+		/// <summary>
+		/// Credits the gems of a pack bought in the store. The store checks the receipt: a paid order, once; its product
+		/// must be a pack, and a key that it carries must be one given to this player for that product.
+		/// </summary>
+		Dictionary<string, object> BuyCash(Account Owner, string OrderId)
+		{
+			Store.PhoneStore.Order order = Store.PhoneStore.Singleton.Consume(OrderId);
+			Goods goods;
+			if (null == order || false == shop.TryGetValue(Code(KIND_GOODS, GOODS_CASH, StorePack(order.pid)), out goods))
+				return Belongings(402, Owner);
+			string owner;
+			if (false == string.IsNullOrEmpty(order.key) && (false == purchaseKeys.Remove(order.key, out owner) || Owner.usn + " " + order.pid != owner))
+				return Belongings(403, Owner);
+			Owner.gem += goods.amount;
 			Save();
 			return Belongings(200, Owner);
 		}
