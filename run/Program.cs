@@ -1,13 +1,17 @@
 // The host's part: does what the Unity player does. It starts the web server stand-in on the port of the server
-// settings, loads the first scene and runs frames in real time, until the game quits or the given seconds have
-// passed, then stops the server. It prints what the game shows: the state label, the panels and alerts, the notices
-// and the scenes. A player's input is scripted: notices are accepted; with --signup, the login panel's sign-up is
-// filled and sent, then the nickname. A saved login (PlayerPrefs) logs in by itself.
-//   dotnet run --project run [-- --seconds N] [--signup <email> <password> <nickname>]
+// settings and the game server stand-in at the settings' game-server address, loads the first scene and runs frames in
+// real time, until the game quits or the given seconds have passed, then stops the web server. It prints what the game
+// shows: the state label, the panels and alerts, the notices and the scenes. A player's input is scripted: notices are
+// accepted; with --signup, the login panel's sign-up is filled and sent, then the nickname. A saved login (PlayerPrefs)
+// logs in by itself. With --room, the player makes a room of the game server in the main menu and starts its war; the
+// game server session's steps are printed.
+//   dotnet run --project run [-- --seconds N] [--signup <email> <password> <nickname>] [--room]
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
+using GameServer;
 using UnityEngine;
 using WebServer;
 
@@ -16,6 +20,8 @@ static class Program
 	const string FirstScene = "Scene_Intro";
 	const string IntroRoot = "SceneRoot_Intro";
 	const string Center = IntroRoot + "/UIScreenSpace/Camera/Anchor_Center/";
+	const string MenuRoot = "SceneRoot_MainMenu";
+	const string MenuCamera = MenuRoot + "/UIScreenSpace/Camera/";
 
 	// what the intro shows: caption, object that must be active (under Anchor_Center), its label ("" = none)
 	static readonly string[][] Shown =
@@ -43,6 +49,7 @@ static class Program
 		{
 			if (args[i] == "--seconds" && i + 1 < args.Length) seconds = float.Parse(args[i + 1]);
 			if (args[i] == "--signup" && i + 3 < args.Length) signup = new[] { args[i + 1], args[i + 2], args[i + 3] };
+			if (args[i] == "--room") roomStep = 0;
 		}
 
 		Uri webServerURL = new Uri(DHWebServerRequest.baseURL);
@@ -50,6 +57,9 @@ static class Program
 			Path.Combine(AppContext.BaseDirectory, "WebServer", "Accounts.json"));
 		webServer.Start();
 		Console.WriteLine("Web server stand-in on " + webServer.BaseURL);
+		string gameServerAddress = DHWebServerRequest.ReadSetting("GameServer");
+		new BattleFieldServer(gameServerAddress);
+		Console.WriteLine("Game server stand-in at " + gameServerAddress);
 
 		Player.Start(FirstScene);
 		Console.WriteLine("Started " + FirstScene);
@@ -85,6 +95,8 @@ static class Program
 				}
 				PrintShown();
 			}
+			if (roomStep >= 0 && null != GameObject.Find(MenuRoot) && false == PlayRoom())
+				break;
 			Thread.Sleep((int)(Player.frameTime * 1000));
 		}
 		Console.WriteLine("Ran " + Player.frameCount + " frames, " + Time.time.ToString("F1") + " s; last scene " + Application.loadedLevelName);
@@ -107,6 +119,46 @@ static class Program
 	static void Select(DHUIEvent_Login_0_Start.Item Item)
 	{
 		GameObject.Find(IntroRoot).SendMessage("SelectItem", Item);
+	}
+	#endregion
+
+	#region Scripted room (--room)
+	static int roomStep = -1;	// -1: no room
+
+	/// <summary>
+	/// The main menu logs in to the game server; then the player makes a room and starts: alone in it, he is all the
+	/// players, so the room master's ready starts the war. False once the war has started: the run ends there, before
+	/// the match loads.
+	/// </summary>
+	static bool PlayRoom()
+	{
+		DHNetworkManager net = DHNetworkManager.Singleton;
+		DHGameRoomData room = net.currRoom;
+		if (0 == roomStep && DHNetworkManager.ServerMode.GameServer_LoginAccepted == net.CurrentServerMode)
+		{
+			Console.WriteLine("[game server] login accepted: user " + net.ClientData.UserData.UserID + ", channel " + net.ClientData.channel);
+			Console.WriteLine("  > make a room");
+			GameObject.Find(MenuCamera + "Anchor_Top/Panel_Main/Panel_Menu/GameStart").SendMessage("OnActivate", true);
+			GameObject.Find(MenuCamera + "Anchor_Center/Panel_Main/Panel_Play/Panel_PopupGameStart/MakeRoom").SendMessage("OnClick");
+		}
+		else if (1 == roomStep && null != room && 0 < room.GetUserLength())
+		{
+			Console.WriteLine("[game server] room " + room.RoomNumber + " created on channel " + room.ChannelNumber + ", room master " + room.roomMaster);
+			Console.WriteLine("[game server] users: " + string.Join(", ", room.GetUserInfoList().Select(u => u.Nickname + " (" + u.UserID + ")")));
+			Console.WriteLine("  > start");
+			GameObject.Find(MenuCamera + "Anchor_Center/Panel_Main/Panel_PvPRoom/StartButton").SendMessage("OnClick");
+		}
+		else if (2 == roomStep && null != room && DHUserData.PlayStatus.Ready == net.ClientData.UserData.CurrentPlayStatus)
+			Console.WriteLine("[game server] war ready: " + net.ClientData.UserData.Nickname);
+		else if (3 == roomStep && null != room && DHGameRoomData.RoomState.Loading <= room.state)
+		{
+			Console.WriteLine("[game server] war started: game log " + net.webServer.gameID + ", room kept for a rejoin: " + DHGlobalData.Singleton.PrevRoomInfo.roomNumber);
+			return false;
+		}
+		else
+			return true;
+		roomStep++;
+		return true;
 	}
 	#endregion
 

@@ -1,13 +1,20 @@
 /// <summary>
 /// The protocol shared by the game client and the game server.
-/// It is compiled once, in the stubs assembly (stubs/Stubs.csproj), which both the game and the server stand-in use.
+/// The game compiles it, and so does the stubs assembly for the server stand-in (stubs/Stubs.csproj, STANDIN_SERVER),
+/// where its types are internal: no assembly sees two public copies. The server reads what a client sends by value (a
+/// boxed enum of the game's copy through Convert.ToByte).
 /// </summary>
 namespace BattleFieldCommon.Operations
 {
 	/// <summary>
 	/// The operations a client asks of the game server (Photon operation codes).
 	/// </summary>
-	public enum OperationCode : byte
+#if STANDIN_SERVER
+	internal
+#else
+	public
+#endif
+	enum OperationCode : byte
 	{
 		Login_LoginGame				= 1,
 		Login_LogOutGame			= 2,
@@ -53,7 +60,12 @@ namespace BattleFieldCommon.Operations
 	/// <summary>
 	/// Keys of the parameters of operations and events, and of the room and user tables (boxed byte keys).
 	/// </summary>
-	public enum ParameterCode : byte
+#if STANDIN_SERVER
+	internal
+#else
+	public
+#endif
+	enum ParameterCode : byte
 	{
 		Version			= 1,
 		ID				= 2,
@@ -108,7 +120,12 @@ namespace BattleFieldCommon.Operations
 	/// <summary>
 	/// Events the game server sends. They start at 100: codes below are the clients' own relayed events.
 	/// </summary>
-	public enum EventCode : byte
+#if STANDIN_SERVER
+	internal
+#else
+	public
+#endif
+	enum EventCode : byte
 	{
 		Channel_RoomUserList		= 100,
 		Channel_RoomUserListUpdate	= 101,
@@ -145,7 +162,12 @@ namespace BattleFieldCommon.Operations
 	/// <summary>
 	/// Return codes of operation responses; Operation is success.
 	/// </summary>
-	public enum ErrorCode : short
+#if STANDIN_SERVER
+	internal
+#else
+	public
+#endif
+	enum ErrorCode : short
 	{
 		Operation						= 0,
 
@@ -171,7 +193,12 @@ namespace BattleFieldCommon.Operations
 	/// <summary>
 	/// The kind of war a room plays.
 	/// </summary>
-	public enum ROOM_WARINFO : byte
+#if STANDIN_SERVER
+	internal
+#else
+	public
+#endif
+	enum ROOM_WARINFO : byte
 	{
 		Type_Normal,
 		Type_Popular,
@@ -180,14 +207,24 @@ namespace BattleFieldCommon.Operations
 	/// <summary>
 	/// The rule of a room. No client names one; rooms carry the default (0).
 	/// </summary>
-	public enum ROOM_RULE : byte
+#if STANDIN_SERVER
+	internal
+#else
+	public
+#endif
+	enum ROOM_RULE : byte
 	{
 	}
 
 	/// <summary>
 	/// What a Game_Sync_Slot event carries (SyncIs).
 	/// </summary>
-	public enum SyncType
+#if STANDIN_SERVER
+	internal
+#else
+	public
+#endif
+	enum SyncType
 	{
 		Badge,
 		RejoinStart,
@@ -198,7 +235,12 @@ namespace BattleFieldCommon.Operations
 	/// The state a Game_Pause event announces (GameStatus): End resumes with a new random seed, Continue pauses for
 	/// a recovery, RequestAgain asks the recovering client to ask its data provider again, FailedRecovery ends it.
 	/// </summary>
-	public enum PauseValue : byte
+#if STANDIN_SERVER
+	internal
+#else
+	public
+#endif
+	enum PauseValue : byte
 	{
 		End,
 		Continue,
@@ -209,7 +251,12 @@ namespace BattleFieldCommon.Operations
 	/// <summary>
 	/// Keys of the client-to-client payloads that the server forwards (int keys, clear of DHNetCToCMSPacketDefine's).
 	/// </summary>
-	public enum Code
+#if STANDIN_SERVER
+	internal
+#else
+	public
+#endif
+	enum Code
 	{
 		UserID = 400,
 	}
@@ -217,7 +264,12 @@ namespace BattleFieldCommon.Operations
 	/// <summary>
 	/// Parts of unique codes (see DHUniqueCodeInfo) that the protocol names.
 	/// </summary>
-	public static class UniqueCode
+#if STANDIN_SERVER
+	internal
+#else
+	public
+#endif
+	static class UniqueCode
 	{
 		/// <summary>
 		/// High codes. Structure: the missions (Mission table, high 9).
@@ -244,7 +296,12 @@ namespace BattleFieldCommon.Operations
 
 namespace BattleFieldCommon.Item
 {
-	public static class SpellItem
+#if STANDIN_SERVER
+	internal
+#else
+	public
+#endif
+	static class SpellItem
 	{
 		/// <summary>
 		/// The spell items of a player as one code: the first scroll's bit value in the low byte, the second's in the next.

@@ -1401,7 +1401,7 @@ public class DHGameServerRequest : IPhotonPeerListener
 		}
 		sendParam.Add( (byte)ParameterCode.Badge, insignia);
 		
-		return networkPeer.OpCustom( (byte)OperationCode.Login_LogOutGame, sendParam, true); 
+		return networkPeer.OpCustom( (byte)OperationCode.Game_Sync_Slot, sendParam, true); 
 	}
 
 	private void Recv_Game_Sync_Slot(OperationResponse operationResponse)

@@ -1,4 +1,3 @@
-using System;
 using ExitGames.Client.Photon;
 using BattleFieldCommon.Operations;
 
@@ -6,8 +5,7 @@ using Hashtable = System.Collections.Hashtable;
 
 /// <summary>
 /// The match's link with the other players through the game server: the events that they raise (relayed codes
-/// below 100, DHSlaveTurnClient.SlaveCode), the ping, and what the match sends: chat, its turn data, its surrender
-/// vote.
+/// below 100, DHSlaveTurnClient.SlaveCode), the ping, and the chat that the match sends.
 /// </summary>
 public class DHNetworkEvent_ClientToClient : DHNetworkEvent
 {
@@ -17,15 +15,6 @@ public class DHNetworkEvent_ClientToClient : DHNetworkEvent
 	const int KEY_CHAT_TEXT = 0;
 
 	const float CHAT_DISPLAY_TIME = 5f;
-
-	#region Game server
-	// The game server's operations of the current room that the match sends. The network manager connects them to
-	// its game-server client (DHGameServerRequest.Send_Game_RaiseEvent, Send_Game_MasterRelay and Send_GiveUp_Vote,
-	// with the room's channel and number) when the match starts; while one is null, its message is not sent.
-	public Func<byte, Hashtable, byte, bool> Send_Game_RaiseEvent;
-	public Func<Hashtable, bool> Send_Game_MasterRelay;
-	public Func<bool, bool> Send_GiveUp_Vote;
-	#endregion
 
 	#region Received
 	/// <summary>
@@ -70,16 +59,18 @@ public class DHNetworkEvent_ClientToClient : DHNetworkEvent
 
 	#region Sent
 	/// <summary>
-	/// Sends a chat line to the other players of the room.
+	/// Sends a chat line to the other players of the room (none without a room).
 	/// </summary>
 	public void SendGamePlayChatSample(string Text)
 	{
-		if (null == Send_Game_RaiseEvent)
+		DHGameRoomData room = DHNetworkManager.Singleton.currRoom;
+		if (null == room)
 			return;
 
 		Hashtable data = new Hashtable();
 		data.Add(KEY_CHAT_TEXT, Text);
-		Send_Game_RaiseEvent((byte)DHSlaveTurnClient.SlaveCode.SC_ChatMessage, data, (byte)PhotonReceiverGroup.Others);
+		DHNetworkManager.Singleton.gameServer.Send_Game_RaiseEvent(room.ChannelNumber, room.RoomNumber, (byte)DHSlaveTurnClient.SlaveCode.SC_ChatMessage,
+			data, (byte)PhotonReceiverGroup.Others);
 	}
 	#endregion
 }

@@ -114,6 +114,15 @@ public class DHNetworkManager : MonoBehaviour
 	void Awake()
 	{
 		gameServer = new DHGameServerRequest(this);
+		gameServer.SetEvent_GamePlay(eventPlayGame);
+	}
+
+	/// <summary>
+	/// The manager that was enabled last is the Singleton.
+	/// </summary>
+	void OnEnable()
+	{
+		instance = this;
 	}
 
 	void Update()

@@ -17,6 +17,7 @@ public class DHSlaveTurnClient
 	{
 		SC_RequestRecoveryData = 1,
 		SC_ChatMessage,
+		SC_TurnEvent,		// a player's data of a turn (UserCode of Game_MasterRelay)
 	}
 
 	/// <summary>
@@ -140,9 +141,7 @@ public class DHSlaveTurnClient
 	/// </summary>
 	public void SendSurrenderMessage(Vote Value)
 	{
-		DHNetworkEvent_ClientToClient link = DHNetworkManager.Singleton.eventPlayGame;
-		if (null != link.Send_GiveUp_Vote)
-			link.Send_GiveUp_Vote(Vote.Accept == Value);
+		DHNetworkManager.Singleton.ExpressMyVoteOpinion(Vote.Accept == Value);
 	}
 
 	// one turn's data: the commands given since the last (those that fit), or none
@@ -158,9 +157,8 @@ public class DHSlaveTurnClient
 			contMyTurnEvent.RemoveRange(0, count);
 		}
 
-		DHNetworkEvent_ClientToClient link = DHNetworkManager.Singleton.eventPlayGame;
-		if (null != link.Send_Game_MasterRelay)
-			link.Send_Game_MasterRelay(table);
+		DHGameRoomData room = DHNetworkManager.Singleton.currRoom;
+		DHNetworkManager.Singleton.gameServer.Send_Game_MasterRelay(room.ChannelNumber, room.RoomNumber, (byte)SlaveCode.SC_TurnEvent, table);
 	}
 	#endregion
 

@@ -1,204 +1,231 @@
-using System.Collections;
-using System.Collections.Generic;
-using System.Linq;
-using BattleFieldCommon.Operations;
-using ExitGames.Client.Photon;
+using System;
 using GameServer;
+using UnityEngine;
 using Xunit;
 
+using Hashtable = System.Collections.Hashtable;
+
 /// <summary>
-/// The game-server stand-in through Photon peers, as DHGameServerRequest talks to it.
+/// A game-server session of two players in one process, each with its own network manager and game-server client,
+/// against the stand-in at the address of the server settings: login, a room, the war, the turn relay, a surrender
+/// vote and a rejoin. (The join of a room that is gone ends in the main menu's alert: MainMenuTests.)
 /// </summary>
-public class GameServerTests
+public class GameServerTests : Frames
 {
-	const string Address = "127.0.0.1:5055";
+	const long AnnID = 11, BobID = 22;
 
-	readonly BattleFieldServer server = new BattleFieldServer(Address);
+	readonly DHNetworkManager ann, bob;
 
-	class Client : IPhotonPeerListener
+	public GameServerTests()
 	{
-		public readonly PhotonPeer peer;
-		public readonly List<OperationResponse> responses = new List<OperationResponse>();
-		public readonly List<EventData> events = new List<EventData>();
-		public StatusCode status;
-		public long id;
-
-		public Client(string ServerAddress, long ID)
-		{
-			id = ID;
-			peer = new PhotonPeer(this, ConnectionProtocol.Udp);
-			peer.Connect(ServerAddress, "GameServer");
-			peer.Service();
-		}
-
-		public void DebugReturn(DebugLevel level, string message) { }
-		public void OnOperationResponse(OperationResponse operationResponse) { responses.Add(operationResponse); }
-		public void OnStatusChanged(StatusCode statusCode) { status = statusCode; }
-		public void OnEvent(EventData eventData) { events.Add(eventData); }
-
-		public OperationResponse Ask(OperationCode Code, params object[] KeysAndValues)
-		{
-			Dictionary<byte, object> parameters = new Dictionary<byte, object>();
-			for (int i = 0; i < KeysAndValues.Length; i += 2)
-				parameters[(byte)(ParameterCode)KeysAndValues[i]] = KeysAndValues[i + 1];
-			peer.OpCustom((byte)Code, parameters, true);
-			peer.Service();
-			return responses.Last(r => (byte)Code == r.OperationCode);
-		}
-
-		public List<EventData> Events(EventCode Code)
-		{
-			peer.Service();
-			return events.Where(e => (byte)Code == e.Code).ToList();
-		}
+		ann = Client(AnnID, "Ann");
+		bob = Client(BobID, "Bob");
+		new BattleFieldServer(ann.adress_GameServer);
 	}
 
-	Client LogIn(long ID)
+	public override void Dispose()
 	{
-		Client client = new Client(Address, ID);
-		client.Ask(OperationCode.Login_LoginGame, ParameterCode.Version, 1006, ParameterCode.ID, ID, ParameterCode.GUID, "guid",
-			ParameterCode.Channel, 1, ParameterCode.RoomID, -1, ParameterCode.GameLogID, -1);
-		return client;
+		string[] exceptions = Debug.lines.FindAll(line => line.StartsWith("Exception")).ToArray();
+		DHSlaveTurnClient.Release();
+		DHGlobalData.Singleton.gameState = DHGlobalData.GameState.Null;
+		DHGlobalData.Singleton.isRejoining = DHGlobalData.RejoinState.None;
+		DHGlobalData.Singleton.DeletePreviousRoomInfo();
+		base.Dispose();
+		Assert.Empty(exceptions);
+	}
+
+	#region Helper
+	static DHNetworkManager Client(long ID, string Nickname)
+	{
+		DHNetworkManager net = new GameObject("DHNetworkManager_" + Nickname).AddComponent<DHNetworkManager>();
+		DHUserData user = new DHUserData(ID, Nickname);
+		user.Hero = DHUniqueCodeInfo.MakeUniqueCode(3, 4, 0);	// a player has a hero (the Magician)
+		net.ClientData = new DHClientData(ID, "guid", user);
+		net.enabled = false;
+		return net;
 	}
 
 	/// <summary>
-	/// Two users in one room: the first made it, the second joined it.
+	/// Makes one client's manager the Singleton and the only one that runs, does what it is given and runs frames
+	/// (its Update services its peer).
 	/// </summary>
-	Client[] Room()
+	void As(DHNetworkManager Client, Action<DHNetworkManager> Do = null, int Frames = 4)
 	{
-		Client master = LogIn(11), guest = LogIn(22);
-		Hashtable room = (Hashtable)master.Ask(OperationCode.Main_RoomCreate, ParameterCode.Channel, 1)[(byte)ParameterCode.Room];
-		guest.Ask(OperationCode.Main_RoomJoin, ParameterCode.Channel, 1, ParameterCode.RoomID, room[(byte)ParameterCode.RoomID],
-			ParameterCode.ID, guest.id);
-		return new[] { master, guest };
-	}
-
-	static void Ready(Client[] clients)
-	{
-		foreach (Client client in clients)
-			client.Ask(OperationCode.Game_WarReady, ParameterCode.Channel, 1, ParameterCode.RoomID, 1, ParameterCode.RoomMaster, true,
-				ParameterCode.MaxUserCnt, clients.Length, ParameterCode.Badge, new int[30]);
+		(Client == ann ? bob : ann).enabled = false;
+		Client.enabled = true;
+		if (null != Do)
+			Do(Client);
+		for (int i = 0; i < Frames; ++i)
+			Player.RunFrame();
 	}
 
 	/// <summary>
-	/// Both ready, started and loaded.
+	/// Ann logs in and makes a room, Bob joins it; both have the user list.
 	/// </summary>
-	Client[] Match()
+	void Room()
 	{
-		Client[] clients = Room();
-		Ready(clients);
-		clients[0].Ask(OperationCode.Game_WarStart, ParameterCode.Channel, 1, ParameterCode.RoomID, 1);
-		foreach (Client client in clients)
-			client.Ask(OperationCode.Game_Loading, ParameterCode.Channel, 1, ParameterCode.RoomID, 1, ParameterCode.LoadPercent, (byte)100);
-		return clients;
+		As(ann, net => net.ConfirmPreviousGame());
+		As(ann, net => net.gameServer.Send_Game_RoomCreate(net.ClientData.channel));
+		As(bob, net => net.JoinRoom(ann.currRoom.RoomNumber, AnnID, DHGameDataDefine.GAMELOG_ID_INVALID));
+		As(ann);
+	}
+
+	/// <summary>
+	/// Both are ready: the room master starts the war when it hears that all are; with Loaded, both load the match.
+	/// </summary>
+	void War(bool Loaded)
+	{
+		As(ann, net => net.gameServer.Send_Game_WarReady(net.currRoom.ChannelNumber, net.currRoom.RoomNumber, 2));
+		As(bob, net => net.gameServer.Send_Game_WarReady(net.currRoom.ChannelNumber, net.currRoom.RoomNumber, 2));
+		As(ann);
+		As(bob);
+		if (false == Loaded)
+			return;
+		As(ann, net => net.gameServer.Send_Game_Loading(net.currRoom.ChannelNumber, net.currRoom.RoomNumber, 100));
+		As(bob, net => net.gameServer.Send_Game_Loading(net.currRoom.ChannelNumber, net.currRoom.RoomNumber, 100));
+		As(ann);
+	}
+
+	// the vote panel of the match (Scene_GamePlay's NGUIPanel_RetireVote): four vote sprites, Accept and Deny
+	static DHUIPanel_RetireVote VotePanel()
+	{
+		GameObject panel = new GameObject("NGUIPanel_RetireVote");
+		panel.SetActive(false);
+		DHUIPanel_RetireVote vote = panel.AddComponent<DHUIPanel_RetireVote>();
+		vote.spriteList = new NGUISprite[4];
+		for (int i = 0; i < vote.spriteList.Length; ++i)
+			vote.spriteList[i] = Child(panel, "Vote" + (i + 1)).AddComponent<NGUISprite>();
+		vote.buttons = new[] { Child(panel, "Accept").transform, Child(panel, "Deny").transform };
+		NGUIButtonMessage deny = vote.buttons[1].gameObject.AddComponent<NGUIButtonMessage>();
+		deny.target = panel;
+		deny.functionName = "OnDeny";
+		panel.SetActive(true);
+		return vote;
+	}
+
+	static GameObject Child(GameObject Parent, string Name)
+	{
+		GameObject child = new GameObject(Name);
+		child.transform.parent = Parent.transform;
+		return child;
+	}
+	#endregion
+
+	[Fact]
+	public void TheGameServerAcceptsTheLoginAndGivesTheChannel()
+	{
+		As(ann, net => net.ConfirmPreviousGame());
+
+		Assert.Same(ann, DHNetworkManager.Singleton);
+		Assert.Equal(DHNetworkManager.ServerMode.GameServer_LoginAccepted, ann.CurrentServerMode);
+		Assert.Equal(0, ann.ClientData.channel);
+		Assert.Equal(DHGlobalData.RejoinState.None, DHGlobalData.Singleton.isRejoining);
+		Assert.Equal(DHNetworkManager.ServerMode.Invalid, bob.CurrentServerMode);
 	}
 
 	[Fact]
-	public void LoginAnswersTheChannelTheIdAndNoRejoin()
+	public void AnnMakesARoomBobJoinsItAndBothHaveBothPlayers()
 	{
-		Client client = new Client(Address, 5);
-		OperationResponse answer = client.Ask(OperationCode.Login_LoginGame, ParameterCode.Version, 1006, ParameterCode.ID, 5L,
-			ParameterCode.GUID, "guid", ParameterCode.Channel, -1, ParameterCode.RoomID, -1, ParameterCode.GameLogID, -1);
+		Room();
 
-		Assert.Equal(StatusCode.Connect, client.status);
-		Assert.Equal((short)ErrorCode.Operation, answer.ReturnCode);
-		Assert.Equal(0, (int)answer[(byte)ParameterCode.Channel]);
-		Assert.Equal(5L, (long)answer[(byte)ParameterCode.ID]);
-		Assert.Equal((byte)0, (byte)answer[(byte)ParameterCode.IsRejoin]);
-	}
-
-	[Fact]
-	public void ASecondUserJoinsTheRoomAndBothGetTheUserList()
-	{
-		Client[] clients = Room();
-
-		OperationResponse joined = clients[1].responses.Last();
-		Assert.Equal(2, (int)((Hashtable)joined[(byte)ParameterCode.Room])[(byte)ParameterCode.JoinCount]);
-		Assert.Equal(11L, (long)((Hashtable)joined[(byte)ParameterCode.Room])[(byte)ParameterCode.RoomMaster]);
-		foreach (Client client in clients)
+		foreach (DHNetworkManager client in new[] { ann, bob })
 		{
-			Hashtable list = (Hashtable)client.Events(EventCode.Channel_RoomUserList).Last()[(byte)ParameterCode.RoomUserList];
-			Assert.Equal(new[] { 11L, 22L }, list.Values.Cast<Hashtable>().Select(u => (long)u[(byte)ParameterCode.ID]).OrderBy(i => i));
-			Assert.Equal(2, (int)((Hashtable)list[2])[(byte)ParameterCode.RoomUser]);
+			Assert.True(client.isEvent(DHNetworkManager.GS_Event.JoinRoom));
+			Assert.Equal(ann.currRoom.RoomNumber, client.currRoom.RoomNumber);
+			Assert.Equal(AnnID, client.currRoom.roomMaster);
+			Assert.Equal(AnnID, client.currRoom.GetUser(0).UserID);
+			Assert.Equal(BobID, client.currRoom.GetUser(1).UserID);
+			Assert.Same(client.ClientData.UserData, client.currRoom.FindUser(client.ClientData.UserData.UserID));
 		}
+		Assert.True(ann.isRoomMaster);
+		Assert.False(bob.isRoomMaster);
+		Assert.Equal(DHGlobalData.GameState.JoinSuccess, DHGlobalData.Singleton.gameState);
 	}
 
 	[Fact]
-	public void WhenAllAreReadyTheMasterStartsTheWar()
+	public void WhenBothAreReadyTheRoomMasterStartsTheWarAndTheRoomIsKeptForARejoin()
 	{
-		Client[] clients = Room();
-		Ready(clients);
+		Room();
+		War(false);
 
-		List<EventData> ready = clients[0].Events(EventCode.Game_WarReady);
-		Assert.Equal(new[] { false, true }, ready.Select(e => (bool)e[(byte)ParameterCode.IsAllReady]));
-		clients[1].Ask(OperationCode.Game_WarStart, ParameterCode.Channel, 1, ParameterCode.RoomID, 1);
-		Assert.Empty(clients[1].Events(EventCode.Game_WarStart));
-
-		clients[0].Ask(OperationCode.Game_WarStart, ParameterCode.Channel, 1, ParameterCode.RoomID, 1);
-		foreach (Client client in clients)
-			Assert.Equal(1, (int)client.Events(EventCode.Game_WarStart).Single()[(byte)ParameterCode.GameLogID]);
-	}
-
-	[Fact]
-	public void ATurnGoesToBothPeersOnceEachSentItsData()
-	{
-		Client[] clients = Match();
-		Hashtable move = new Hashtable { { 1, 42 } };
-
-		clients[0].Ask(OperationCode.Game_MasterRelay, ParameterCode.Channel, 1, ParameterCode.RoomID, 1, ParameterCode.UserCode, (byte)1,
-			ParameterCode.HashString, move);
-		Assert.Empty(clients[1].Events(EventCode.Game_MasterRelay));
-		clients[1].Ask(OperationCode.Game_MasterRelay, ParameterCode.Channel, 1, ParameterCode.RoomID, 1, ParameterCode.UserCode, (byte)1);
-
-		foreach (Client client in clients)
+		foreach (DHNetworkManager client in new[] { ann, bob })
 		{
-			List<EventData> turn = client.Events(EventCode.Game_MasterRelay);
-			Assert.Equal(new[] { 11L, -1L }, turn.Select(e => (long)e[(byte)ParameterCode.ID]));
-			Assert.All(turn, e => Assert.Equal(1, (int)e[(byte)ParameterCode.Order]));
-			Assert.Equal(42, ((Hashtable)turn[0][(byte)ParameterCode.HashString])[1]);
+			Assert.True(client.isEvent(DHNetworkManager.GS_Event.StartGame));
+			Assert.Equal(DHGameRoomData.RoomState.Loading, client.currRoom.state);
+			Assert.Equal(DHUserData.PlayStatus.Ready, client.currRoom.FindUser(BobID).CurrentPlayStatus);
 		}
+		DHGlobalData.PreviousRoomInfo previous = DHGlobalData.Singleton.PrevRoomInfo;
+		Assert.Equal(ann.currRoom.RoomNumber, previous.roomNumber);
+		Assert.Equal(AnnID, previous.roomMasterUSN);
+		Assert.Equal(long.Parse(bob.webServer.gameID), previous.logID);
+		Assert.Equal("Bob", previous.allPlayersHero[1].nickname);
 	}
 
 	[Fact]
-	public void ATeamThatVotesToGiveUpEndsTheMatchForAll()
+	public void ATurnCommandOfAnnArrivesDecodedInBobsTurnClient()
 	{
-		Client[] clients = Match();
-		clients[1].Ask(OperationCode.Game_GiveUp_Ask, ParameterCode.Channel, 1, ParameterCode.RoomID, 1, ParameterCode.ID, 22L);
-		Assert.Single(clients[1].Events(EventCode.Game_GiveUp_Ask));
+		Room();
+		War(true);
+		Assert.True(ann.isEvent(DHNetworkManager.GS_Event.StartTurn));
+		DHGlobalData.Singleton.gameState = DHGlobalData.GameState.GamePlaying;	// as the match does when it starts
 
-		clients[1].Ask(OperationCode.Game_GiveUp_Vote, ParameterCode.Channel, 1, ParameterCode.RoomID, 1, ParameterCode.ID, 22L,
-			ParameterCode.IsSurrender, true);
+		DHNetCToCTurnData buy = new DHNetCToCTurnData();
+		buy.Initialize();
+		buy.SetTurnEventDefine(DHTurnEventDefine.TurnEvent.BuyHeroItem);
+		buy.BuyHeroItem_ShooterID = 5;
+		buy.BuyHeroItem_ItemCode = 42;
+		Hashtable data = new Hashtable();
+		buy.ToHashTable(data, 0);
+		As(ann, net => net.gameServer.Send_Game_MasterRelay(net.currRoom.ChannelNumber, net.currRoom.RoomNumber,
+			(byte)DHSlaveTurnClient.SlaveCode.SC_TurnEvent, data));
 
-		EventData result = clients[0].Events(EventCode.Game_GiveUp_Vote).Single();
-		Assert.Equal(-1L, (long)result[(byte)ParameterCode.ID]);
-		Assert.True((bool)result[(byte)ParameterCode.IsSurrender]);
-		Assert.True((bool)result[(byte)ParameterCode.GiveUpValue]);
-		OperationResponse again = clients[1].Ask(OperationCode.Game_GiveUp_Vote, ParameterCode.Channel, 1, ParameterCode.RoomID, 1,
-			ParameterCode.ID, 22L, ParameterCode.IsSurrender, true);
-		Assert.Equal((short)ErrorCode.GiveUp_Vote_Not_NotReady, again.ReturnCode);
+		// Bob's turn client sends his data of turn 1 as it starts: the server relays the turn and confirms it
+		As(bob, net => new DHSlaveTurnClient());
+		Assert.True(DHSlaveTurnClient.Singleton.IsConfirmedTurn(1));
+		DHNetCToCTurnData received = Assert.Single(DHSlaveTurnClient.Singleton.StartTurn(1));
+		Assert.Equal(DHTurnEventDefine.TurnEvent.BuyHeroItem, received.turnEventCode);
+		Assert.Equal(5, received.BuyHeroItem_ShooterID);
+		Assert.Equal(42, received.BuyHeroItem_ItemCode);
 	}
 
 	[Fact]
-	public void AUserThatDropsOutOfARunningMatchLogsInAgainAsRejoining()
+	public void AnnAsksHerTeamToSurrenderAndBobsNoKeepsThemPlaying()
 	{
-		Client[] clients = Match();
-		clients[1].peer.Disconnect();
+		Room();
+		As(ann, net => net.gameServer.Send_Game_TeamPos(net.currRoom.ChannelNumber, net.currRoom.RoomNumber,
+			new[] { AnnID, DHGameDataDefine.USERID_INVALID, BobID, DHGameDataDefine.USERID_INVALID }, 0));
+		War(true);
+		DHUIPanel_RetireVote panel = VotePanel();
 
-		EventData left = clients[0].Events(EventCode.Channel_RoomUserListUpdate).Single();
-		Assert.False((bool)left[(byte)ParameterCode.IsCheckInOut]);
-		Client again = LogIn(22);
-		Assert.Equal((byte)1, (byte)again.responses.Last()[(byte)ParameterCode.IsRejoin]);
-		Assert.Equal((short)ErrorCode.Login_RoomErrorPlaying, LogIn(33).Ask(OperationCode.Main_RoomJoin, ParameterCode.Channel, 1,
-			ParameterCode.RoomID, 1, ParameterCode.ID, 33L).ReturnCode);
+		// Ann's ask comes with her own yes; Bob, in his match, is asked
+		As(ann, net => net.AskForGiveUpVoteStart());
+		As(bob, net => new DHSlaveTurnClient());
+		Assert.True(panel.gameObject.activeSelf);
+		Assert.Equal(Color.green, panel.spriteList[0].color);
+		Assert.True(panel.buttons[1].gameObject.activeSelf);
+
+		// his no ends the vote: the team plays on
+		panel.buttons[1].gameObject.SendMessage("OnClick");
+		As(bob);
+		Assert.Equal(Color.red, panel.spriteList[1].color);
+		Assert.False(panel.gameObject.activeSelf);
 	}
 
 	[Fact]
-	public void AConnectWhereNoServerIsFails()
+	public void BobDropsOutOfTheStartedWarAndRejoinsItWithTheRoomKeptForHim()
 	{
-		Client client = new Client("127.0.0.1:5056", 5);
+		Room();
+		War(false);
+		As(bob, net => net.gameServer.Disconnect());
+		As(ann);
+		Assert.Equal(DHUserData.PlayStatus.None, ann.currRoom.FindUser(BobID).CurrentPlayStatus);
 
-		Assert.Equal(StatusCode.ExceptionOnConnect, client.status);
-		Assert.Equal(PeerStateValue.Disconnected, client.peer.PeerState);
-		Assert.False(client.peer.OpCustom((byte)OperationCode.Common_Ping, null, true));
+		// as the main menu does when he says yes to going back: he logs in and joins the room of his last war
+		DHGlobalData.PreviousRoomInfo previous = DHGlobalData.Singleton.PrevRoomInfo;
+		As(bob, net => net.JoinRoom(previous.roomNumber, previous.roomMasterUSN, previous.logID));
+		Assert.Equal(DHGlobalData.GameState.JoinSuccess, DHGlobalData.Singleton.gameState);
+		Assert.Equal(AnnID, bob.currRoom.GetUser(0).UserID);
+		As(ann);
+		Assert.Equal(DHUserData.PlayStatus.Invited, ann.currRoom.FindUser(BobID).CurrentPlayStatus);
 	}
 }

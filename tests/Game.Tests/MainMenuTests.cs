@@ -2,6 +2,7 @@ using System;
 using Stopwatch = System.Diagnostics.Stopwatch;
 using System.IO;
 using System.Threading;
+using GameServer;
 using UnityEngine;
 using WebServer;
 using Xunit;
@@ -28,6 +29,7 @@ public class MainMenuTests : Frames
 	public override void Dispose()
 	{
 		string[] exceptions = Debug.lines.FindAll(line => line.StartsWith("Exception")).ToArray();
+		DHGlobalData.Singleton.gameState = DHGlobalData.GameState.Null;
 		base.Dispose();
 		server.Stop();
 		DHWebServerRequest.baseURL = settingURL;
@@ -316,5 +318,26 @@ public class MainMenuTests : Frames
 		Click(Center + "Panel_CashShop/Panel_Gem/Life");
 		Assert.True(Until(() => 19200 == Gold));
 		Assert.Equal(1, myInfo.ItemManager.GetShopItemData(DHItemManager.Mode_Shop.StatusGem, LifeGem1).Count);
+	}
+
+	[Fact]
+	public void AnInvitationToARoomThatIsGoneEndsInAnAlertAndLogsOutOfTheGameServer()
+	{
+		new BattleFieldServer(DHWebServerRequest.ReadSetting("GameServer"));
+		DHScene_MainMenu scene = Lobby(20000, 50, string.Empty);
+		DHNetworkManager net = DHNetworkManager.Singleton;
+		Assert.True(Until(() => DHNetworkManager.ServerMode.GameServer_LoginAccepted == net.CurrentServerMode));
+
+		DHInvitationData invitation = new DHInvitationData();
+		invitation.nickname = "Bob";
+		invitation.roomNumber = 99;
+		invitation.roomMasterUSN = 22;
+		scene.SendMessage("InvitationAccept", invitation);
+		Click(Center + "Panel_Popup_InvitationAccept/Yes");
+
+		Assert.True(Until(() => DHGlobalData.GameState.JoinFailed == DHGlobalData.Singleton.gameState && net.gameServer.IsDisConnected));
+		Assert.True(Active(Center + "AlertView"));
+		Assert.Equal(DHLocalization.getString("msg17"), Text(Center + "AlertView/MainText"));
+		Assert.Equal(DHNetworkManager.ServerMode.Invalid, net.CurrentServerMode);
 	}
 }

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using BattleFieldCommon.Operations;
 using ExitGames.Client.Photon;
+using GameServer;
 using UnityEngine;
 using Xunit;
 
@@ -75,6 +76,25 @@ public class MatchTests : Frames
 			room.AddUser(Others[i], i + 1);
 		DHNetworkManager.Singleton.currRoom = room;
 		DHNetworkManager.Singleton.isNetworkPlay = true;
+	}
+
+	// the player alone in a room of the game-server stand-in (at the settings' address), its war started and loaded
+	DHNetworkManager InServerRoom()
+	{
+		DHNetworkManager net = DHNetworkManager.Singleton;
+		new BattleFieldServer(net.adress_GameServer);
+		net.ConfirmPreviousGame();
+		RunSeconds(0.1f);
+		net.gameServer.Send_Game_RoomCreate(net.ClientData.channel);
+		RunSeconds(0.1f);
+		DHGameRoomData room = net.currRoom;
+		net.gameServer.Send_Game_ChangeHero(room.ChannelNumber, room.RoomNumber, (int)Magician);
+		net.gameServer.Send_Game_WarReady(room.ChannelNumber, room.RoomNumber, 1);
+		RunSeconds(0.1f);
+		net.gameServer.Send_Game_Loading(room.ChannelNumber, room.RoomNumber, 100);
+		RunSeconds(0.1f);
+		net.isNetworkPlay = true;
+		return net;
 	}
 
 	static void RunSeconds(float Seconds)
@@ -298,77 +318,40 @@ public class MatchTests : Frames
 	}
 
 	[Fact]
-	public void ANetworkTurnIsPlayedOnlyOnceTheServerConfirmedIt()
+	public void ANetworkMatchPlaysTheTurnsThatTheServerConfirmsAndTheCommandsItRelays()
 	{
-		DHUserData other = new DHUserData(8, "Other");
-		other.Hero = Berserker;
-		InNetworkRoom(other);
-		List<Hashtable> sent = new List<Hashtable>();
-		DHNetworkManager.Singleton.eventPlayGame.Send_Game_MasterRelay = data => { sent.Add(data); return true; };
-
-		// the player's data of turn 1 goes at the start; without the server's confirmation no turn is played
+		DHNetworkManager net = InServerRoom();
 		DHScene_GamePlay scene = StartMatch();
-		Assert.Equal(DHGameDataDefine.Force.Demonicia, scene.EnemyTeamInfo.ForceCode);
-		Assert.Null(Assert.Single(sent));
-		RunSeconds(0.5f);
-		Assert.Equal(0, DHFixedUpdator.Singleton.CurrentTurn);
+		RunSeconds(1.2f);
+		Assert.InRange(DHFixedUpdator.Singleton.CurrentTurn, 5, 8);
 
-		for (int turn = 1; turn <= 6; ++turn)
-			DHSlaveTurnClient.Singleton.ConfirmTurn(turn);
-		RunSeconds(1.5f);
-		Assert.Equal(6, DHFixedUpdator.Singleton.CurrentTurn);
-
-		// the player buys: the command goes with its data of turn 8, sent when turn 7 starts
+		// the player buys; while the server's answers do not come, the turns wait and so does the command
 		scene.uiShopEvent.PanelShop.gameObject.SetActive(true);
 		Click(SHOP + "Items/Item_DullEdgedSword");
-		DHSlaveTurnClient.Singleton.ConfirmTurn(7);
+		net.enabled = false;
+		RunSeconds(0.3f);
+		int turn = DHFixedUpdator.Singleton.CurrentTurn;
 		RunSeconds(0.5f);
-		Assert.Equal(7, DHFixedUpdator.Singleton.CurrentTurn);
-		Assert.Equal("7", Find<NGUILabel>(UI + "NGUIAnchor_TopLeft/NGUIPanel_Debug/CheckTurn/Current").text);
-		Assert.Equal(8, sent.Count);
-		Assert.Equal((int)DullEdgedSword, DHNetCToCTurnData.ToDataStatic(sent[7], 0).BuyHeroItem_ItemCode);
+		Assert.Equal(turn, DHFixedUpdator.Singleton.CurrentTurn);
 		Assert.Null(scene.myCharacter.Inventory.contItem[0]);
 
-		// the server relays it back with turn 8 and confirms: the hero buys
-		DHSlaveTurnClient.Singleton.OnTurnEvent(8, sent[7]);
-		DHSlaveTurnClient.Singleton.ConfirmTurn(8);
+		// they come: the command comes back with its turn and is played
+		net.enabled = true;
 		RunSeconds(0.3f);
-		Assert.Equal(8, DHFixedUpdator.Singleton.CurrentTurn);
+		Assert.True(DHFixedUpdator.Singleton.CurrentTurn > turn);
 		Assert.Equal(DullEdgedSword, scene.myCharacter.Inventory.contItem[0].code);
 	}
 
 	[Fact]
-	public void AVoteOnTheSurrenderGoesToTheServer()
+	public void AChatLineThatAnotherPlayerRaisedShowsWithHisNickname()
 	{
-		InNetworkRoom();
-		List<bool> votes = new List<bool>();
-		DHNetworkManager.Singleton.eventPlayGame.Send_GiveUp_Vote = agree => { votes.Add(agree); return true; };
+		InNetworkRoom(new DHUserData(8, "Other"));
 		StartMatch();
 
-		DHUIPanel_RetireVote.singleton.ShowRetireVote();
-		Click(UI + "NGUIAnchor_Center/NGUIPanel_RetireVote/Deny");
-
-		Assert.Equal(new[] { false }, votes);
-		Assert.False(Transform(UI + "NGUIAnchor_Center/NGUIPanel_RetireVote/Accept").gameObject.activeSelf);
-	}
-
-	[Fact]
-	public void AChatLineOfTheConsoleGoesToTheOthersAndShowsWhereItArrives()
-	{
-		DHUserData other = new DHUserData(8, "Other");
-		InNetworkRoom(other);
-		DHNetworkEvent_ClientToClient link = DHNetworkManager.Singleton.eventPlayGame;
 		EventData relayed = new EventData();
-		link.Send_Game_RaiseEvent = (code, data, group) =>
-		{
-			relayed.Code = code;
-			relayed.Parameters = new Dictionary<byte, object> { { (byte)ParameterCode.ID, 8L }, { (byte)ParameterCode.HashString, data } };
-			return true;
-		};
-		StartMatch();
-
-		Console("SendMessage hello");
-		link.RaiseEvent(relayed);
+		relayed.Code = (byte)DHSlaveTurnClient.SlaveCode.SC_ChatMessage;
+		relayed.Parameters = new Dictionary<byte, object> { { (byte)ParameterCode.ID, 8L }, { (byte)ParameterCode.HashString, new Hashtable { { 0, "hello" } } } };
+		DHNetworkManager.Singleton.gameServer.OnEvent(relayed);
 
 		Assert.Equal("Other : hello", Find<NGUILabel>(UI + "NGUIAnchor_Center/PlayMessage/NGUIPanel_Information/Sprite_Label").text);
 	}
