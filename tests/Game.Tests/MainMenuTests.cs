@@ -2,6 +2,7 @@ using System;
 using Stopwatch = System.Diagnostics.Stopwatch;
 using System.IO;
 using System.Threading;
+using GameServer;
 using UnityEngine;
 using WebServer;
 using Xunit;
@@ -28,6 +29,7 @@ public class MainMenuTests : Frames
 	public override void Dispose()
 	{
 		string[] exceptions = Debug.lines.FindAll(line => line.StartsWith("Exception")).ToArray();
+		DHGlobalData.Singleton.gameState = DHGlobalData.GameState.Null;
 		base.Dispose();
 		server.Stop();
 		DHWebServerRequest.baseURL = settingURL;
@@ -329,5 +331,26 @@ public class MainMenuTests : Frames
 		Assert.Same(scene, DHGameManager.Singleton.currScene);
 		Assert.True(alert.gameObject.activeSelf);
 		Assert.True(alert.transform.FindChild("ButtonPack/Button2").gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void AnInvitationToARoomThatIsGoneEndsInAnAlertAndLogsOutOfTheGameServer()
+	{
+		new BattleFieldServer(DHWebServerRequest.ReadSetting("GameServer"));
+		DHScene_MainMenu scene = Lobby(20000, 50, string.Empty);
+		DHNetworkManager net = DHNetworkManager.Singleton;
+		Assert.True(Until(() => DHNetworkManager.ServerMode.GameServer_LoginAccepted == net.CurrentServerMode));
+
+		DHInvitationData invitation = new DHInvitationData();
+		invitation.nickname = "Bob";
+		invitation.roomNumber = 99;
+		invitation.roomMasterUSN = 22;
+		scene.SendMessage("InvitationAccept", invitation);
+		Click(Center + "Panel_Popup_InvitationAccept/Yes");
+
+		Assert.True(Until(() => DHGlobalData.GameState.JoinFailed == DHGlobalData.Singleton.gameState && net.gameServer.IsDisConnected));
+		Assert.True(Active(Center + "AlertView"));
+		Assert.Equal(DHLocalization.getString("msg17"), Text(Center + "AlertView/MainText"));
+		Assert.Equal(DHNetworkManager.ServerMode.Invalid, net.CurrentServerMode);
 	}
 }
