@@ -353,4 +353,23 @@ public class MainMenuTests : Frames
 		Assert.Equal(DHLocalization.getString("msg17"), Text(Center + "AlertView/MainText"));
 		Assert.Equal(DHNetworkManager.ServerMode.Invalid, net.CurrentServerMode);
 	}
+
+	[Fact]
+	public void APvPRoomIsMadeOnTheGameServerAndItsStartStartsTheWar()
+	{
+		new BattleFieldServer(DHWebServerRequest.ReadSetting("GameServer"));
+		Lobby(0, 0, string.Empty);
+		DHNetworkManager net = DHNetworkManager.Singleton;
+		Assert.True(Until(() => DHNetworkManager.ServerMode.GameServer_LoginAccepted == net.CurrentServerMode));
+
+		Find(Menu + "GameStart").SendMessage("OnActivate", true);
+		Click(Center + "Panel_Play/Panel_PopupGameStart/MakeRoom");
+		Assert.True(Until(() => null != net.currRoom && 1 == net.currRoom.GetUserLength()));
+		Assert.Equal(net.ClientData.UserData.UserID, net.currRoom.roomMaster);
+		Assert.True(Active(Center + "Panel_PvPRoom"));
+
+		Click(Center + "Panel_PvPRoom/StartButton");
+		Assert.True(Until(() => DHGameRoomData.RoomState.Loading <= net.currRoom.state));
+		Assert.Equal(net.currRoom.RoomNumber, DHGlobalData.Singleton.PrevRoomInfo.roomNumber);
+	}
 }
