@@ -197,9 +197,15 @@ public sealed class DHScene_GamePlay :
 		return mission;
 	}
 
-	// the enemy of single play: the first hero of the UnitStatus table other than the player's
+	// the enemy of single play: the hero chosen in the AI room; without one, the first hero of the UnitStatus table
+	// other than the player's
 	static uint FindEnemyHero(uint MyHero)
 	{
+		DHResInfo_UnitStatus chosen;
+		if (DHResourceInfoManager.Singleton.infoTable_UnitStatus.contResourceInfo.TryGetValue(DHMyInfoManager.Singleton.selectedEnemyAIHero, out chosen)
+			&& 0 != (chosen.typeInfo & DHGameDataDefine.ENTITYTYPE_HERO))
+			return chosen.entityCode;
+
 		List<uint> heroes = new List<uint>();
 		foreach (DHResInfo_UnitStatus info in DHResourceInfoManager.Singleton.infoTable_UnitStatus.contResourceInfo.Values)
 		{

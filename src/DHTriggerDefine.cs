@@ -7,5 +7,7 @@ public static class DHTriggerDefine
 	public enum Type
 	{
 		Invalid = -1,
+
+		PlayAnimation,		// the unit of the action plays an animation clip (parameter: the clip's name)
 	}
 }

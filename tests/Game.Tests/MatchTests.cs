@@ -37,6 +37,7 @@ public class MatchTests : Frames
 
 	static readonly uint Magician = DHUniqueCodeInfo.MakeUniqueCode(3, 4, 0);
 	static readonly uint Berserker = DHUniqueCodeInfo.MakeUniqueCode(3, 6, 0);
+	static readonly uint Minotour = DHUniqueCodeInfo.MakeUniqueCode(3, 8, 0);
 	static readonly uint DullEdgedSword = DHUniqueCodeInfo.MakeUniqueCode(6, 1, 1);
 
 	readonly DHUserData me = new DHUserData(7, "Tester");
@@ -50,6 +51,7 @@ public class MatchTests : Frames
 		me.Hero = Magician;
 		DHNetworkManager.Singleton.ClientData = new DHClientData(7, "guid", me);
 		DHGlobalData.Singleton.recoverPrevGameState = DHGlobalData.RecoverPrevGameState.None;
+		DHMyInfoManager.Singleton.selectedEnemyAIHero = 0;
 	}
 
 	public override void Dispose()
@@ -371,5 +373,82 @@ public class MatchTests : Frames
 		link.RaiseEvent(relayed);
 
 		Assert.Equal("Other : hello", Find<NGUILabel>(UI + "NGUIAnchor_Center/PlayMessage/NGUIPanel_Information/Sprite_Label").text);
+	}
+
+	[Fact]
+	public void TheAIRoomOfTheLobbyStartsTheSinglePlayThroughTheLoadingScene()
+	{
+		const string MENU = "SceneRoot_MainMenu/UIScreenSpace/Camera/";
+		DHMyInfoManager.Singleton.ItemManager.SetOwnedItems(new[] { new KeyValuePair<uint, int>(Magician, 1) });
+		Application.LoadLevel(DHSceneBase.SCENENAME_MAINMENU);
+		Player.RunFrame();
+		Player.RunFrame();
+		Transform(MENU + "Anchor_Top/Panel_Main/Panel_Menu/GameStart").gameObject.SendMessage("OnActivate", true);
+		Player.RunFrame();
+		Click(MENU + "Anchor_Center/Panel_Main/Panel_Play/Panel_PopupGameStart/AIGame");
+		Click(MENU + "Anchor_Center/Panel_Main/Panel_AIRoom/EnemyHero/NextHero");
+		Click(MENU + "Anchor_Center/Panel_Main/Panel_AIRoom/StartButton");
+
+		// the loading scene shows the two heroes while the match loads, and goes
+		Player.RunFrame();
+		Transform loading = GameObject.Find("SceneRoot_Loading").GetComponent<DHScene_Loading>().object_UIScreenSpace;
+		Assert.EndsWith(" Tester", loading.FindChild("Camera/Anchor_Main/Panel_Main/BlueTeam/Hero1/Name").GetComponent<NGUILabel>().text);
+		Assert.Equal("Minotour", loading.FindChild("Camera/Anchor_Main/Panel_Main/RedTeam/Hero1/Name").GetComponent<NGUILabel>().text);
+		RunSeconds(1f);
+
+		DHScene_GamePlay scene = DHScene_GamePlay.Singleton;
+		Assert.Null(GameObject.Find("SceneRoot_Loading"));
+		Assert.Null(GameObject.Find("SceneRoot_MainMenu"));
+		Assert.Equal(Magician, scene.myCharacter.entityCode);
+		Assert.Equal(Minotour, scene.EnemyTeamInfo.contHero[0].entityCode);
+		Assert.True(DHFixedUpdator.Singleton.CurrentTurn > 0);
+	}
+
+	[Fact]
+	public void AHerosActionsPlayTheAnimationsOfTheirTracks()
+	{
+		DHScene_GamePlay scene = StartMatch();
+		Assert.Equal("Idle", scene.myCharacter.AnimComponent.currentAnimation);
+
+		Console("SendEvent MyCharacter OnDeath");
+		Player.RunFrame();
+		Assert.Equal("Die", scene.myCharacter.AnimComponent.currentAnimation);
+		RunSeconds(2f);
+		Assert.Equal("Idle", scene.myCharacter.AnimComponent.currentAnimation);
+	}
+
+	[Fact]
+	public void AColliderMovesItsSpeedTimesTheLengthOfEachStepOfTheMatch()
+	{
+		StartMatch();
+		DHColliderMover missile = new GameObject("Missile").AddComponent<DHColliderMover>();
+		Vector3 speed = new Vector3(10f, 0f, 0f);
+		missile.InitializeWithMoveType(ref speed);
+		missile.StartMoving();
+
+		// one step each
+		for (int step = 0; step < 8; ++step)
+			DHFixedUpdator.Singleton.Process(DHFixedUpdator.currentStepDelta);
+
+		Assert.Equal(new Vector3(4f, 0f, 0f), missile.transform.position);
+	}
+
+	[Fact]
+	public void TheResultShowsTheLevelUpBonusesAndItsCloseReturnsToTheMainMenu()
+	{
+		DHScene_GamePlay scene = StartMatch();
+		DHPlayResult result = DHNetworkManager.Singleton.ClientData.playResult;
+		result.isLevelup = true;
+		result.bonusGold = 100;
+		result.bonusSoul = 5;
+		scene.EndMatch(true);
+
+		Assert.Equal("5", Find<NGUILabel>(UI + "NGUIAnchor_Center/NGUIPanel_Result/GemLabel").text);
+		Assert.Equal("100", Find<NGUILabel>(UI + "NGUIAnchor_Center/NGUIPanel_Result/GoldLabel").text);
+		Click(UI + "NGUIAnchor_Center/NGUIPanel_Result/Close");
+		RunSeconds(1.5f);
+
+		Assert.Null(DHScene_GamePlay.Singleton);
+		Assert.NotNull(GameObject.Find("SceneRoot_MainMenu"));
 	}
 }
