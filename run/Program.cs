@@ -145,6 +145,12 @@ static class Program
 		{
 			Console.WriteLine("[game server] room " + room.RoomNumber + " created on channel " + room.ChannelNumber + ", room master " + room.roomMaster);
 			Console.WriteLine("[game server] users: " + string.Join(", ", room.GetUserInfoList().Select(u => u.Nickname + " (" + u.UserID + ")")));
+			// a player of the room picks one of his heroes (the room's user list leaves him none)
+			uint hero = 0;
+			foreach (DHItemData item in DHMyInfoManager.Singleton.ItemManager.GetItemList(DHItemManager.Mode_Shop.Heroes).Values)
+				if (0 == hero && 0 < item.Count) hero = DHUniqueCodeInfo.GetMiddleCode(item.Code);
+			Console.WriteLine("  > hero " + DHHeroDataDefine.Heros[hero - 3, (int)DHHeroUtility.eSting.Name]);
+			GameObject.Find(MenuCamera + "Anchor_Center/Panel_Main/Panel_PvPRoom/HeroSelect/Hero_" + hero.ToString("00")).SendMessage("OnActivate", true);
 			Console.WriteLine("  > start");
 			GameObject.Find(MenuCamera + "Anchor_Center/Panel_Main/Panel_PvPRoom/StartButton").SendMessage("OnClick");
 		}
@@ -153,7 +159,8 @@ static class Program
 		else if (3 == roomStep && null != room && DHGameRoomData.RoomState.Loading <= room.state)
 		{
 			Console.WriteLine("[game server] war started: game log " + net.webServer.gameID + ", room kept for a rejoin: " + DHGlobalData.Singleton.PrevRoomInfo.roomNumber);
-			return false;
+			roomStep = -1;
+			return true;
 		}
 		else
 			return true;

@@ -72,6 +72,7 @@ namespace WebServer
 		const int INSIGNIA_SLOT_COUNT = 30;
 		const int SALE_COUNT = 16;
 		const long FIRST_USN = 10001;
+		const uint BASIC_HERO = (3u << 24) | (4u << 16);
 		const string TIME_FORMAT = "yyyy-MM-dd HH:mm:ss";
 		const int NICKNAME_CHANGE_GOLD = 5000;
 		const int SINGLE_RESET_GOLD = 1500;
@@ -351,7 +352,10 @@ namespace WebServer
 					return Result(306);
 				if (null != FindAccount(accountName))
 					return Result(301);
-				accounts.Add(new Account { usn = FIRST_USN + accounts.Count, account = accountName, password = password.ToLowerInvariant() });
+				// a new player starts with the basic hero (the Magician: high 3, middle 4)
+				Account created = new Account { usn = FIRST_USN + accounts.Count, account = accountName, password = password.ToLowerInvariant(), hero = BASIC_HERO };
+				created.items.Add(new OwnedItem { code = BASIC_HERO, count = 1 });
+				accounts.Add(created);
 				Save();
 				return Result(200);
 
