@@ -60,7 +60,6 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool mute;
-		public bool loop;
 		public float volume = 1f;
 		public bool isPlaying;
 
@@ -79,9 +78,6 @@ namespace UnityEngine
 			isPlaying = false;
 		}
 
-		public void PlayOneShot(AudioClip clip)
-		{
-		}
 	}
 
 	public class ParticleSystem : Component
@@ -89,29 +85,25 @@ namespace UnityEngine
 		public bool enableEmission = true;
 		public float emissionRate = 10f;
 		public bool isPlaying;
-		public bool isPaused;
-		public int particleCount;
 
 		public void Play()
 		{
 			isPlaying = true;
-			isPaused = false;
 		}
 
 		public void Stop()
 		{
 			isPlaying = false;
-			isPaused = false;
 		}
 
 		public void Pause()
 		{
-			isPaused = true;
+			isPlaying = false;
 		}
 
+		/// <summary>Removes the live particles: none are simulated here.</summary>
 		public void Clear()
 		{
-			particleCount = 0;
 		}
 	}
 
@@ -165,26 +157,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class SphereCollider : Collider
-	{
-		public Vector3 center = Vector3.zero;
-		public float radius = 0.5f;
-
-		internal override float Intersect(Ray ray)
-		{
-			Vector3 c = transform.TransformPoint(center);
-			float r = radius * Math.Max(transform.lossyScale.x, Math.Max(transform.lossyScale.y, transform.lossyScale.z));
-			Vector3 oc = ray.origin - c;
-			float b = Vector3.Dot(oc, ray.direction);
-			float disc = b * b - (oc.sqrMagnitude - r * r);
-			if (disc < 0) return -1;
-			float s = (float)Math.Sqrt(disc);
-			float t = -b - s;
-			if (t < 0) t = -b + s;
-			return t < 0 ? -1 : t;
-		}
-	}
-
 	/// <summary>Immediate-mode GUI: draws nothing; a button answers true in the OnGUI pass after the host pressed it.</summary>
 	public static class GUI
 	{
@@ -222,7 +194,6 @@ namespace UnityEngine
 
 	public static class Gizmos
 	{
-		public static Color color = Color.white;
 
 		public static void DrawSphere(Vector3 center, float radius)
 		{

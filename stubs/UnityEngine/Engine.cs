@@ -12,10 +12,7 @@ namespace UnityEngine
 	{
 		public static float time;
 		public static float deltaTime;
-		public static float timeScale = 1f;
 		public static float fixedDeltaTime = 0.02f;
-		public static float realtimeSinceStartup;
-		public static int frameCount;
 
 		public static float fixedTime
 		{
@@ -26,17 +23,12 @@ namespace UnityEngine
 		{
 			time = 0;
 			deltaTime = 0;
-			realtimeSinceStartup = 0;
-			frameCount = 0;
-			timeScale = 1f;
 		}
 
 		internal static void Advance(float frameTime)
 		{
-			deltaTime = frameTime * timeScale;
+			deltaTime = frameTime;
 			time += deltaTime;
-			realtimeSinceStartup += frameTime;
-			frameCount++;
 		}
 	}
 
@@ -60,22 +52,10 @@ namespace UnityEngine
 		public static int targetFrameRate = -1;
 		/// <summary>Set by Quit; the host stops running frames.</summary>
 		public static bool quitRequested;
-		/// <summary>The URLs asked to open, newest last (no browser here).</summary>
-		public static readonly List<string> openedURLs = new List<string>();
 
 		public static void LoadLevel(string name)
 		{
 			Player.QueueLoad(name, false);
-		}
-
-		public static void LoadLevelAdditive(string name)
-		{
-			Player.QueueLoad(name, true);
-		}
-
-		public static AsyncOperation LoadLevelAsync(string name)
-		{
-			return Player.QueueLoad(name, false);
 		}
 
 		public static AsyncOperation LoadLevelAdditiveAsync(string name)
@@ -83,9 +63,9 @@ namespace UnityEngine
 			return Player.QueueLoad(name, true);
 		}
 
+		/// <summary>Opens a web page in the phone's browser: there is none here.</summary>
 		public static void OpenURL(string url)
 		{
-			openedURLs.Add(url);
 		}
 
 		public static void Quit()
@@ -98,7 +78,6 @@ namespace UnityEngine
 	{
 		public static int width = 1280;
 		public static int height = 720;
-		public static int sleepTimeout;
 	}
 
 	public enum TouchPhase
@@ -113,9 +92,7 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public Vector2 position;
-		public Vector2 deltaPosition;
 		public TouchPhase phase;
-		public int fingerId;
 	}
 
 	public enum KeyCode
@@ -248,24 +225,12 @@ namespace UnityEngine
 			Save();
 		}
 
-		public static void DeleteAll()
-		{
-			Values().Clear();
-			Save();
-		}
-
 		public static void SetInt(string key, int value) { Set(key, value); }
-		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value); }
 
 		public static int GetInt(string key, int defaultValue = 0)
 		{
 			return Values().TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number && e.TryGetInt32(out int i) ? i : defaultValue;
-		}
-
-		public static float GetFloat(string key, float defaultValue = 0f)
-		{
-			return Values().TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number ? e.GetSingle() : defaultValue;
 		}
 
 		public static string GetString(string key, string defaultValue = "")
@@ -297,11 +262,6 @@ namespace UnityEngine
 			return Load(path, typeof(TextAsset)) ?? LoadPrefab(path);
 		}
 
-		public static T Load<T>(string path) where T : Object
-		{
-			return (T)Load(path, typeof(T));
-		}
-
 		public static Object Load(string path, Type type)
 		{
 			if (type == typeof(TextAsset))
@@ -329,14 +289,13 @@ namespace UnityEngine
 
 		public static AsyncOperation UnloadUnusedAssets()
 		{
-			return new AsyncOperation { isDone = true, progress = 1f };
+			return new AsyncOperation { isDone = true };
 		}
 	}
 
 	public class AsyncOperation
 	{
 		public bool isDone;
-		public float progress;
 	}
 
 	public sealed class WaitForSeconds
@@ -350,17 +309,9 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class WaitForEndOfFrame
-	{
-	}
-
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class HideInInspector : Attribute
 	{
 	}
 
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute
-	{
-	}
 }

@@ -51,11 +51,6 @@ namespace UnityEngine
 			return name + " (" + GetType().Name + ")";
 		}
 
-		public int GetInstanceID()
-		{
-			return GetHashCode();
-		}
-
 		public static void Destroy(Object obj)
 		{
 			Player.Destroy(obj);
@@ -64,11 +59,6 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float delay)
 		{
 			Player.DestroyLater(obj, delay);
-		}
-
-		public static void DestroyImmediate(Object obj)
-		{
-			Player.Destroy(obj);
 		}
 
 		public static void DontDestroyOnLoad(Object obj)
@@ -81,23 +71,6 @@ namespace UnityEngine
 		public static Object Instantiate(Object original)
 		{
 			return Player.Clone(original, null);
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object copy = Player.Clone(original, null);
-			Transform t = (copy as GameObject)?.transform ?? (copy as Component)?.transform;
-			if (null != (object)t)
-			{
-				t.position = position;
-				t.rotation = rotation;
-			}
-			return copy;
-		}
-
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			return (T)Player.Clone(original, null);
 		}
 
 		public static Object FindObjectOfType(Type type)
@@ -139,23 +112,12 @@ namespace UnityEngine
 		DontRequireReceiver,
 	}
 
-	public enum HideFlags
-	{
-		None,
-		HideAndDontSave,
-	}
-
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool activeSelfValue = true;
 		internal bool keepOnLoad;
 		public string tag = "Untagged";
-		public int layer;
-
-		public GameObject() : this("New Game Object")
-		{
-		}
 
 		public GameObject(string name, params Type[] components)
 		{
@@ -212,31 +174,9 @@ namespace UnityEngine
 			Player.ActiveChanged(this, before);
 		}
 
-		public void SetActiveRecursively(bool value)
-		{
-			SetActive(value);
-			foreach (Transform child in transform.Children())
-				child.gameObject.SetActiveRecursively(value);
-		}
-
 		public Renderer renderer
 		{
 			get { return GetComponent<Renderer>(); }
-		}
-
-		public Collider collider
-		{
-			get { return GetComponent<Collider>(); }
-		}
-
-		public Camera camera
-		{
-			get { return GetComponent<Camera>(); }
-		}
-
-		public AudioSource audio
-		{
-			get { return GetComponent<AudioSource>(); }
 		}
 
 		public ParticleSystem particleSystem
@@ -265,11 +205,6 @@ namespace UnityEngine
 			return (T)AddComponent(typeof(T));
 		}
 
-		public Component AddComponent(string className)
-		{
-			return AddComponent(Player.FindType(className));
-		}
-
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in components)
@@ -280,13 +215,6 @@ namespace UnityEngine
 		public T GetComponent<T>()
 		{
 			return (T)(object)GetComponent(typeof(T));
-		}
-
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components)
-				if (c.GetType().Name == type && false == c.destroyed) return c;
-			return null;
 		}
 
 		public Component[] GetComponents(Type type)
@@ -337,11 +265,6 @@ namespace UnityEngine
 				child.gameObject.CollectInChildren(type, includeInactive, found);
 		}
 
-		public bool CompareTag(string tag)
-		{
-			return this.tag == tag;
-		}
-
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			Player.SendMessage(this, methodName, value, options);
@@ -350,22 +273,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, SendMessageOptions options)
 		{
 			Player.SendMessage(this, methodName, null, options);
-		}
-
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			bool received = false;
-			for (Transform t = transform; null != (object)t; t = t.parent)
-				received |= Player.SendMessage(t.gameObject, methodName, value, SendMessageOptions.DontRequireReceiver);
-			if (false == received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			Player.SendMessage(this, methodName, value, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform child in transform.Children())
-				child.gameObject.BroadcastMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
 		}
 
 		public static GameObject Find(string name)
@@ -377,11 +284,6 @@ namespace UnityEngine
 		{
 			GameObject[] found = FindGameObjectsWithTag(tag);
 			return found.Length > 0 ? found[0] : null;
-		}
-
-		public static GameObject FindWithTag(string tag)
-		{
-			return FindGameObjectWithTag(tag);
 		}
 
 		public static GameObject[] FindGameObjectsWithTag(string tag)
@@ -418,21 +320,6 @@ namespace UnityEngine
 			get { return GetComponent<Renderer>(); }
 		}
 
-		public Collider collider
-		{
-			get { return GetComponent<Collider>(); }
-		}
-
-		public Camera camera
-		{
-			get { return GetComponent<Camera>(); }
-		}
-
-		public AudioSource audio
-		{
-			get { return GetComponent<AudioSource>(); }
-		}
-
 		public ParticleSystem particleSystem
 		{
 			get { return GetComponent<ParticleSystem>(); }
@@ -446,11 +333,6 @@ namespace UnityEngine
 		public T GetComponent<T>()
 		{
 			return gameObjectValue.GetComponent<T>();
-		}
-
-		public Component GetComponent(string type)
-		{
-			return gameObjectValue.GetComponent(type);
 		}
 
 		public T[] GetComponents<T>()
@@ -468,11 +350,6 @@ namespace UnityEngine
 			return gameObjectValue.GetComponentsInChildren<T>(includeInactive);
 		}
 
-		public bool CompareTag(string tag)
-		{
-			return gameObjectValue.tag == tag;
-		}
-
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			gameObjectValue.SendMessage(methodName, value, options);
@@ -483,15 +360,6 @@ namespace UnityEngine
 			gameObjectValue.SendMessage(methodName, null, options);
 		}
 
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			gameObjectValue.SendMessageUpwards(methodName, value, options);
-		}
-
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			gameObjectValue.BroadcastMessage(methodName, value, options);
-		}
 	}
 
 	public class Behaviour : Component
@@ -524,7 +392,6 @@ namespace UnityEngine
 		internal List<Coroutine> coroutines = new List<Coroutine>();
 		internal bool awoken;
 		internal bool started;
-		public bool useGUILayout = true;
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
@@ -538,57 +405,9 @@ namespace UnityEngine
 			return Player.StartCoroutine(this, (IEnumerator)method.Invoke(this, args), methodName);
 		}
 
-		public Coroutine StartCoroutine_Auto(IEnumerator routine)
-		{
-			return StartCoroutine(routine);
-		}
-
-		public void StopCoroutine(string methodName)
-		{
-			foreach (Coroutine c in coroutines)
-				if (c.methodName == methodName) c.done = true;
-		}
-
-		public void StopCoroutine(IEnumerator routine)
-		{
-			foreach (Coroutine c in coroutines)
-				if (c.stack.Contains(routine)) c.done = true;
-		}
-
-		public void StopCoroutine(Coroutine routine)
-		{
-			if (null != routine) routine.done = true;
-		}
-
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine c in coroutines)
-				c.done = true;
-		}
-
 		public void Invoke(string methodName, float time)
 		{
-			Player.Invoke(this, methodName, time, -1f);
-		}
-
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
-		{
-			Player.Invoke(this, methodName, time, repeatRate);
-		}
-
-		public void CancelInvoke()
-		{
-			Player.CancelInvoke(this, null);
-		}
-
-		public void CancelInvoke(string methodName)
-		{
-			Player.CancelInvoke(this, methodName);
-		}
-
-		public bool IsInvoking(string methodName)
-		{
-			return Player.IsInvoking(this, methodName);
+			Player.Invoke(this, methodName, time);
 		}
 
 		public static void print(object message)

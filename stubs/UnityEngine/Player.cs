@@ -17,7 +17,6 @@ namespace UnityEngine
 			public MonoBehaviour owner;
 			public string methodName;
 			public float time;
-			public float repeatRate;
 		}
 
 		static readonly List<GameObject> objects = new List<GameObject>();
@@ -53,7 +52,6 @@ namespace UnityEngine
 			Time.Reset();
 			Application.loadedLevelName = string.Empty;
 			Application.quitRequested = false;
-			Application.openedURLs.Clear();
 			Input.Reset();
 			GUI.Reset();
 		}
@@ -377,19 +375,9 @@ namespace UnityEngine
 			c.done = true;
 		}
 
-		internal static void Invoke(MonoBehaviour owner, string methodName, float time, float repeatRate)
+		internal static void Invoke(MonoBehaviour owner, string methodName, float time)
 		{
-			invocations.Add(new Invocation { owner = owner, methodName = methodName, time = Time.time + time, repeatRate = repeatRate });
-		}
-
-		internal static void CancelInvoke(MonoBehaviour owner, string methodName)
-		{
-			invocations.RemoveAll(i => i.owner == owner && (null == methodName || i.methodName == methodName));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string methodName)
-		{
-			return invocations.Exists(i => i.owner == owner && i.methodName == methodName);
+			invocations.Add(new Invocation { owner = owner, methodName = methodName, time = Time.time + time });
 		}
 
 		static void RunInvocations()
@@ -397,8 +385,7 @@ namespace UnityEngine
 			foreach (Invocation i in invocations.ToList())
 			{
 				if (i.time > Time.time || false == invocations.Contains(i)) continue;
-				if (i.repeatRate < 0) invocations.Remove(i);
-				else i.time += i.repeatRate;
+				invocations.Remove(i);
 				if (Running(i.owner)) Call(i.owner, i.methodName);
 			}
 		}
@@ -413,7 +400,6 @@ namespace UnityEngine
 			{
 				LoadScene(sceneName, additive);
 				operation.isDone = true;
-				operation.progress = 1f;
 			});
 			return operation;
 		}

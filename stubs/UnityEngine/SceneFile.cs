@@ -183,7 +183,6 @@ namespace UnityEngine
 			GameObject go = new GameObject(original.name + (null == (object)original.transform.parent ? "(Clone)" : string.Empty), true);
 			go.activeSelfValue = original.activeSelfValue;
 			go.tag = original.tag;
-			go.layer = original.layer;
 			map[original] = go;
 			map[original.transform] = go.transform;
 			go.transform.localPosition = original.transform.localPosition;

@@ -84,13 +84,6 @@ namespace UnityEngine
 			return Find(name);
 		}
 
-		public bool IsChildOf(Transform parent)
-		{
-			for (Transform t = this; null != (object)t; t = t.parentValue)
-				if (ReferenceEquals(t, parent)) return true;
-			return false;
-		}
-
 		public void DetachChildren()
 		{
 			foreach (Transform child in Children())
@@ -118,33 +111,6 @@ namespace UnityEngine
 			set { localRotation = null == (object)parentValue ? value : Quaternion.Inverse(parentValue.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
-
-		public Vector3 localEulerAngles
-		{
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
-		}
-
-		public Vector3 forward
-		{
-			get { return rotation * Vector3.forward; }
-		}
-
-		public Vector3 right
-		{
-			get { return rotation * Vector3.right; }
-		}
-
-		public Vector3 up
-		{
-			get { return rotation * Vector3.up; }
-		}
-
 		public Vector3 TransformPoint(Vector3 point)
 		{
 			return position + rotation * Vector3.Scale(lossyScale, point);
@@ -157,19 +123,9 @@ namespace UnityEngine
 			return new Vector3(0 == s.x ? 0 : local.x / s.x, 0 == s.y ? 0 : local.y / s.y, 0 == s.z ? 0 : local.z / s.z);
 		}
 
-		public Vector3 TransformDirection(Vector3 direction)
-		{
-			return rotation * direction;
-		}
-
 		public void Translate(Vector3 translation)
 		{
 			localPosition += localRotation * translation;
-		}
-
-		public void Translate(float x, float y, float z)
-		{
-			Translate(new Vector3(x, y, z));
 		}
 
 		public void Rotate(Vector3 eulerAngles)
@@ -187,9 +143,5 @@ namespace UnityEngine
 			rotation = Quaternion.LookRotation(worldPosition - position);
 		}
 
-		public void LookAt(Transform target)
-		{
-			LookAt(target.position);
-		}
 	}
 }
