@@ -1958,6 +1958,19 @@ public class DHGameServerRequest : IPhotonPeerListener
 
 	private void EveCode_LevelUp(EventData eventData)
 	{
+		// the account reached a new level: the result shows the level's compensation
+		DHClientData client = DHNetworkManager.Singleton.ClientData;
+		client.before_Level = client.level;
+		client.level = (int)eventData.Parameters[(byte)ParameterCode.Level];
+		client.UserData.Level = (sbyte)client.level;
+
+		DHResInfo_User info = DHResourceInfoManager.Singleton.infoTable_User.contResourceInfo[client.UserData.Level];
+		client.playResult.isLevelup = true;
+		client.playResult.bonusGold = info.compensation_GameMoney;
+		client.playResult.bonusSoul = info.compensation_GUIGameCash;
+
+		if (null != DHScene_GamePlay.Singleton)
+			DHScene_GamePlay.Singleton.uiEvent.ShowResult();
 	}
 
 	private void EveCode_Game_Result_TimeOver(EventData eventData)

@@ -134,6 +134,7 @@ public sealed class DHScene_GamePlay :
 	{
 		bool isNetworkPlay = DHNetworkManager.Singleton.isNetworkPlay;
 		DHGameRoomData room = DHNetworkManager.Singleton.currRoom;
+		DHNetworkManager.Singleton.ClientData.playResult.Clear();
 
 		// The hero prefabs (Scene_Loading prepares them; a scene started by itself does here)
 		DHGameManager.Singleton.PrepareCacheData(DHSceneBase.Type.GamePlay, false);
@@ -257,8 +258,11 @@ public sealed class DHScene_GamePlay :
 	{
 		fixedUpdator.Pause();
 
-		if (null != DHNetworkManager.Singleton.currRoom)
-			DHNetworkManager.Singleton.currRoom.state = DHGameRoomData.RoomState.GamePlayFinished;
+		DHGameRoomData room = DHNetworkManager.Singleton.currRoom;
+		if (null != room)
+			room.state = DHGameRoomData.RoomState.GamePlayFinished;
+		if (DHNetworkManager.Singleton.isNetworkPlay)
+			DHNetworkManager.Singleton.gameServer.Send_Game_Result(room.ChannelNumber, room.RoomNumber);
 
 		uiEvent.playMessageView.PlayMessage(IsVictory ? MESSAGE_VICTORY : MESSAGE_DEFEAT);
 		uiEvent.ShowResult();

@@ -62,8 +62,12 @@ public class DHUIEvent_GamePlay
 		PlayUserState.GetComponent<DHGamePlay_UserState>().UserStateUpdate();
 	}
 
+	/// <summary>
+	/// Opens the result panel, or shows it again with the result's new values.
+	/// </summary>
 	public void ShowResult()
 	{
+		resultPanel.gameObject.SetActive(false);
 		resultPanel.gameObject.SetActive(true);
 	}
 

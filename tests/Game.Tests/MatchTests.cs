@@ -345,6 +345,24 @@ public class MatchTests : Frames
 	}
 
 	[Fact]
+	public void TheEndOfANetworkMatchIsReportedSoTheMainMenuDoesNotOfferItsRejoin()
+	{
+		// the lobby took the war's start when it loaded the match
+		DHNetworkManager net = InServerRoom();
+		net.clearEvent();
+		StartMatch().EndMatch(true);
+		Click(UI + "NGUIAnchor_Center/NGUIPanel_Result/Close");
+		RunSeconds(1.5f);
+
+		// the next start logs in again
+		net.gameServer.Disconnect();
+		net.ConfirmPreviousGame();
+		RunSeconds(0.2f);
+		Assert.NotNull(GameObject.Find("SceneRoot_MainMenu"));
+		Assert.Equal(DHGlobalData.RejoinState.None, DHGlobalData.Singleton.isRejoining);
+	}
+
+	[Fact]
 	public void AChatLineThatAnotherPlayerRaisedShowsWithHisNickname()
 	{
 		InNetworkRoom(new DHUserData(8, "Other"));
@@ -417,17 +435,20 @@ public class MatchTests : Frames
 	}
 
 	[Fact]
-	public void TheResultShowsTheLevelUpBonusesAndItsCloseReturnsToTheMainMenu()
+	public void ALevelUpShowsItsCompensationOnTheResultWhoseCloseReturnsToTheMainMenu()
 	{
 		DHScene_GamePlay scene = StartMatch();
-		DHPlayResult result = DHNetworkManager.Singleton.ClientData.playResult;
-		result.isLevelup = true;
-		result.bonusGold = 100;
-		result.bonusSoul = 5;
 		scene.EndMatch(true);
+		Assert.Equal("0", Find<NGUILabel>(UI + "NGUIAnchor_Center/NGUIPanel_Result/GoldLabel").text);
 
+		EventData levelUp = new EventData();
+		levelUp.Code = (byte)EventCode.Channel_LevelUp;
+		levelUp.Parameters = new Dictionary<byte, object> { { (byte)ParameterCode.Level, 3 } };
+		DHNetworkManager.Singleton.gameServer.OnEvent(levelUp);
+
+		Assert.Equal(3, DHNetworkManager.Singleton.ClientData.level);
 		Assert.Equal("5", Find<NGUILabel>(UI + "NGUIAnchor_Center/NGUIPanel_Result/GemLabel").text);
-		Assert.Equal("100", Find<NGUILabel>(UI + "NGUIAnchor_Center/NGUIPanel_Result/GoldLabel").text);
+		Assert.Equal("300", Find<NGUILabel>(UI + "NGUIAnchor_Center/NGUIPanel_Result/GoldLabel").text);
 		Click(UI + "NGUIAnchor_Center/NGUIPanel_Result/Close");
 		RunSeconds(1.5f);
 
