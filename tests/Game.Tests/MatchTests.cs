@@ -454,5 +454,9 @@ public class MatchTests : Frames
 
 		Assert.Null(DHScene_GamePlay.Singleton);
 		Assert.NotNull(GameObject.Find("SceneRoot_MainMenu"));
+
+		// the next match's result has no level-up
+		StartMatch().EndMatch(false);
+		Assert.Equal("0", Find<NGUILabel>(UI + "NGUIAnchor_Center/NGUIPanel_Result/GoldLabel").text);
 	}
 }
