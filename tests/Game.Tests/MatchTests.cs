@@ -234,9 +234,10 @@ public class MatchTests : Frames
 	}
 
 	[Fact]
-	public void AHeroAwayFromItsShopCannotBuy()
+	public void AHeroAwayFromItsShopOrShortOfGoldCannotBuy()
 	{
 		DHScene_GamePlay scene = StartMatch();
+		Vector3 atShop = scene.myCharacter.transform.position;
 		scene.myCharacter.transform.position = Vector3.zero;
 		RunSeconds(1.2f);
 
@@ -246,6 +247,16 @@ public class MatchTests : Frames
 
 		Assert.Null(scene.myCharacter.Inventory.contItem[0]);
 		Assert.True(scene.myCharacter.Inventory.Money >= money);
+
+		// at the shop, one gold short of the sword's 300
+		scene.myCharacter.transform.position = atShop;
+		RunSeconds(1.2f);
+		scene.myCharacter.Inventory.Money = 299;
+		Click(SHOP + "Items/Item_DullEdgedSword");
+		RunSeconds(0.3f);
+
+		Assert.Null(scene.myCharacter.Inventory.contItem[0]);
+		Assert.True(scene.myCharacter.Inventory.Money >= 299);
 	}
 
 	[Fact]
