@@ -198,6 +198,17 @@ public class DHButton_MainMenu_Option : MonoBehaviour
 		DHNetworkManager.Singleton.webServer.RequestResetLog(false);
 	}
 	
+	/// <summary>
+	/// 로그아웃: 저장된 로그인을 지우고 게임서버에서 나가 인트로로
+	/// </summary>
+	public void LogOut()
+	{
+		PlayerPrefs.SetString("USERID", string.Empty);
+		PlayerPrefs.SetString("PASSWORD", string.Empty);
+		DHNetworkManager.Singleton.GameServer_Logout();
+		Application.LoadLevel(DHSceneBase.SCENENAME_INTRO);
+	}
+	
 	#region Nickname Function
 	
 	public bool CheckNickname(string nickname)

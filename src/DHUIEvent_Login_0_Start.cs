@@ -679,7 +679,7 @@ public class DHUIEvent_Login_0_Start : DHUIEventBase
 
 	private IEnumerator LoadContent_Contract ()
 	{
-		string URL = "http://terms.example/terms_text.php";
+		string URL = DHWebServerRequest.baseURL.TrimEnd ('/') + "/terms_text.php";
 		UnityEngine.WWW www = new UnityEngine.WWW (URL);
 		yield return www;
 
@@ -696,7 +696,7 @@ public class DHUIEvent_Login_0_Start : DHUIEventBase
 
 	private IEnumerator LoadContent_AgreeToCollectPersonalInfo ()
 	{
-		string URL = "http://terms.example/personal_text.php";
+		string URL = DHWebServerRequest.baseURL.TrimEnd ('/') + "/personal_text.php";
 		UnityEngine.WWW www = new UnityEngine.WWW (URL);
 		yield return www;
 

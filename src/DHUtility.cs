@@ -21,10 +21,13 @@ public static class DHUtility
 	}
 
 	/// <summary>
-	/// The MD5 of a text (UTF-8) as lower-case hex, as the web server keeps passwords.
+	/// The MD5 of a text (UTF-8) as lower-case hex, as the web server keeps passwords; empty for an empty text, as the
+	/// login's checks of an empty password read it.
 	/// </summary>
 	public static string GetMD5String(string Text)
 	{
+		if (string.IsNullOrEmpty(Text))
+			return string.Empty;
 		byte[] hash = System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(Text));
 		return System.Convert.ToHexString(hash).ToLowerInvariant();
 	}

@@ -2,7 +2,7 @@
 // An HttpListener on 127.0.0.1 that answers the requests of DHWebServerRequest from its own memory: a POST to
 // /<request code> with a form, answered by JSON {"result": <code>, ...data}. GET /gamedata/<production> answers the
 // game-data bundle: a zip of the table files of a folder, whose content gives the data version; the prices of the
-// shop come from the same tables. Accounts live in memory; the host may keep them in a file between its starts.
+// shop come from the same tables. GET /terms_text.php and /personal_text.php answer the texts of WebServer/*.txt. Accounts live in memory; the host may keep them in a file between its starts.
 // A gem pack bought in the phone's store is credited only when the store stand-in (Store.PhoneStore) has the order paid.
 using System;
 using System.Collections.Generic;
@@ -298,6 +298,12 @@ namespace WebServer
 				{
 					body = bundle;
 					response.ContentType = "application/zip";
+				}
+				else if (path.EndsWith("_text.php"))
+				{
+					// the terms texts of the sign-up: plain files beside the server's data
+					body = File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "WebServer", Path.ChangeExtension(path, ".txt")));
+					response.ContentType = "text/plain; charset=utf-8";
 				}
 				else
 				{

@@ -227,4 +227,30 @@ public class LoginTests : Frames
 		Assert.True(Until(MainMenuLoaded));
 		Assert.Equal("Annie", DHNetworkManager.Singleton.ClientData.UserData.Nickname);
 	}
+
+	[Fact]
+	public void EmptyPasswordOrConfirmationIsRefusedWithLogin20()
+	{
+		StartToTheLoginPanel();
+		Type(LoginPanel + "/AccountInput/label", "ann@example.com");
+		Select(LoginItem.Login_ID);
+		Assert.Equal(DHLocalization.getString("login20"), Text(LoginPanel + "/AlertView/NGUILabel"));
+
+		Select(LoginItem.Provision_OK);
+		Type("Panel_Main/Panel_Popup_Account/EmailInput/label", "ann@example.com");
+		Type("Panel_Main/Panel_Popup_Account/PassInput/label", "secret1");
+		Select(LoginItem.New_Account);
+		Assert.Equal(DHLocalization.getString("login20"), Text("Panel_Main/Panel_Popup_Account/AlertView/NGUILabel"));
+	}
+
+	[Fact]
+	public void TermsShowTheTextsOfTheWebServer()
+	{
+		StartToTheLoginPanel();
+		Select(LoginItem.Contract);
+
+		Assert.True(Until(() => string.Empty != Text("Panel_Main/Panel_Popup_Provision/ProvisionInfo_Panel/NGUILabel")));
+		Assert.True(Until(() => Text("Panel_Main/Panel_Popup_Provision/Consent_Panel/NGUILabel").StartsWith("Terms of service")));
+		Assert.StartsWith("Collection of personal information", Text("Panel_Main/Panel_Popup_Provision/ProvisionInfo_Panel/NGUILabel"));
+	}
 }

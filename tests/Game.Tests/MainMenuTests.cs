@@ -372,4 +372,27 @@ public class MainMenuTests : Frames
 		Assert.True(Until(() => DHGameRoomData.RoomState.Loading <= net.currRoom.state));
 		Assert.Equal(net.currRoom.RoomNumber, DHGlobalData.Singleton.PrevRoomInfo.roomNumber);
 	}
+
+	[Fact]
+	public void LogoutForgetsTheSavedLoginLeavesTheGameServerAndShowsTheLogin()
+	{
+		new BattleFieldServer(DHWebServerRequest.ReadSetting("GameServer"));
+		Lobby(20000, 50, string.Empty);
+		DHNetworkManager net = DHNetworkManager.Singleton;
+		Assert.True(Until(() => DHNetworkManager.ServerMode.GameServer_LoginAccepted == net.CurrentServerMode));
+
+		Click(Menu + "Option");
+		Click(Center + "Panel_Option/OptionTab");
+		Click(Center + "Panel_Option/Option/LogOut");
+		Click(Center + "Panel_Option/panel_Popup_Logout/Yes");
+
+		const string Intro = "SceneRoot_Intro/UIScreenSpace/Camera/Anchor_Center/";
+		Assert.True(Until(() => null != GameObject.Find(Intro + "Panel_Notice") && GameObject.Find(Intro + "Panel_Notice").activeSelf));
+		GameObject.Find("SceneRoot_Intro").SendMessage("SelectItem", DHUIEvent_Login_0_Start.Item.Notice);
+		Player.RunUntil(() => false, 10);
+		Assert.True(GameObject.Find(Intro + "Panel_Main/Panel_Popup_Login").activeInHierarchy);
+		Assert.Equal(string.Empty, PlayerPrefs.GetString("USERID"));
+		Assert.Equal(string.Empty, PlayerPrefs.GetString("PASSWORD"));
+		Assert.True(net.gameServer.IsDisConnected);
+	}
 }
