@@ -2,10 +2,12 @@ using UnityEngine;
 
 /// <summary>
 /// The reinforce slots' panel (Panel_Reinforce/Reinforce): keeps the outcome of the last gem reinforcement and shows
-/// the gem it gave.
+/// the gem it gave. On a slot (ReinforceCenter, ReinforceTop …), a click chooses that slot.
 /// </summary>
 public class DHUIButton_SelectReinforce : MonoBehaviour
 {
+	public DHUIEvent_MainMenu_1_Main_Reinforce.selectedSlotType slotType = DHUIEvent_MainMenu_1_Main_Reinforce.selectedSlotType.Invailed;
+
 	/// <summary>
 	/// The outcome of the last reinforcement: empty when it succeeded, "F" when it failed.
 	/// </summary>
@@ -30,5 +32,12 @@ public class DHUIButton_SelectReinforce : MonoBehaviour
 
 		uint code = (uint)itemId;
 		acquired.FindChild("ItemIcon").GetComponent<NGUISprite>().spriteName = DHUniqueCodeInfo.GetHighCode(code) + "_" + DHUniqueCodeInfo.GetMiddleCode(code) + "_" + DHUniqueCodeInfo.GetLowCode(code);
+	}
+
+	public void OnClick()
+	{
+		DHScene_MainMenu scene = DHGameManager.Singleton.currScene as DHScene_MainMenu;
+		if (null != scene)
+			scene.SelectReinforceItem(slotType, false);
 	}
 }

@@ -65,13 +65,15 @@ public class DHUIEvent_MainMenu_1_Main_PvPRoom
 	public void Process()
 	{
 		DHNetworkManager net = DHNetworkManager.Singleton;
-		if (net.isEvent(DHNetworkManager.GS_Event.JoinRoom))
+		// a quick match's room comes as an update of a room that the player is not shown yet
+		bool updated = net.isEvent(DHNetworkManager.GS_Event.UpdateRoom);
+		if (net.isEvent(DHNetworkManager.GS_Event.JoinRoom) || (updated && null != net.currRoom && DHUIEvent_MainMenu.Panel_Main.PvPRoom != ownerEvent.CurrentSceneType))
 		{
 			net.isNetworkPlay = true;
 			ownerEvent.OpenPanel(DHUIEvent_MainMenu.Panel_Main.PvPRoom);
 			ShowRoom();
 		}
-		if (net.isEvent(DHNetworkManager.GS_Event.UpdateRoom) || net.isEvent(DHNetworkManager.GS_Event.Countdown))
+		if (updated || net.isEvent(DHNetworkManager.GS_Event.Countdown))
 			ShowRoom();
 		if (net.isEvent(DHNetworkManager.GS_Event.KickOut) || net.isEvent(DHNetworkManager.GS_Event.ExitRoom))
 			LeaveRoom();

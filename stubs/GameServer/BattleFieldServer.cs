@@ -448,6 +448,7 @@ namespace GameServer
 			Room room = NewRoom(ValidChannel((int)P[(byte)ParameterCode.Channel], user.channel));
 			Seat(room, user);
 			JoinTeam(user);
+			SendUserList(room, null);
 			Match(room, (ROOM_WARINFO)Convert.ToByte(P[(byte)ParameterCode.WarInfo]));
 		}
 

@@ -10,7 +10,14 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		string nameValue;
+
+		public virtual string name
+		{
+			get { return nameValue; }
+			set { nameValue = value; }
+		}
+
 		internal bool destroyed;
 
 		public static bool operator ==(Object a, Object b)
@@ -188,7 +195,6 @@ namespace UnityEngine
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.gameObjectValue = this;
-			c.name = name;
 			components.Add(c);
 			return c;
 		}
@@ -302,6 +308,13 @@ namespace UnityEngine
 		public GameObject gameObject
 		{
 			get { return gameObjectValue; }
+		}
+
+		// a component's name is its object's, as in Unity
+		public override string name
+		{
+			get { return null == (object)gameObjectValue ? base.name : gameObjectValue.name; }
+			set { if (null == (object)gameObjectValue) base.name = value; else gameObjectValue.name = value; }
 		}
 
 		public Transform transform

@@ -41,13 +41,15 @@ public class MainMenuTests : Frames
 	/// Starts the web server with Ann's account (her Magician, his first skin, her gold, gems and gems items) and logs
 	/// in with her saved login until the main menu runs.
 	/// </summary>
-	DHScene_MainMenu Lobby(int Gold, int Gem, string Items, uint Sale = 0)
+	DHScene_MainMenu Lobby(int Gold, int Gem, string Items, uint Sale = 0, string AnnFriends = null)
 	{
+		// with AnnFriends (her friends: usn and state), Bob's account (10002) is there too
+		string bob = null == AnnFriends ? string.Empty : ",\"friends\":{" + AnnFriends + "}},{\"usn\":10002,\"account\":\"bob@example.com\",\"nickname\":\"Bob\"";
 		string accounts = Path.Combine(Application.persistentDataPath, "Accounts.json");
 		Directory.CreateDirectory(Application.persistentDataPath);
 		File.WriteAllText(accounts, "[{\"usn\":10001,\"account\":\"ann@example.com\",\"password\":\"" + DHUtility.GetMD5String("secret1")
 			+ "\",\"nickname\":\"Annie\",\"gold\":" + Gold + ",\"gem\":" + Gem + ",\"hero\":" + Magician + ",\"items\":["
-			+ "{\"code\":" + Magician + ",\"count\":1},{\"code\":" + MagicianSkin + ",\"count\":1}" + Items + "]}]");
+			+ "{\"code\":" + Magician + ",\"count\":1},{\"code\":" + MagicianSkin + ",\"count\":1}" + Items + "]" + bob + "}]");
 		server = new GameWebServer(0, Path.Combine(Resources.Folder, "GameData"), accounts);
 		server.SetSale((int)DHItemManager.KIND_OF_ITEM.GEM, Sale);
 		server.Start();
@@ -283,15 +285,13 @@ public class MainMenuTests : Frames
 	[Fact]
 	public void GemsAreReinforcedThroughTheWebServer()
 	{
-		DHScene_MainMenu scene = Lobby(20000, 5, ",{\"code\":" + LifeGem1 + ",\"count\":4}");
+		Lobby(20000, 5, ",{\"code\":" + LifeGem1 + ",\"count\":4}");
 		Click(Menu + "Workmanship");
 		Transform grid = Find(Center + "Panel_GemControl/Panel_Reinforce/Panel_Popup/Panel_ItemInven/ItemGrid");
-		foreach (DHUIEvent_MainMenu_1_Main_Reinforce.selectedSlotType slot in new[] { DHUIEvent_MainMenu_1_Main_Reinforce.selectedSlotType.Center,
-			DHUIEvent_MainMenu_1_Main_Reinforce.selectedSlotType.Top, DHUIEvent_MainMenu_1_Main_Reinforce.selectedSlotType.Left, DHUIEvent_MainMenu_1_Main_Reinforce.selectedSlotType.Right })
+		foreach (string slot in new[] { "ReinforceCenter", "ReinforceSide/ReinforceTop", "ReinforceSide/ReinforceLeft", "ReinforceSide/ReinforceRight" })
 		{
-			scene.SelectReinforceItem(slot, false);
-			Transform gem = Array.Find(grid.GetComponentsInChildren<DHUIButton_SelectReinforcePopupItem>(true), item => LifeGem1 == item.ItemCode).transform;
-			scene.SelectReinforcePopupItem(LifeGem1, gem);
+			Click(Center + "Panel_GemControl/Panel_Reinforce/Reinforce/" + slot);
+			Array.Find(grid.GetComponentsInChildren<DHUIButton_SelectReinforcePopupItem>(true), item => LifeGem1 == item.ItemCode).SendMessage("OnClick");
 		}
 		Assert.Equal("100%", Text(Center + "Panel_GemControl/Panel_Reinforce/Reinforce_Chance"));
 
@@ -394,5 +394,81 @@ public class MainMenuTests : Frames
 		Assert.Equal(string.Empty, PlayerPrefs.GetString("USERID"));
 		Assert.Equal(string.Empty, PlayerPrefs.GetString("PASSWORD"));
 		Assert.True(net.gameServer.IsDisConnected);
+	}
+
+	[Fact]
+	public void AGemSlotIsFilledAndEmptiedByClicks()
+	{
+		Lobby(20000, 50, ",{\"code\":" + LifeGem1 + ",\"count\":1}");
+		Click(Menu + "GemSlot");
+		Assert.True(Until(() => "5_1_a" == Find(Center + "Panel_GemControl/Panel_Insignia/Slot_00").GetComponent<NGUISprite>().spriteName));
+
+		Click(Center + "Panel_GemControl/Panel_Insignia/Slot_00");
+		Click(Center + "Panel_GemControl/Panel_InsigniaInven/AttackTab");
+		Find(Center + "Panel_GemControl/Panel_InsigniaInven/ItemGrid").GetComponentInChildren<DHUIButton_SelectReinforcePopupItem>().SendMessage("OnClick");
+		Click(Center + "Panel_GemControl/Panel_Insignia/ItemChange");
+		Assert.True(Until(() => "5_1_1" == Find(Center + "Panel_GemControl/Panel_Insignia/Slot_00").GetComponent<NGUISprite>().spriteName));
+
+		Click(Center + "Panel_GemControl/Panel_Insignia/ItemRemove");
+		Assert.True(Until(() => "5_1_a" == Find(Center + "Panel_GemControl/Panel_Insignia/Slot_00").GetComponent<NGUISprite>().spriteName));
+	}
+
+	[Fact]
+	public void AFriendRequestIsSentByNicknameAndWaitsInTheFriendList()
+	{
+		Lobby(20000, 50, string.Empty, 0, string.Empty);
+		Click(Menu + "Message");
+		Click(Center + "Panel_Message/MessageTab");
+		Assert.True(Active(Center + "Panel_Message/Panel_Messages"));
+		Click(Center + "Panel_Message/FriendTab");
+		Click(Center + "Panel_Message/InviteFriend");
+		Find(Center + "Panel_Message/Panel_Popup_FriendInvite/NicknameInput/label").GetComponent<NGUILabel>().text = "Bob";
+		Click(Center + "Panel_Message/Panel_Popup_FriendInvite/Invite");
+
+		Assert.False(Active(Center + "Panel_Message/Panel_Popup_FriendInvite"));
+		Assert.True(Until(() => null != Find(Center + "Panel_Message/Panel_Friend/FriendGrid/10002")));
+		Assert.True(Active(Center + "Panel_Message/Panel_Friend/FriendGrid/10002/Waiting"));
+		Click(Center + "Panel_Message/Panel_Friend/FriendGrid/10002");
+		Assert.True(Active(Center + "Panel_Message/Panel_Popup_FriendReInvite"));
+	}
+
+	[Fact]
+	public void AFriendIsInvitedIntoThePvPRoom()
+	{
+		new BattleFieldServer(DHWebServerRequest.ReadSetting("GameServer"));
+		Lobby(20000, 50, string.Empty, 0, "\"10002\":0");
+		DHNetworkManager net = DHNetworkManager.Singleton;
+		Click(Menu + "Message");
+		Assert.True(Until(() => net.ClientData.Friend_List.ContainsKey(10002)));
+		Click(Menu + "Panel_BackButton");
+		Find(Menu + "GameStart").SendMessage("OnActivate", true);
+		Click(Center + "Panel_Play/Panel_PopupGameStart/MakeRoom");
+		Assert.True(Until(() => Active(Center + "Panel_PvPRoom") && null != net.currRoom));
+
+		Click(Center + "Panel_PvPRoom/InviteButton");
+		Click(Center + "Panel_PvPRoom/PvPFriendList/FriendGrid/10002");
+		Assert.False(Find(Center + "Panel_PvPRoom/PvPFriendList/FriendGrid/10002").GetComponent<BoxCollider>().enabled);
+	}
+
+	[Fact]
+	public void TheBoostButtonShowsTheBoostPopup()
+	{
+		Lobby(20000, 50, string.Empty);
+		Click(Menu + "Button_BoostPopup");
+
+		Assert.True(Active(Center + "Panel_Play/Panel_PopupBoost"));
+	}
+
+	[Fact]
+	public void AQuickMatchShowsTheRoomThatTheMatchingGives()
+	{
+		new BattleFieldServer(DHWebServerRequest.ReadSetting("GameServer"));
+		Lobby(20000, 50, string.Empty);
+		Find(Menu + "GameStart").SendMessage("OnActivate", true);
+		Click(Center + "Panel_Play/Panel_PopupGameStart/QuickMatch");
+
+		Assert.True(Until(() => Active(Center + "Panel_PvPRoom")));
+		Assert.Equal(DHUIEvent_MainMenu.Panel_Main.PvPRoom, Scene().uiEvent.CurrentSceneType);
+		Assert.Equal("Lv.1 Annie", Text(Center + "Panel_PvPRoom/Slot_0/Nickname"));
 	}
 }
