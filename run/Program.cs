@@ -145,7 +145,7 @@ static class Program
 		{
 			Console.WriteLine("[game server] room " + room.RoomNumber + " created on channel " + room.ChannelNumber + ", room master " + room.roomMaster);
 			Console.WriteLine("[game server] users: " + string.Join(", ", room.GetUserInfoList().Select(u => u.Nickname + " (" + u.UserID + ")")));
-			// a player of the room picks one of his heroes (the room's user list leaves him none)
+			// a player of the room picks one of his heroes
 			uint hero = 0;
 			foreach (DHItemData item in DHMyInfoManager.Singleton.ItemManager.GetItemList(DHItemManager.Mode_Shop.Heroes).Values)
 				if (0 == hero && 0 < item.Count) hero = DHUniqueCodeInfo.GetMiddleCode(item.Code);

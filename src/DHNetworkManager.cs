@@ -178,7 +178,29 @@ public class DHNetworkManager : MonoBehaviour
 			DHGlobalData.Singleton.gameState = DHGlobalData.GameState.JoinFailed;
 			yield break;
 		}
+		if (DHGameDataDefine.GAMELOG_ID_INVALID == LogID)	// a rejoin plays on with the match's hero
+			SendChosenHero();
 		gameServer.Send_Game_RoomJoin(ClientData.channel, RoomNumber, ClientData.UserData.UserID, LogID);
+	}
+
+	/// <summary>
+	/// Tells the game server the hero chosen in the main menu, before the player goes into a room: the room's user
+	/// list shows it.
+	/// </summary>
+	public void SendChosenHero()
+	{
+		gameServer.Send_Game_Common_SlotInfo(ClientData.channel, ClientData.UserData.UserID, (int)ClientData.UserData.Hero);
+	}
+
+	/// <summary>
+	/// Scene_Loading's callback in network play: the match is loaded, which the game server hears once; it may start
+	/// when the server tells that every player has loaded (the room plays).
+	/// </summary>
+	public bool LoadingIsComplete()
+	{
+		if (DHGameManager.LoadingStatus.WaitForOther != DHGameManager.Singleton.loadingStatus)
+			gameServer.Send_Game_Loading(currRoom.ChannelNumber, currRoom.RoomNumber, 100);
+		return DHGameRoomData.RoomState.GamePlay == currRoom.state;
 	}
 
 	public void GameServer_Logout()

@@ -4,7 +4,8 @@ using UnityEngine;
 /// <summary>
 /// The match scene. When it wakes it builds the match: the lockstep updator (and, in network play, the turn client),
 /// the world of the mission (the room's, or the skirmish in single play) with its map, the players' heroes and the
-/// teams' shops. Its first update builds the interface (HUD and shop); then each frame plays the match's steps.
+/// teams' shops. Its first update builds the interface (HUD and shop); then each frame plays the match's steps (a
+/// network match's, once the game server tells that every player has loaded).
 /// </summary>
 public sealed class DHScene_GamePlay :
 	DHSceneBase
@@ -109,6 +110,15 @@ public sealed class DHScene_GamePlay :
 
 		// End the app..
 		CheckEnd();
+
+		// Every player has loaded (the game server's event): the network match's turns start; a rejoining player
+		// has the turns played so far replayed, from the first
+		if (null != DHSlaveTurnClient.Singleton && DHNetworkManager.Singleton.isEvent(DHNetworkManager.GS_Event.StartTurn))
+		{
+			if (DHGlobalData.RejoinState.Enable == DHGlobalData.Singleton.isRejoining)
+				DHNetworkManager.Singleton.gameServer.Send_Game_StorageMsg(1);
+			DHSlaveTurnClient.Singleton.SendFirstTurns();
+		}
 
 		// A player of the network match is recovering: the turns wait
 		if (DHGlobalData.RecoverPrevGameState.PauseGameTurn == DHGlobalData.Singleton.recoverPrevGameState)

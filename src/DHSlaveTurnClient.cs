@@ -6,7 +6,7 @@ using Hashtable = System.Collections.Hashtable;
 /// The lockstep turn client of a network match. The game server collects every player's data of a turn and relays
 /// it to all (OnTurnEvent), then confirms the turn (ConfirmTurn); DHFixedUpdator plays a turn only once it is
 /// confirmed. The player's own commands go to the server as its data of the turn PredictTurnDelta turns ahead of
-/// the one that starts; the first turns' data is sent when the match starts.
+/// the one that starts; the first turns' data is sent when the match starts (every player has loaded).
 /// </summary>
 public class DHSlaveTurnClient
 {
@@ -60,13 +60,16 @@ public class DHSlaveTurnClient
 	readonly Dictionary<int, List<DHNetCToCTurnData>> contReceivedTurnEvent = new Dictionary<int, List<DHNetCToCTurnData>>();
 	readonly List<DHNetCToCTurnData> contMyTurnEvent = new List<DHNetCToCTurnData>();
 
-	/// <summary>
-	/// Starts the turn client of a network match and sends the player's data of its first turns.
-	/// </summary>
 	public DHSlaveTurnClient()
 	{
 		Singleton = this;
+	}
 
+	/// <summary>
+	/// The match starts: sends the player's data of its first turns.
+	/// </summary>
+	public void SendFirstTurns()
+	{
 		for (int i = 0; i < DHTurnEventDefine.PredictTurnDelta; ++i)
 			SendMyTurnEvents();
 	}

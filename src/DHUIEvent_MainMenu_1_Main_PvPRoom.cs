@@ -33,7 +33,7 @@ public class DHUIEvent_MainMenu_1_Main_PvPRoom
 	}
 
 	/// <summary>
-	/// The teams: the first slots of the room, then the others.
+	/// The teams: the even slots of the room (0, 2) are Blue, the odd ones Red.
 	/// </summary>
 	public enum Player
 	{
@@ -83,7 +83,7 @@ public class DHUIEvent_MainMenu_1_Main_PvPRoom
 		if (net.isEvent(DHNetworkManager.GS_Event.StartGame))
 		{
 			net.isNetworkPlay = true;
-			DHGameManager.Singleton.RegisterLoadingScene(DHSceneBase.Type.GamePlay, DHSceneBase.SCENENAME_GAMEPLAY, null);
+			DHGameManager.Singleton.RegisterLoadingScene(DHSceneBase.Type.GamePlay, DHSceneBase.SCENENAME_GAMEPLAY, net.LoadingIsComplete);
 			Application.LoadLevel(DHSceneBase.SCENENAME_LOADING);
 		}
 	}
@@ -138,7 +138,8 @@ public class DHUIEvent_MainMenu_1_Main_PvPRoom
 	}
 
 	/// <summary>
-	/// Connects and logs in to the game server when the player is not (leaving a room logs out), then sends.
+	/// Connects and logs in to the game server when the player is not (leaving a room logs out), tells it the chosen
+	/// hero, then sends.
 	/// </summary>
 	IEnumerator LoggedIn(System.Func<bool> Send)
 	{
@@ -166,6 +167,7 @@ public class DHUIEvent_MainMenu_1_Main_PvPRoom
 				yield break;
 			}
 		}
+		net.SendChosenHero();
 		Send();
 	}
 	#endregion
@@ -179,7 +181,7 @@ public class DHUIEvent_MainMenu_1_Main_PvPRoom
 		DHGameRoomData room = DHNetworkManager.Singleton.currRoom;
 		if (null == room)
 			return;
-		int slot = (Player.Red == playerColor ? room.MaxTeamUserCount : 0) + playerSlotNumber;
+		int slot = 2 * playerSlotNumber + (Player.Red == playerColor ? 1 : 0);
 		DHUserData user = room.GetUser(slot);
 		long me = DHNetworkManager.Singleton.ClientData.UserData.UserID;
 

@@ -170,6 +170,8 @@ namespace UnityEngine
 					foreach (FieldInfo f in t.GetFields(Fields | BindingFlags.DeclaredOnly))
 					{
 						if (f.GetValue(c) is Object value && map.TryGetValue(value, out Object mapped)) f.SetValue(c, mapped);
+						// Unity does not serialize a dictionary: the copy has its own, empty one
+						else if (f.GetValue(c) is IDictionary table) f.SetValue(c, Activator.CreateInstance(table.GetType()));
 					}
 				}
 			}

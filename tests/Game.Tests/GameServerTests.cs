@@ -13,14 +13,19 @@ using Hashtable = System.Collections.Hashtable;
 public class GameServerTests : Frames
 {
 	const long AnnID = 11, BobID = 22;
+	const string MENU = "SceneRoot_MainMenu/UIScreenSpace/Camera/Anchor_Center/Panel_Main/";
+	const string MATCH = "SceneRoot_GamePlay/UIScreenSpace/Camera/";
+
+	static readonly uint Berserker = DHUniqueCodeInfo.MakeUniqueCode(3, 6, 0);
 
 	readonly DHNetworkManager ann, bob;
+	readonly BattleFieldServer server;
 
 	public GameServerTests()
 	{
 		ann = Client(AnnID, "Ann");
 		bob = Client(BobID, "Bob");
-		new BattleFieldServer(ann.adress_GameServer);
+		server = new BattleFieldServer(ann.adress_GameServer);
 	}
 
 	public override void Dispose()
@@ -38,6 +43,7 @@ public class GameServerTests : Frames
 	static DHNetworkManager Client(long ID, string Nickname)
 	{
 		DHNetworkManager net = new GameObject("DHNetworkManager_" + Nickname).AddComponent<DHNetworkManager>();
+		UnityEngine.Object.DontDestroyOnLoad(net.gameObject);	// as the game's manager, it outlives the scenes
 		DHUserData user = new DHUserData(ID, Nickname);
 		user.Hero = DHUniqueCodeInfo.MakeUniqueCode(3, 4, 0);	// a player has a hero (the Magician)
 		net.ClientData = new DHClientData(ID, "guid", user);
@@ -86,6 +92,45 @@ public class GameServerTests : Frames
 		As(ann);
 	}
 
+	/// <summary>
+	/// In the lobby (Scene_MainMenu, which logs Ann in to the game server) Ann makes a room; Bob joins it as an
+	/// invitation does.
+	/// </summary>
+	void LobbyRoom()
+	{
+		DHResourceInfoManager tables = DHResourceInfoManager.Singleton;
+		DHGameManager.Singleton.StartCoroutine(tables.StartLoadResourceInfo());
+		Assert.True(Player.RunUntil(() => tables.isLoaded, 100));
+		As(ann, net => Application.LoadLevel(DHSceneBase.SCENENAME_MAINMENU));
+		As(ann, net => Click(MENU + "Panel_Play/Panel_PopupGameStart/MakeRoom"));
+		As(bob, net => net.JoinRoom(ann.currRoom.RoomNumber, AnnID, DHGameDataDefine.GAMELOG_ID_INVALID));
+		As(ann);
+	}
+
+	/// <summary>
+	/// Both are ready: Ann's war starts and she loads the match (Scene_Loading, then Scene_GamePlay). Bob sends his
+	/// data of the coming turns, then reports his match loaded (he is not serviced again: his client would play
+	/// Ann's turns as well).
+	/// </summary>
+	void LobbyMatch(int BobsTurns)
+	{
+		LobbyRoom();
+		As(bob, net => net.gameServer.Send_Game_WarReady(net.currRoom.ChannelNumber, net.currRoom.RoomNumber, 0));
+		As(ann, net => Click(MENU + "Panel_PvPRoom/StartButton"), 10);
+		As(bob, net =>
+		{
+			for (int i = 0; i < BobsTurns; ++i)
+				net.gameServer.Send_Game_MasterRelay(net.currRoom.ChannelNumber, net.currRoom.RoomNumber, (byte)DHSlaveTurnClient.SlaveCode.SC_TurnEvent, null);
+		}, 1);
+
+		// until Bob has loaded, Ann's loading waits and so do the turns
+		As(ann, null, 10);
+		Assert.NotNull(GameObject.Find("SceneRoot_Loading"));
+		Assert.Equal(0, DHFixedUpdator.Singleton.CurrentTurn);
+		As(bob, net => net.gameServer.Send_Game_Loading(net.currRoom.ChannelNumber, net.currRoom.RoomNumber, 100), 1);
+		As(ann, null, 20);
+	}
+
 	// the vote panel of the match (Scene_GamePlay's NGUIPanel_RetireVote): four vote sprites, Accept and Deny
 	static DHUIPanel_RetireVote VotePanel()
 	{
@@ -101,6 +146,13 @@ public class GameServerTests : Frames
 		deny.functionName = "OnDeny";
 		panel.SetActive(true);
 		return vote;
+	}
+
+	// a click on an object of a scene (found from its root, also when hidden)
+	static void Click(string Path)
+	{
+		int slash = Path.IndexOf('/');
+		GameObject.Find(Path.Substring(0, slash)).transform.Find(Path.Substring(slash + 1)).gameObject.SendMessage("OnClick");
 	}
 
 	static GameObject Child(GameObject Parent, string Name)
@@ -180,7 +232,7 @@ public class GameServerTests : Frames
 			(byte)DHSlaveTurnClient.SlaveCode.SC_TurnEvent, data));
 
 		// Bob's turn client sends his data of turn 1 as it starts: the server relays the turn and confirms it
-		As(bob, net => new DHSlaveTurnClient());
+		As(bob, net => new DHSlaveTurnClient().SendFirstTurns());
 		Assert.True(DHSlaveTurnClient.Singleton.IsConfirmedTurn(1));
 		DHNetCToCTurnData received = Assert.Single(DHSlaveTurnClient.Singleton.StartTurn(1));
 		Assert.Equal(DHTurnEventDefine.TurnEvent.BuyHeroItem, received.turnEventCode);
@@ -227,5 +279,71 @@ public class GameServerTests : Frames
 		Assert.Equal(AnnID, bob.currRoom.GetUser(0).UserID);
 		As(ann);
 		Assert.Equal(DHUserData.PlayStatus.Invited, ann.currRoom.FindUser(BobID).CurrentPlayStatus);
+	}
+
+	[Fact]
+	public void EachSeesTheHeroAndTheTeamSlotThatTheOtherChose()
+	{
+		bob.ClientData.UserData.Hero = Berserker;
+		LobbyRoom();
+
+		// Bob takes the second slot of the blue team
+		As(bob, net => GameObject.Find("SceneRoot_MainMenu").GetComponent<DHScene_MainMenu>().PlayerMenu(DHUIEvent_MainMenu_1_Main_PvPRoom.Player.Blue, 1, DHUIEvent_MainMenu_1_Main_PvPRoom.HeroMenu.Move));
+		As(ann);
+
+		foreach (DHNetworkManager client in new[] { ann, bob })
+		{
+			Assert.Equal(DHUniqueCodeInfo.MakeUniqueCode(3, 4, 0), client.currRoom.GetUser(0).Hero);
+			Assert.Equal(BobID, client.currRoom.GetUser(2).UserID);
+			Assert.Equal(Berserker, client.currRoom.GetUser(2).Hero);
+		}
+	}
+
+	[Fact]
+	public void TheMatchStartsItsTurnsWhenBothHaveLoadedAndShowsTheServersNotice()
+	{
+		LobbyMatch(10);
+
+		Assert.Null(GameObject.Find("SceneRoot_Loading"));
+		Assert.Equal(DHGameRoomData.RoomState.GamePlay, ann.currRoom.state);
+		Assert.True(DHFixedUpdator.Singleton.CurrentTurn > 0);
+		server.SendNotice("maintenance at noon");
+		As(ann);
+		Assert.Equal("maintenance at noon", GameObject.Find(MATCH + "NGUIAnchor_Center/PlayMessage/NGUIPanel_Information/Sprite_Label").GetComponent<NGUILabel>().text);
+	}
+
+	[Fact]
+	public void TheSurrenderButtonAsksAnnsTeamAndHerYesEndsTheMatch()
+	{
+		LobbyMatch(100);
+		Click(MATCH + "NGUIAnchor_TopRight/NGUIPanel_Menu/Surrender");
+		As(ann);
+		Assert.Equal(Color.green, DHUIPanel_RetireVote.singleton.spriteList[0].color);
+
+		As(ann, null, 70);
+		Assert.True(GameObject.Find(MATCH + "NGUIAnchor_Center/NGUIPanel_Result").activeSelf);
+		Assert.Equal(DHLocalization.getString("play_defeat"), GameObject.Find(MATCH + "NGUIAnchor_Center/PlayMessage/NGUIPanel_Information/Sprite_Label").GetComponent<NGUILabel>().text);
+	}
+
+	[Fact]
+	public void AnnDropsAndRejoinsWithHerPurchaseAndBobsTurn()
+	{
+		const int BobsTurns = 30;
+		LobbyMatch(BobsTurns);
+		As(ann, null, 30);
+		Click(MATCH + "NGUIAnchor_Center/NGUIPanel_Shop/Items/Item_DullEdgedSword");
+		As(ann, null, 20);
+		Assert.NotNull(DHScene_GamePlay.Singleton.myCharacter.Inventory.contItem[0]);
+
+		// she drops and starts again: the lobby asks whether to go back, she says yes
+		As(ann, net => net.gameServer.Disconnect());
+		As(ann, net => Application.LoadLevel(DHSceneBase.SCENENAME_MAINMENU));
+		Assert.False(GameObject.Find("SceneRoot_MainMenu").transform.Find("UIScreenSpace/Camera/Anchor_Center/Panel_Main/Panel_Play/Rejoin").gameObject.activeSelf);
+		As(ann, net => Click(MENU + "AlertView/ButtonPack/Button1"));
+		As(ann, null, 200);
+
+		DHScene_GamePlay scene = DHScene_GamePlay.Singleton;
+		Assert.Equal(DHUniqueCodeInfo.MakeUniqueCode(6, 1, 1), scene.myCharacter.Inventory.contItem[0].code);
+		Assert.Equal(BobsTurns, DHFixedUpdator.Singleton.CurrentTurn);
 	}
 }
