@@ -1,8 +1,8 @@
 using BattleFieldCommon.Operations;
 
 /// <summary>
-/// A room of the game server as the client knows it: its users by slot (slots of one team, then the other), the
-/// room master, the mission and the state of its match.
+/// A room of the game server as the client knows it: its users by slot (the even slots are one team, the odd ones the
+/// other), the room master, the mission and the state of its match.
 /// </summary>
 public class DHGameRoomData
 {
