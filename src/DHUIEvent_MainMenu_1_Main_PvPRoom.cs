@@ -289,10 +289,12 @@ public class DHUIEvent_MainMenu_1_Main_PvPRoom
 
 	#region Invitations to friends' rooms
 	/// <summary>
-	/// An invitation of a friend: the popup that asks to join his room.
+	/// An invitation of a friend: the popup that asks to join his room, unless the player turned invites off.
 	/// </summary>
 	public void InvitationAccept(DHInvitationData invitationData)
 	{
+		if (false == DHNetworkManager.Singleton.ClientData.isInvite)
+			return;
 		invitation = invitationData;
 		Transform popup = ownerEvent.panel_Center.FindChild("Panel_Popup_InvitationAccept");
 		popup.FindChild("Nickname").GetComponent<NGUILabel>().text = invitationData.nickname;

@@ -395,4 +395,16 @@ public class MainMenuTests : Frames
 		Assert.Equal(string.Empty, PlayerPrefs.GetString("PASSWORD"));
 		Assert.True(net.gameServer.IsDisConnected);
 	}
+
+	[Fact]
+	public void WithInvitesOffAnInvitationDoesNotShow()
+	{
+		DHScene_MainMenu scene = Lobby(20000, 50, string.Empty);
+		Click(Menu + "Option");
+		Click(Center + "Panel_Option/OptionTab");
+		Click(Center + "Panel_Option/Option/Invite");
+		scene.SendMessage("InvitationAccept", new DHInvitationData());
+
+		Assert.False(Active(Center + "Panel_Popup_InvitationAccept"));
+	}
 }
