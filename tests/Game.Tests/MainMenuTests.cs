@@ -407,4 +407,25 @@ public class MainMenuTests : Frames
 
 		Assert.False(Active(Center + "Panel_Popup_InvitationAccept"));
 	}
+
+	[Fact]
+	public void APhysicalGemIsReinforcedToItsNextGrade()
+	{
+		uint gem = DHUniqueCodeInfo.MakeUniqueCode(5, 9, 1);
+		DHScene_MainMenu scene = Lobby(20000, 5, ",{\"code\":" + gem + ",\"count\":4}");
+		Click(Menu + "Workmanship");
+		const string Reinforce = Center + "Panel_GemControl/Panel_Reinforce/";
+		DHUIButton_SelectReinforcePopupItem[] items = Find(Reinforce + "Panel_Popup/Panel_ItemInven/ItemGrid").GetComponentsInChildren<DHUIButton_SelectReinforcePopupItem>(true);
+		for (DHUIEvent_MainMenu_1_Main_Reinforce.selectedSlotType slot = DHUIEvent_MainMenu_1_Main_Reinforce.selectedSlotType.Center; slot <= DHUIEvent_MainMenu_1_Main_Reinforce.selectedSlotType.Right; slot++)
+		{
+			scene.SelectReinforceItem(slot, false);
+			scene.SelectReinforcePopupItem(gem, Array.Find(items, item => gem == item.ItemCode).transform);
+		}
+		Click(Reinforce + "ButtonReinforce");
+		Click(Reinforce + "Panel_Popup_Reinforce/Yes");
+
+		Assert.True(Until(() => Active(Reinforce + "ItemAcquired")));
+		Assert.Equal("5_9_2", Find(Reinforce + "ItemAcquired/ItemIcon").GetComponent<NGUISprite>().spriteName);
+		Assert.Equal(1, myInfo.ItemManager.GetShopItemData(DHItemManager.Mode_Shop.StatusGem, gem + 1).Count);
+	}
 }
