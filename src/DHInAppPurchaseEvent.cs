@@ -14,7 +14,7 @@ public abstract class DHInAppPurchaseEvent
 		SKT,
 	}
 
-	protected Market marketType = Market.Invalid;
+	public Market marketType = Market.Invalid;
 
 	/// <summary>
 	/// The main menu scene that made the handler.

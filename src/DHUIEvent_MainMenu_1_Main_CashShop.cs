@@ -119,7 +119,10 @@ public class DHUIEvent_MainMenu_1_Main_CashShop
 		if (false == DHResourceInfoManager.Singleton.infoTable_GUIGameCash.contResourceInfo.TryGetValue(CashCode(cashType), out cash))
 			return;
 		DHResInfo_GUIGameCash.Location location = cash.GetLocationInfo(0);
-		ShowPopup(tabType.soul, cash.name, null == location ? string.Empty : location.amount.ToString(), DHLocalization.getString(null == location ? string.Empty : location.UIString_CheckBuy));
+		// the pack's price in money at the store of the lobby's market (without a store: Demo, which the table prices as Google)
+		DHInAppPurchaseEvent store = ownerEvent.ownerScene.inAppPurchaseEvent;
+		DHResInfo_GUIGameCash.Market market = null == location ? null : location.GetMarketInfo(null == store ? DHInAppPurchaseEvent.Market.Demo : store.marketType);
+		ShowPopup(tabType.soul, cash.name, null == market ? string.Empty : DHUtility.BuildDemicalString((decimal)market.realMoney), DHLocalization.getString(null == location ? string.Empty : location.UIString_CheckBuy));
 		popup.FindChild("Yes").GetComponent<DHUIButton_BuyCashItem>().cashType = cashType;
 	}
 

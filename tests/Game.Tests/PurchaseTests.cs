@@ -194,4 +194,15 @@ public class PurchaseTests : Frames
 		Assert.True(Until(() => NoticeShows("msg2")));
 		Assert.Equal(50, Gems);
 	}
+
+	[Fact]
+	public void APacksPopupShowsItsPriceInMoney()
+	{
+		Lobby(RuntimePlatform.Android);
+		Click("UIScreenSpace/Camera/Anchor_Top/Panel_Main/Panel_Menu/CashShop");
+		Click(Shop + "Panel_Soul/Soul_1200");
+
+		Assert.Equal("1200 Gems", Find(Shop + "Panel_Popup_BuyCash/Name").GetComponent<NGUILabel>().text);
+		Assert.Equal("11,000", Find(Shop + "Panel_Popup_BuyCash/Price").GetComponent<NGUILabel>().text);
+	}
 }
