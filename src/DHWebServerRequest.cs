@@ -346,6 +346,7 @@ public class DHWebServerRequest
 			int index = 0;
 			foreach (JsonElement sale in root.GetProperty("sale").EnumerateArray())
 				DHNetworkManager.Singleton.ClientData.promotion.SetSale(index++, sale.GetUInt32());
+			ReadSales(DHNetworkManager.Singleton.ClientData);
 			break;
 
 		case WebServerRequestCode.user_info_get:
@@ -440,6 +441,24 @@ public class DHWebServerRequest
 			myInfo.boostInfo.ExpTime = value.GetString();
 			myInfo.boostInfo.GoldTime = Info.GetProperty("gold_boost_time").GetString();
 		}
+	}
+
+	/// <summary>
+	/// The shop's sale flags from the promotion's sale per kind of item: the soul stones' banners (their percent) from
+	/// the sale of goods, where the gem packs are; the heroes' event prices, in gold and gems, from the sale of heroes;
+	/// the shop's event from any sale.
+	/// </summary>
+	static void ReadSales(DHClientData Client)
+	{
+		uint soul = Client.promotion.GetSale((int)DHUIEvent_MainMenu_1_Main_CashShop.HIGHCODE_GOODS);
+		bool hero = 0 != Client.promotion.GetSale((int)DHItemManager.KIND_OF_ITEM.HERO);
+		Client.isSoulSaleEvent_20 = 20 == soul;
+		Client.isSoulSaleEvent_30 = 30 == soul;
+		Client.isSoulSaleEvent_50 = 50 == soul;
+		Client.isSoulSaleEvent_100 = 100 == soul;
+		Client.isSoulSaleEvent_Bga = Client.isSoulTabEvent = 0 != soul;
+		Client.isHeroParticularSale = Client.HeroGoldSaleEvent = Client.HeroSoulSaleEvent = Client.HeroAllSaleEvent = hero;
+		Client.isShopEventImage = System.Array.Exists(Client.promotion.sale, sale => 0 != sale);
 	}
 
 	static int StatusOf(WWW Answer)

@@ -41,7 +41,7 @@ public class MainMenuTests : Frames
 	/// Starts the web server with Ann's account (her Magician, his first skin, her gold, gems and gems items) and logs
 	/// in with her saved login until the main menu runs.
 	/// </summary>
-	DHScene_MainMenu Lobby(int Gold, int Gem, string Items, uint Sale = 0)
+	DHScene_MainMenu Lobby(int Gold, int Gem, string Items, uint Sale = 0, uint SaleKind = (uint)DHItemManager.KIND_OF_ITEM.GEM)
 	{
 		string accounts = Path.Combine(Application.persistentDataPath, "Accounts.json");
 		Directory.CreateDirectory(Application.persistentDataPath);
@@ -49,7 +49,7 @@ public class MainMenuTests : Frames
 			+ "\",\"nickname\":\"Annie\",\"gold\":" + Gold + ",\"gem\":" + Gem + ",\"hero\":" + Magician + ",\"items\":["
 			+ "{\"code\":" + Magician + ",\"count\":1},{\"code\":" + MagicianSkin + ",\"count\":1}" + Items + "]}]");
 		server = new GameWebServer(0, Path.Combine(Resources.Folder, "GameData"), accounts);
-		server.SetSale((int)DHItemManager.KIND_OF_ITEM.GEM, Sale);
+		server.SetSale((int)SaleKind, Sale);
 		server.Start();
 		DHWebServerRequest.baseURL = server.BaseURL;
 		PlayerPrefs.SetString("USERID", "ann@example.com");
@@ -427,5 +427,17 @@ public class MainMenuTests : Frames
 		Assert.True(Until(() => Active(Reinforce + "ItemAcquired")));
 		Assert.Equal("5_9_2", Find(Reinforce + "ItemAcquired/ItemIcon").GetComponent<NGUISprite>().spriteName);
 		Assert.Equal(1, myInfo.ItemManager.GetShopItemData(DHItemManager.Mode_Shop.StatusGem, gem + 1).Count);
+	}
+
+	[Fact]
+	public void ASoulSaleShowsItsPercentBannerInTheCashShop()
+	{
+		Lobby(20000, 50, string.Empty, 30, DHUIEvent_MainMenu_1_Main_CashShop.HIGHCODE_GOODS);
+		Click(Menu + "CashShop");
+
+		Assert.True(Active(Center + "Panel_CashShop/Panel_Soul/Sale_30"));
+		Assert.False(Active(Center + "Panel_CashShop/Panel_Soul/Sale_20"));
+		Assert.True(Active(Center + "Panel_CashShop/Panel_Soul/SaleBackGround"));
+		Assert.True(Active(Center + "Panel_CashShop/SoulTab/EventImage"));
 	}
 }
