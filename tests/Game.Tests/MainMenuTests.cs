@@ -20,7 +20,8 @@ public class MainMenuTests : Frames
 	static readonly uint Berserker = DHUniqueCodeInfo.MakeUniqueCode(3, 6, 0);
 	static readonly uint MagicianSkin = DHUniqueCodeInfo.MakeUniqueCode(4, 4, 1);
 	static readonly uint LifeGem1 = DHUniqueCodeInfo.MakeUniqueCode(5, 1, 1);
-	static readonly uint LifeGem2 = DHUniqueCodeInfo.MakeUniqueCode(5, 1, 2);
+	static readonly uint PhysicalGem1 = DHUniqueCodeInfo.MakeUniqueCode(5, 9, 1);
+	static readonly uint PhysicalGem2 = DHUniqueCodeInfo.MakeUniqueCode(5, 9, 2);
 
 	readonly string settingURL = DHWebServerRequest.baseURL;
 	readonly DHMyInfoManager myInfo = DHMyInfoManager.Singleton;
@@ -41,7 +42,7 @@ public class MainMenuTests : Frames
 	/// Starts the web server with Ann's account (her Magician, his first skin, her gold, gems and gems items) and logs
 	/// in with her saved login until the main menu runs.
 	/// </summary>
-	DHScene_MainMenu Lobby(int Gold, int Gem, string Items, uint Sale = 0, string AnnFriends = null)
+	DHScene_MainMenu Lobby(int Gold, int Gem, string Items, uint Sale = 0, uint SaleKind = (uint)DHItemManager.KIND_OF_ITEM.GEM, string AnnFriends = null)
 	{
 		// with AnnFriends (her friends: usn and state), Bob's account (10002) is there too
 		string bob = null == AnnFriends ? string.Empty : ",\"friends\":{" + AnnFriends + "}},{\"usn\":10002,\"account\":\"bob@example.com\",\"nickname\":\"Bob\"";
@@ -51,7 +52,7 @@ public class MainMenuTests : Frames
 			+ "\",\"nickname\":\"Annie\",\"gold\":" + Gold + ",\"gem\":" + Gem + ",\"hero\":" + Magician + ",\"items\":["
 			+ "{\"code\":" + Magician + ",\"count\":1},{\"code\":" + MagicianSkin + ",\"count\":1}" + Items + "]" + bob + "}]");
 		server = new GameWebServer(0, Path.Combine(Resources.Folder, "GameData"), accounts);
-		server.SetSale((int)DHItemManager.KIND_OF_ITEM.GEM, Sale);
+		server.SetSale((int)SaleKind, Sale);
 		server.Start();
 		DHWebServerRequest.baseURL = server.BaseURL;
 		PlayerPrefs.SetString("USERID", "ann@example.com");
@@ -285,13 +286,13 @@ public class MainMenuTests : Frames
 	[Fact]
 	public void GemsAreReinforcedThroughTheWebServer()
 	{
-		Lobby(20000, 5, ",{\"code\":" + LifeGem1 + ",\"count\":4}");
+		Lobby(20000, 5, ",{\"code\":" + PhysicalGem1 + ",\"count\":4}");
 		Click(Menu + "Workmanship");
 		Transform grid = Find(Center + "Panel_GemControl/Panel_Reinforce/Panel_Popup/Panel_ItemInven/ItemGrid");
 		foreach (string slot in new[] { "ReinforceCenter", "ReinforceSide/ReinforceTop", "ReinforceSide/ReinforceLeft", "ReinforceSide/ReinforceRight" })
 		{
 			Click(Center + "Panel_GemControl/Panel_Reinforce/Reinforce/" + slot);
-			Array.Find(grid.GetComponentsInChildren<DHUIButton_SelectReinforcePopupItem>(true), item => LifeGem1 == item.ItemCode).SendMessage("OnClick");
+			Array.Find(grid.GetComponentsInChildren<DHUIButton_SelectReinforcePopupItem>(true), item => PhysicalGem1 == item.ItemCode).SendMessage("OnClick");
 		}
 		Assert.Equal("100%", Text(Center + "Panel_GemControl/Panel_Reinforce/Reinforce_Chance"));
 
@@ -299,9 +300,9 @@ public class MainMenuTests : Frames
 		Click(Center + "Panel_GemControl/Panel_Reinforce/Panel_Popup_Reinforce/Yes");
 
 		Assert.True(Until(() => Active(Center + "Panel_GemControl/Panel_Reinforce/ItemAcquired")));
-		Assert.Equal("5_1_2", Find(Center + "Panel_GemControl/Panel_Reinforce/ItemAcquired/ItemIcon").GetComponent<NGUISprite>().spriteName);
-		Assert.Equal(1, myInfo.ItemManager.GetShopItemData(DHItemManager.Mode_Shop.StatusGem, LifeGem2).Count);
-		Assert.Equal(0, myInfo.ItemManager.GetShopItemData(DHItemManager.Mode_Shop.StatusGem, LifeGem1).Count);
+		Assert.Equal("5_9_2", Find(Center + "Panel_GemControl/Panel_Reinforce/ItemAcquired/ItemIcon").GetComponent<NGUISprite>().spriteName);
+		Assert.Equal(1, myInfo.ItemManager.GetShopItemData(DHItemManager.Mode_Shop.StatusGem, PhysicalGem2).Count);
+		Assert.Equal(0, myInfo.ItemManager.GetShopItemData(DHItemManager.Mode_Shop.StatusGem, PhysicalGem1).Count);
 		Assert.Equal(4, myInfo.MoneyManager.SoulStone);
 	}
 
@@ -416,7 +417,7 @@ public class MainMenuTests : Frames
 	[Fact]
 	public void AFriendRequestIsSentByNicknameAndWaitsInTheFriendList()
 	{
-		Lobby(20000, 50, string.Empty, 0, string.Empty);
+		Lobby(20000, 50, string.Empty, AnnFriends: string.Empty);
 		Click(Menu + "Message");
 		Click(Center + "Panel_Message/MessageTab");
 		Assert.True(Active(Center + "Panel_Message/Panel_Messages"));
@@ -436,7 +437,7 @@ public class MainMenuTests : Frames
 	public void AFriendIsInvitedIntoThePvPRoom()
 	{
 		new BattleFieldServer(DHWebServerRequest.ReadSetting("GameServer"));
-		Lobby(20000, 50, string.Empty, 0, "\"10002\":0");
+		Lobby(20000, 50, string.Empty, AnnFriends: "\"10002\":0");
 		DHNetworkManager net = DHNetworkManager.Singleton;
 		Click(Menu + "Message");
 		Assert.True(Until(() => net.ClientData.Friend_List.ContainsKey(10002)));
@@ -470,5 +471,29 @@ public class MainMenuTests : Frames
 		Assert.True(Until(() => Active(Center + "Panel_PvPRoom")));
 		Assert.Equal(DHUIEvent_MainMenu.Panel_Main.PvPRoom, Scene().uiEvent.CurrentSceneType);
 		Assert.Equal("Lv.1 Annie", Text(Center + "Panel_PvPRoom/Slot_0/Nickname"));
+	}
+
+	[Fact]
+	public void WithInvitesOffAnInvitationDoesNotShow()
+	{
+		DHScene_MainMenu scene = Lobby(20000, 50, string.Empty);
+		Click(Menu + "Option");
+		Click(Center + "Panel_Option/OptionTab");
+		Click(Center + "Panel_Option/Option/Invite");
+		scene.SendMessage("InvitationAccept", new DHInvitationData());
+
+		Assert.False(Active(Center + "Panel_Popup_InvitationAccept"));
+	}
+
+	[Fact]
+	public void ASoulSaleShowsItsPercentBannerInTheCashShop()
+	{
+		Lobby(20000, 50, string.Empty, 30, DHUIEvent_MainMenu_1_Main_CashShop.HIGHCODE_GOODS);
+		Click(Menu + "CashShop");
+
+		Assert.True(Active(Center + "Panel_CashShop/Panel_Soul/Sale_30"));
+		Assert.False(Active(Center + "Panel_CashShop/Panel_Soul/Sale_20"));
+		Assert.True(Active(Center + "Panel_CashShop/Panel_Soul/SaleBackGround"));
+		Assert.True(Active(Center + "Panel_CashShop/SoulTab/EventImage"));
 	}
 }
