@@ -75,6 +75,8 @@ public class DHCustomStack
 			}
 		}
 		
+		if( removeIndex < 0 )
+			return;
 		stackList[removeIndex] = stackList[stackCount--];
 		QuickSort(1,stackCount);
 	}
@@ -91,7 +93,7 @@ public class DHCustomStack
 		
 		while(true)
 		{
-			while( stackList[++LowIndex].node.totalCost < TheItem.node.totalCost );
+			while( LowIndex < IHighs && stackList[++LowIndex].node.totalCost < TheItem.node.totalCost );
 			while( stackList[--HighIndex].node.totalCost > TheItem.node.totalCost );
 			
 			if( LowIndex < HighIndex )

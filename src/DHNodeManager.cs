@@ -132,7 +132,7 @@ public class DHNodeManager
 			Ray ray = new Ray(nodePos, direction);
 			RaycastHit hitRay = new RaycastHit();
 			
-			bool foundCollider = coll.Raycast(ray, out hitRay, 1000);
+			bool foundCollider = coll.Raycast(ray, out hitRay, Vector3.Distance(nodePos, position));
 			
 			
 			if( foundCollider )

@@ -38,6 +38,49 @@ public class DevToolTests : Frames
 	}
 
 	[Fact]
+	public void TheOpenListRemovesAnyNodeAndPopsTheRestByCost()
+	{
+		float[] costs = { 5, 3, 8, 1, 9, 2, 7, 4, 6 };
+		for (int removed = 0; removed < costs.Length; ++removed)
+		{
+			DHCustomStack stack = new DHCustomStack();
+			DHNode[] nodes = new DHNode[costs.Length];
+			for (int i = 0; i < costs.Length; ++i)
+			{
+				nodes[i] = new DHNode { totalCost = costs[i] };
+				stack.Push(nodes[i]);
+			}
+			stack.Remove(nodes[removed]);
+			stack.Remove(new DHNode());	// not in it: nothing changes
+
+			List<float> popped = new List<float>();
+			while (stack.GetStackedCount() > 0)
+				popped.Add(stack.Pop().totalCost);
+			List<float> expected = new List<float>(costs);
+			expected.Remove(costs[removed]);
+			expected.Sort();
+			Assert.Equal(expected, popped);
+		}
+	}
+
+	[Fact]
+	public void OnlyAWallBetweenTheNodeAndThePositionHidesTheNode()
+	{
+		DHNodeManager manager = new DHNodeManager();
+		DHNode near = manager.CreateNode(), far = manager.CreateNode();
+		near.position = new Vector3(2, 0, 0);
+		far.position = new Vector3(0, 0, 5);
+		BoxCollider wall = new GameObject("Wall").AddComponent<BoxCollider>();
+		Collider[] walls = { wall };
+
+		// behind the position, seen from the near node
+		wall.transform.position = new Vector3(-2, 0, 0);
+		Assert.Same(near, manager.GetClosestNodeFromPositionConsideringCollider(Vector3.zero, walls));
+		wall.transform.position = new Vector3(1, 0, 0);
+		Assert.Same(far, manager.GetClosestNodeFromPositionConsideringCollider(Vector3.zero, walls));
+	}
+
+	[Fact]
 	public void ClockShaderSweepsCritValFromZeroToOneEachSecond()
 	{
 		GameObject clock = new GameObject("Clock", typeof(MeshRenderer), typeof(ClockShader));
