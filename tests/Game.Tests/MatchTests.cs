@@ -301,6 +301,69 @@ public class MatchTests : Frames
 	}
 
 	[Fact]
+	public void APressedSkillButtonShowsTheSkillsAccountInTheTip()
+	{
+		StartMatch();
+		GameObject skill = Transform(UI + "NGUIAnchor_Bottom/NGUIPanel_Skill/Skill3").gameObject;
+		NGUILabel tip = Find<NGUILabel>(UI + "NGUIAnchor_Bottom/NGUIPanel_Skill/SkillTip");
+
+		// slot 2 of the Magician: Blink, its level 1 (SkillStatus)
+		skill.SendMessage("OnPress", true);
+		Assert.True(tip.gameObject.activeSelf);
+		Assert.Equal("Teleports a short distance in an instant.\n[aa55ff]Mana:50\n[ffff00]Cooldown:14", tip.text);
+		skill.SendMessage("OnPress", false);
+		Assert.False(tip.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void ALevelUpEffectPlaysAndGoesBackToThePool()
+	{
+		StartMatch();
+		DHXffectWrapper effect = DHXffectContainer.Singleton.GetXffect(DHXffectDefine.Type.LevelUpFloorEffect);
+		effect.StartEffect(1f, 0.5f);
+		Assert.True(effect.component.isActive);
+		Assert.NotSame(effect, DHXffectContainer.Singleton.GetXffect(DHXffectDefine.Type.LevelUpFloorEffect));
+
+		RunSeconds(1.6f);
+		Assert.False(effect.component.isActive);
+		Assert.Same(effect, DHXffectContainer.Singleton.GetXffect(DHXffectDefine.Type.LevelUpFloorEffect));
+	}
+
+	[Fact]
+	public void AnExpensiveSoundPlaysByName()
+	{
+		StartMatch();
+		DHExpensiveSoundManager.singleton.PlaySound("Global_Defeat");
+
+		AudioSource source = GameObject.Find("SceneRoot_GamePlay/ExpensiveSound").GetComponent<AudioSource>();
+		Assert.True(source.isPlaying);
+		Assert.Equal("Global_Defeat", source.clip.name);
+	}
+
+	[Fact]
+	public void PotionsStackUpToFiveASlotAndASecondPairOfShoesIsRefused()
+	{
+		DHScene_GamePlay scene = StartMatch();
+		scene.uiShopEvent.PanelShop.gameObject.SetActive(true);
+		RunSeconds(1.2f);
+		DHComponent_Inventory inventory = scene.myCharacter.Inventory;
+		inventory.Money = 2000;
+
+		for (int i = 0; i < 6; ++i)
+			Click(SHOP + "Items/Item_CurePotion_Life");
+		Click(SHOP + "Items/Item_LeatherShoes");
+		Click(SHOP + "Items/Item_LeatherShoes");
+		RunSeconds(0.3f);
+
+		uint potion = DHUniqueCodeInfo.MakeUniqueCode(6, 4, 1);
+		Assert.Equal(new[] { potion, potion, DHUniqueCodeInfo.MakeUniqueCode(6, 3, 1) }, new[] { inventory.contItem[0].code, inventory.contItem[1].code, inventory.contItem[2].code });
+		Assert.Equal(new[] { 5, 1, 1, 0, 0 }, inventory.contItemCount);
+		Assert.Null(inventory.contItem[3]);
+		Assert.InRange(inventory.Money, 2000 - 550, 2000 - 548);
+		Assert.NotSame(DHResourceInfoManager.Singleton.infoTable_HeroItem.contResourceInfo[potion].data, inventory.contItem[0]);
+	}
+
+	[Fact]
 	public void TheStatusWindowsShowTheHerosStatus()
 	{
 		StartMatch();
