@@ -99,7 +99,7 @@ static class Program
 				break;
 			Thread.Sleep((int)(Player.frameTime * 1000));
 		}
-		Console.WriteLine("Ran " + Player.frameCount + " frames, " + Time.time.ToString("F1") + " s; last scene " + Application.loadedLevelName);
+		Console.WriteLine("Ran " + Player.frameCount + " frames, " + Time.time.ToString("F1") + " s; last scene " + (null == DHGameManager.Singleton.currScene ? string.Empty : DHGameManager.Singleton.currScene.sceneName));
 		webServer.Stop();
 		return 0;
 	}
