@@ -1210,6 +1210,19 @@ public class DHGameServerRequest : IPhotonPeerListener
 		foreach(KeyValuePair<byte, object> pair in eventData.Parameters)
 		{
 		}
+
+		// a friend's invitation to his room: kept, and asked in the main menu
+		DHInvitationData invitation = new DHInvitationData();
+		invitation.roomNumber = (int)eventData.Parameters[(byte)ParameterCode.RoomID];
+		invitation.roomMasterUSN = (long)eventData.Parameters[(byte)ParameterCode.ID];
+		DHFriend_Data friend;
+		if (ownerManager.ClientData.Friend_List.TryGetValue(invitation.roomMasterUSN, out friend))
+			invitation.nickname = friend.nickname;
+		ownerManager.ClientData.Invitation_List[invitation.roomMasterUSN] = invitation;
+
+		DHScene_MainMenu menu = DHGameManager.Singleton.currScene as DHScene_MainMenu;
+		if (null != menu)
+			menu.InvitationAccept(invitation);
 	}
 
 	//채널에서 게임시작시에 보낼 유아이 정보(네비와 휘장만 보내기때문에 슬롯정보를 슬롯에 보낼 필요가 없음)

@@ -346,4 +346,16 @@ public class GameServerTests : Frames
 		Assert.Equal(DHUniqueCodeInfo.MakeUniqueCode(6, 1, 1), scene.myCharacter.Inventory.contItem[0].code);
 		Assert.Equal(BobsTurns, DHFixedUpdator.Singleton.CurrentTurn);
 	}
+
+	[Fact]
+	public void AnnInvitesBobIntoHerRoomAndBobHasTheInvitation()
+	{
+		As(bob, net => net.ConfirmPreviousGame());
+		As(ann, net => net.ConfirmPreviousGame());
+		As(ann, net => net.gameServer.Send_Game_RoomCreate(net.ClientData.channel));
+		As(ann, net => net.gameServer.Send_Game_InvitationAsk(net.currRoom.ChannelNumber, net.currRoom.RoomNumber, BobID));
+		As(bob);
+
+		Assert.Equal(ann.currRoom.RoomNumber, bob.ClientData.Invitation_List[AnnID].roomNumber);
+	}
 }
