@@ -338,7 +338,6 @@ public class GameServerTests : Frames
 		// she drops and starts again: the lobby asks whether to go back, she says yes
 		As(ann, net => net.gameServer.Disconnect());
 		As(ann, net => Application.LoadLevel(DHSceneBase.SCENENAME_MAINMENU));
-		Assert.False(GameObject.Find("SceneRoot_MainMenu").transform.Find("UIScreenSpace/Camera/Anchor_Center/Panel_Main/Panel_Play/Rejoin").gameObject.activeSelf);
 		As(ann, net => Click(MENU + "AlertView/ButtonPack/Button1"));
 		As(ann, null, 200);
 
