@@ -424,7 +424,8 @@ public class DHUIEvent_MainMenu
 	}
 
 	/// <summary>
-	/// The article shown: the skin chosen in the carousel, else the hero; its prices; whether the player owns it.
+	/// The article shown: the skin chosen in the carousel, else the hero; its prices (the event ones in a sale); whether
+	/// the player owns it.
 	/// </summary>
 	bool ShownArticle(out uint Code, out int Gold, out int Gem)
 	{
@@ -436,6 +437,11 @@ public class DHUIEvent_MainMenu
 		Gold = null == unit ? 0 : (isSkin ? unit.SkinItemMoney : unit.cost_GameMoney);
 		Gem = null == unit ? 0 : (isSkin ? unit.SkinItemCash : unit.cost_GUIGameCash);
 		DHItemData item = DHMyInfoManager.Singleton.ItemManager.GetShopItemData(isSkin ? DHItemManager.Mode_Shop.Costume : DHItemManager.Mode_Shop.Heroes, Code);
+		// the event price of the promotion, as the hero list shows it
+		if (null != item && (item.getGoldPromotion || item.getAllPromotion))
+			Gold = (int)item.getCostGoldPromotion;
+		if (null != item && (item.getSoulPromotion || item.getAllPromotion))
+			Gem = (int)item.getCostSoulPromotion;
 		return null == item || 0 < item.Count;
 	}
 

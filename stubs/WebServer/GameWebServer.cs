@@ -49,6 +49,8 @@ namespace WebServer
 		sealed class Goods
 		{
 			public int gold, gem;
+			// heroes: the event prices while the promotion's sale of heroes is on (0: none)
+			public int eventGold, eventGem;
 			// gold packs: the gold; boosts: how long, and whether it is the experience boost; gem slots: the slot's number
 			public int amount;
 			public TimeSpan duration;
@@ -206,7 +208,7 @@ namespace WebServer
 			foreach (XElement data in Table("UnitStatus"))
 			{
 				uint hero = Code(data.Element("UniqueCode"));
-				shop[hero] = new Goods { gold = Int(data, "Cost_GameMoney"), gem = Int(data, "Cost_GameCash") };
+				shop[hero] = new Goods { gold = Int(data, "Cost_GameMoney"), gem = Int(data, "Cost_GameCash"), eventGold = Int(data, "Cost_EventGameMoney"), eventGem = Int(data, "Cost_EventGameCash") };
 				for (int rating = 1; rating < Int(data, "SkinItemAmount"); rating++)
 					shop[Code(KIND_SKIN, Middle(hero), (uint)rating)] = new Goods { gold = Int(data, "SkinItemMoney"), gem = Int(data, "SkinItemCash") };
 			}
@@ -575,7 +577,8 @@ namespace WebServer
 
 		/// <summary>
 		/// Buys an article for gold or gems: heroes and skins once (a skin of an owned hero), gems and boosts (not while
-		/// one of its kind runs), gem slots in their order, gold for gems. A gem's price falls by the gem sale.
+		/// one of its kind runs), gem slots in their order, gold for gems. A gem's price falls by the gem sale; a hero costs
+		/// its event price while the heroes are on sale.
 		/// </summary>
 		Dictionary<string, object> Buy(Account Owner, System.Collections.Specialized.NameValueCollection Form)
 		{
@@ -596,6 +599,9 @@ namespace WebServer
 				return Belongings(409, Owner);
 			bool payGold = "gold" == Form["pay"];
 			int price = payGold ? goods.gold : goods.gem;
+			int eventPrice = payGold ? goods.eventGold : goods.eventGem;
+			if (KIND_HERO == kind && 0 != sale[KIND_HERO] && 0 < eventPrice)
+				price = eventPrice;
 			if (KIND_GEM == kind)
 				price -= (int)(price * sale[KIND_GEM] / 100);
 			if (0 >= price)

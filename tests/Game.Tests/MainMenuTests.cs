@@ -227,6 +227,20 @@ public class MainMenuTests : Frames
 	}
 
 	[Fact]
+	public void HeroOnSaleIsAskedAndChargedAtItsEventPrice()
+	{
+		Lobby(13000, 50, string.Empty, 20, (uint)DHItemManager.KIND_OF_ITEM.HERO);
+		Click(Center + "Panel_Play/HeroList/Hero_03");
+		Assert.Equal("12,000", Text(Center + "Panel_Play/GoldBuy/GoldPrice"));
+		Click(Center + "Panel_Play/GoldBuy");
+		Assert.Equal("12,000", Text(Center + "Panel_Play/Panel_PopupHeroBuy/Price"));
+		Click(Center + "Panel_Play/Panel_PopupHeroBuy/Yes");
+
+		Assert.True(Until(() => 1000 == Gold));
+		Assert.Equal("1000", Text("UIScreenSpace/Camera/Anchor_Top/Panel_Main/Panel_Info/Gold_Label"));
+	}
+
+	[Fact]
 	public void TooLittleGoldRefusesThePurchase()
 	{
 		Lobby(1000, 50, string.Empty);
