@@ -1,5 +1,6 @@
 // Stand-in for NGUI, the game's UI kit (its classes renamed NGUI* in this project): widgets are MonoBehaviours that
 // keep the values the scripts set and read, and draw nothing. A click is SendMessage("OnClick") on the button's object.
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>Sends a message to a target object when its button is clicked.</summary>
@@ -66,10 +67,11 @@ public class NGUIRoot : MonoBehaviour
 	public int manualHeight = 720;
 }
 
-/// <summary>Lays its active children out in rows of cells.</summary>
+/// <summary>Lays its active children out in rows of cells; when sorted, in the order of their names.</summary>
 public class NGUIGrid : MonoBehaviour
 {
 	public bool repositionNow;
+	public bool sorted;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
 	public int maxPerLine;
@@ -83,8 +85,13 @@ public class NGUIGrid : MonoBehaviour
 
 	public void Reposition()
 	{
-		int index = 0;
+		List<Transform> children = new List<Transform>();
 		foreach (Transform child in transform)
+			children.Add(child);
+		if (sorted)
+			children.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
+		int index = 0;
+		foreach (Transform child in children)
 		{
 			if (false == child.gameObject.activeSelf) continue;
 			int x = maxPerLine > 0 ? index % maxPerLine : index;

@@ -20,6 +20,7 @@ public class MainMenuTests : Frames
 	static readonly uint Berserker = DHUniqueCodeInfo.MakeUniqueCode(3, 6, 0);
 	static readonly uint MagicianSkin = DHUniqueCodeInfo.MakeUniqueCode(4, 4, 1);
 	static readonly uint LifeGem1 = DHUniqueCodeInfo.MakeUniqueCode(5, 1, 1);
+	static readonly uint LifeGem2 = DHUniqueCodeInfo.MakeUniqueCode(5, 1, 2);
 	static readonly uint PhysicalGem1 = DHUniqueCodeInfo.MakeUniqueCode(5, 9, 1);
 	static readonly uint PhysicalGem2 = DHUniqueCodeInfo.MakeUniqueCode(5, 9, 2);
 
@@ -318,6 +319,31 @@ public class MainMenuTests : Frames
 		Assert.Equal(1, myInfo.ItemManager.GetShopItemData(DHItemManager.Mode_Shop.StatusGem, PhysicalGem2).Count);
 		Assert.Equal(0, myInfo.ItemManager.GetShopItemData(DHItemManager.Mode_Shop.StatusGem, PhysicalGem1).Count);
 		Assert.Equal(4, myInfo.MoneyManager.SoulStone);
+	}
+
+	[Fact]
+	public void ReinforceSortOrdersTheGemsByGradeAndBack()
+	{
+		Lobby(20000, 5, ",{\"code\":" + LifeGem1 + ",\"count\":3},{\"code\":" + LifeGem2 + ",\"count\":2}");
+		Click(Menu + "Workmanship");
+		Click(Center + "Panel_GemControl/Panel_Reinforce/Reinforce/ReinforceCenter");
+		DHUIButton_SelectReinforcePopupItem[] items = Find(Center + "Panel_GemControl/Panel_Reinforce/Panel_Popup/Panel_ItemInven/ItemGrid").GetComponentsInChildren<DHUIButton_SelectReinforcePopupItem>(true);
+		Transform lower = Array.Find(items, item => LifeGem1 == item.ItemCode).transform;
+		Transform higher = Array.Find(items, item => LifeGem2 == item.ItemCode).transform;
+
+		Click(Center + "Panel_GemControl/Panel_Reinforce/Panel_Popup/ReinforceInven_Sort");
+		Assert.StartsWith("3_", higher.name);
+		Assert.StartsWith("4_", lower.name);
+		Assert.True(higher.localPosition.x < lower.localPosition.x);
+
+		Click(Center + "Panel_GemControl/Panel_Reinforce/Panel_Popup/ReinforceInven_Sort");
+		Assert.StartsWith("1_", lower.name);
+		Assert.StartsWith("2_", higher.name);
+		Assert.True(lower.localPosition.x < higher.localPosition.x);
+
+		lower.SendMessage("OnClick");
+		Assert.Equal(lower.FindChild("ItemIcon").GetComponent<NGUISprite>().spriteName, Find(Center + "Panel_GemControl/Panel_Reinforce/Reinforce/ReinforceCenter/Reinforce_Slot/ItemIcon").GetComponent<NGUISprite>().spriteName);
+		Assert.Equal(LifeGem1, Scene().uiEvent.uiReinforce.centerSlotCode);
 	}
 
 	[Fact]
