@@ -127,8 +127,8 @@ static class Program
 
 	/// <summary>
 	/// The main menu logs in to the game server; then the player makes a room and starts: alone in it, he is all the
-	/// players, so the room master's ready starts the war. False once the war has started: the run ends there, before
-	/// the match loads.
+	/// players, so the room master's ready starts the war. Always true: once the war has started, the run goes on through
+	/// the match's loading and play.
 	/// </summary>
 	static bool PlayRoom()
 	{

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 using ExitGames.Client.Photon;
 using BattleFieldCommon.Operations;
@@ -315,6 +316,7 @@ public class DHGameServerRequest : IPhotonPeerListener
 		{
 			case StatusCode.Connect:
 				Status = "Connected";
+				pingInterval = 0.0f;
 				break;
 			case StatusCode.SecurityExceptionOnConnect:
 			case StatusCode.ExceptionOnConnect:
@@ -612,7 +614,8 @@ public class DHGameServerRequest : IPhotonPeerListener
 							.FindChild("Panel_Main").FindChild("Panel_Play").FindChild("Panel_Popup_GameSelectMap").gameObject.SetActive(false);
 					
 
-					if ( null != alert )
+					if ( DHGlobalData.Singleton.isRejoining != DHGlobalData.RejoinState.Enable &&
+						null != alert )
 						alert.SetMainText(DHLocalization.getString("msg17"));
 					
 					DHGlobalData.Singleton.DeletePreviousRoomInfo();
@@ -1674,14 +1677,14 @@ public class DHGameServerRequest : IPhotonPeerListener
 
 	private IEnumerator GamePlayEvent_GamePause_Restart(long RandomSeed)
 	{
-		if (DHScene_GamePlay.Singleton == null)
+		while (DHScene_GamePlay.Singleton == null)
         {
 			yield return null;
         }
 		
 		DHScene_GamePlay.Singleton.GameResumedWithNewRandomSeed((int)RandomSeed);
 
-		if (DHScene_GamePlay.Singleton.uiEvent == null)
+		while (DHScene_GamePlay.Singleton.uiEvent == null)
         {
 			yield return null;
         }
@@ -1693,12 +1696,12 @@ public class DHGameServerRequest : IPhotonPeerListener
 
 	private IEnumerator GamePlayEvent_GamePause_Pause(DHUserData FindUser)
 	{
-		if (DHScene_GamePlay.Singleton == null)
+		while (DHScene_GamePlay.Singleton == null)
         {
 			yield return null;
         }
 		
-		if (DHScene_GamePlay.Singleton.uiEvent == null)
+		while (DHScene_GamePlay.Singleton.uiEvent == null)
         {
 			yield return null;
         }
@@ -1846,7 +1849,7 @@ public class DHGameServerRequest : IPhotonPeerListener
 			}
 		}
 
-		room.joinUserCount = receiveUserList.Count;
+		room.joinUserCount = receiveUserList.Values.OfType<Hashtable>().Count();
 
 		ownerManager.setEvent(DHNetworkManager.GS_Event.UpdateRoom);
 		
@@ -1993,6 +1996,9 @@ public class DHGameServerRequest : IPhotonPeerListener
 	private void EveCode_Common_Notice(EventData eventData)
 	{
 		string Notice = (string)eventData.Parameters[(byte)ParameterCode.Notice];
+
+		if (null == DHNetworkManager.Singleton.currRoom)
+			return;
 
 		switch(DHNetworkManager.Singleton.currRoom.state)
 		{

@@ -36,7 +36,7 @@ public class DHUIEvent_Login_0_Start : DHUIEventBase
 		uiType = MainType.Login_Start;
 	}
 
-	public DHUIEvent_Login_0_Start (DHUIEvent_Intro Owner)
+	public DHUIEvent_Login_0_Start (DHUIEvent_Intro Owner) : this ()
 	{
 		ownerEvent = Owner;
 	}
@@ -280,10 +280,21 @@ public class DHUIEvent_Login_0_Start : DHUIEventBase
 
 		yield return TABundle;
 
+		if (DHGlobalData.Singleton.targetAssetBundle == null && !string.IsNullOrEmpty (TABundle.error)) {
+			DHUIAlertView AV = DHUIAlertView.GetAlertView ();
+			AV.SetTitle (DHUIAlertView.TitleType.Announcement);
+			AV.SetInterfaceType (DHUIAlertView.InputInterfaceType.OneButton);
+			AV.SetMainText (DHLocalization.getString ("update2"));
+			AV.SetMainTextSize (0.7f);
+			AV.SetVisible (true);
+			TABundle.Dispose ();
+			yield break;
+		}
 		if (DHGlobalData.Singleton.targetAssetBundle == null) {
 			DHGlobalData.Singleton.targetAssetBundle = TABundle.assetBundle;
 			yield return DHResourceInfoManager.Singleton.StartLoadResourceInfo ();
 		}
+		TABundle.Dispose ();
 		stateMsg.text = DHLocalization.getString ("login2");
 		DHNetworkManager.Singleton.webServer.RequestNotice ();
 	}
@@ -332,6 +343,7 @@ public class DHUIEvent_Login_0_Start : DHUIEventBase
 				yield break;
 			}
 			DHGlobalData.Singleton.targetAssetBundle = TABundle.assetBundle;
+			TABundle.Dispose ();
 			yield return DHResourceInfoManager.Singleton.StartLoadResourceInfo ();
 		
 			AV.SetVisible (false);
@@ -684,6 +696,7 @@ public class DHUIEvent_Login_0_Start : DHUIEventBase
 		yield return www;
 
 		if (www.error != null) {
+			www.Dispose ();
 			throw new Exception (("Failed link URL : " + URL));
 		}
 		NGUILabel ContractLabel =
@@ -701,6 +714,7 @@ public class DHUIEvent_Login_0_Start : DHUIEventBase
 		yield return www;
 
 		if (www.error != null) {
+			www.Dispose ();
 			throw new Exception (("Failed link URL : " + URL));
 		}
 		NGUILabel ContractLabel =

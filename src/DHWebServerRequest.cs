@@ -304,7 +304,7 @@ public class DHWebServerRequest
 		JsonElement root;
 		try
 		{
-			root = JsonDocument.Parse(Answer.text).RootElement;
+			root = JsonElement.Parse(Answer.text);
 		}
 		catch (JsonException)
 		{

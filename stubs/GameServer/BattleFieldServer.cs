@@ -105,11 +105,11 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Sends a notice (Common_Notice) to every user in a room.
+		/// Sends a notice (Common_Notice) to every connected user, in a room or in the lobby.
 		/// </summary>
 		public void SendNotice(string Text)
 		{
-			foreach (User user in users.Values.Where(u => null != u.room))
+			foreach (User user in users.Values.Where(u => null != u.peer))
 				Send(user, EventCode.Common_Notice, Params(ParameterCode.Notice, Text));
 			Flush();
 		}

@@ -173,6 +173,11 @@ public class GameServerTests : Frames
 		Assert.Equal(0, ann.ClientData.channel);
 		Assert.Equal(DHGlobalData.RejoinState.None, DHGlobalData.Singleton.isRejoining);
 		Assert.Equal(DHNetworkManager.ServerMode.Invalid, bob.CurrentServerMode);
+
+		// a notice of the server reaches her in the lobby, where she has no room
+		server.SendNotice("maintenance at noon");
+		As(ann);
+		Assert.DoesNotContain(Debug.lines, line => line.StartsWith("Exception"));
 	}
 
 	[Fact]
@@ -310,6 +315,22 @@ public class GameServerTests : Frames
 		server.SendNotice("maintenance at noon");
 		As(ann);
 		Assert.Equal("maintenance at noon", GameObject.Find(MATCH + "NGUIAnchor_Center/PlayMessage/NGUIPanel_Information/Sprite_Label").GetComponent<NGUILabel>().text);
+	}
+
+	[Fact]
+	public void BobsPauseAndResumeWaitUntilAnnsMatchIsLoaded()
+	{
+		Room();
+		War(false);
+		VotePanel();	// Bob is in his match; Ann's does not load here
+
+		As(bob, net => net.gameServer.Send_Game_Pause(net.currRoom.ChannelNumber, net.currRoom.RoomNumber, true));
+		As(ann);
+		Assert.Equal(DHGlobalData.RecoverPrevGameState.PauseGameTurn, DHGlobalData.Singleton.recoverPrevGameState);
+		As(bob, net => net.gameServer.Send_Game_Pause(net.currRoom.ChannelNumber, net.currRoom.RoomNumber, false));
+		As(ann);
+		Assert.Equal(DHGlobalData.RecoverPrevGameState.None, DHGlobalData.Singleton.recoverPrevGameState);
+		Assert.DoesNotContain(Debug.lines, line => line.StartsWith("Exception"));
 	}
 
 	[Fact]

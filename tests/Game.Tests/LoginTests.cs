@@ -140,6 +140,21 @@ public class LoginTests : Frames
 	}
 
 	[Fact]
+	public void BundleThatFailsToDownloadStopsTheStartWithUpdate2()
+	{
+		StartToTheNotice();
+		DHGlobalData.Singleton.targetAssetBundle = null;
+		Directory.Delete(Path.Combine(Application.persistentDataPath, "Cache"), true);
+		server.Stop();
+
+		// the version check said the data is current, but the bundle is not cached and the network is gone
+		GameObject.Find("SceneRoot_Intro").GetComponent<DHScene_Intro>().uiEvent.uiStart.VersionResult(200);
+		Assert.True(Until(() => Active("AlertView")));
+		Assert.Equal(DHLocalization.getString("update2"), Text("AlertView/MainText"));
+		Assert.Null(DHGlobalData.Singleton.targetAssetBundle);
+	}
+
+	[Fact]
 	public void NoticeIsShownAndAcceptingItOpensTheLogin()
 	{
 		StartToTheNotice();
