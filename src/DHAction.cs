@@ -358,6 +358,8 @@ public class DHAction : DHITimeObjectSingle
 	{
 		if (defaultPlayTime  <= currElapsedTime)
 		{
+			// the tracks of the last frame run before the action ends
+			this.ProcessActionTrack();
 			currStatus = Status.End;
 		}
 	}

@@ -68,7 +68,7 @@ public class DHColliderMover : MonoBehaviour, DHIFixedUpdatee {
                 break;
             case MoverType.Attached:
 
-                selfTransform.position = attachedTarget.position;
+                selfTransform.position = attachedTarget.position + Vector3.up * yOffset;
                 selfTransform.rotation = attachedTarget.rotation;
 
                 break;

@@ -493,6 +493,18 @@ public class MatchTests : Frames
 	}
 
 	[Fact]
+	public void AnActionsTrackAtItsPlayTimeRunsInItsLastFrame()
+	{
+		DHScene_GamePlay scene = StartMatch();
+		DHAction idle = scene.myCharacter.Action.currAction;
+		idle.contActionTrack.Add(new DHActionTrack(idle, new DHResInfo_Action.Track(idle.defaultPlayTime, DHTriggerDefine.Type.PlayAnimation, new[] { "Idle2" })));
+
+		RunSeconds(idle.defaultPlayTime);
+		Assert.Equal(DHAction.Status.End, idle.CurrentStatus);
+		Assert.Equal("Idle2", scene.myCharacter.AnimComponent.currentAnimation);
+	}
+
+	[Fact]
 	public void AColliderMovesItsSpeedTimesTheLengthOfEachStepOfTheMatch()
 	{
 		StartMatch();
@@ -506,6 +518,20 @@ public class MatchTests : Frames
 			DHFixedUpdator.Singleton.Process(DHFixedUpdator.currentStepDelta);
 
 		Assert.Equal(new Vector3(4f, 0f, 0f), missile.transform.position);
+	}
+
+	[Fact]
+	public void AnAttachedColliderKeepsItsHeightAboveItsTarget()
+	{
+		StartMatch();
+		Transform target = new GameObject("Target").transform;
+		target.position = new Vector3(3f, 0f, 2f);
+		DHColliderMover area = new GameObject("Area").AddComponent<DHColliderMover>();
+		area.InitializeWithAttachedType(target, 1.5f);
+		area.StartMoving();
+
+		DHFixedUpdator.Singleton.Process(DHFixedUpdator.currentStepDelta);
+		Assert.Equal(new Vector3(3f, 1.5f, 2f), area.transform.position);
 	}
 
 	[Fact]
