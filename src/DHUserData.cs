@@ -80,6 +80,17 @@ public class DHUserData : ICloneable, DHISnapshotHelper
 		T.nickname = nickname ;
 		
 		T.level = level ;
+		T.PvPSelectHero = PvPSelectHero ;
+		T.hero = hero ;
+		T.backup_heroCode = backup_heroCode ;
+		T.skin = skin ;
+		T.boost = boost ;
+		T.winCount = winCount ;
+		T.loseCount = loseCount ;
+		T.scroll = scroll ;
+		T.heroSkin = heroSkin ;
+		T.playStatus = playStatus ;
+		T.ping = ping ;
 
 		//	보석 정보
 		foreach ( KeyValuePair<uint, uint[]> pair in contGemSlot )
@@ -101,6 +112,8 @@ public class DHUserData : ICloneable, DHISnapshotHelper
 			DHStatusData clone = sumOfStatus.Clone() as DHStatusData ;
 			T.sumOfGemStatus.Add( pair.Key, clone ) ;
 		}
+
+		T.contInitializedGem = new Dictionary<uint, bool>( contInitializedGem ) ;
 
 		return T ;
 	}
@@ -142,6 +155,8 @@ public class DHUserData : ICloneable, DHISnapshotHelper
 		{
 			contGem = new uint[30] ;
 			contGemSlot.Add( hero, contGem) ;
+			sumOfGemStatus.Add( hero, new DHStatusData() ) ;
+			contInitializedGem.Add( hero, false ) ;
 		}
 
 		for ( int i=0; i<contGem.Length; ++i )

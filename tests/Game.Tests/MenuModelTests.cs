@@ -178,6 +178,35 @@ public class MenuModelTests : Frames
 		Assert.Equal(30u, shop.DisCountSpell_Percent);
 	}
 
+	[Fact]
+	public void AUsersHeroAndGemsComeBackFromItsSnapshotAndGoIntoItsClone()
+	{
+		DHUserData user = client.UserData;
+		user.Hero = Magician;
+		user.Skin = 2;
+		user.WinCount = 4;
+		user.SetInsignia(0, LifeGem2);
+		user.SetInitializeInsignia();
+
+		// a snapshot restores the hero and his gem into a user who had no gems of that hero
+		DHSnapShot snapShot = new DHSnapShot(DHSnapShot.DEFAULT_BYTES_SIZE);
+		user.Encrypt(snapShot);
+		DHUserData restored = new DHUserData(7, "Tester");
+		restored.Decrypt(snapShot);
+		Assert.Equal(Magician, restored.Hero);
+		Assert.Equal(LifeGem2, restored.GetInsignia(0));
+		Assert.Equal(100f, restored.SumOfGemStatus.StatusLifeReal(DHStatusData.VALUETYPE_CONSTANT));
+		Assert.False(restored.GetInitializeInsignia(Magician));
+
+		DHUserData clone = (DHUserData)user.Clone();
+		Assert.Equal(Magician, clone.Hero);
+		Assert.Equal(2u, clone.Skin);
+		Assert.Equal(4, clone.WinCount);
+		Assert.Equal(LifeGem2, clone.GetInsignia(0));
+		Assert.Equal(100f, clone.SumOfGemStatus.StatusLifeReal(DHStatusData.VALUETYPE_CONSTANT));
+		Assert.True(clone.GetInitializeInsignia(Magician));
+	}
+
 	/// <summary>A one-answer web server on this machine, which the web client is pointed at.</summary>
 	static HttpListener Answering(string Json)
 	{
