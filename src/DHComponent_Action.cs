@@ -89,12 +89,12 @@ public class DHComponent_Action : DHComponentBase
         contAction.TryGetValue(Type, out buf);
         if (buf == null)
             return;
-        prevAction = currAction;
 
         if (currAction != null
             && currAction.ID == buf.ID
             && currAction.CurrentStatus == DHAction.Status.Play)
             return;
+        prevAction = currAction;
 
         if (prevAction != null)
             prevAction.Stop();

@@ -210,7 +210,7 @@ public class DHSnapShot
 	
 	public int LastIndex
 	{
-        get { int nLimitVal = this.Capacity; if (-1 == nLimitVal || this.totalUsedCount >= nLimitVal) { return -1; } return totalUsedCount - 1; }
+        get { int nLimitVal = this.Capacity; if (-1 == nLimitVal || this.totalUsedCount > nLimitVal) { return -1; } return totalUsedCount - 1; }
 	}
 
 	public int GetReadingIndex
@@ -224,7 +224,7 @@ public class DHSnapShot
     private void Record(byte[] Data)
     {
         if ((this.totalUsedCount + Data.Length) > bytes.Length)
-            return;
+            throw new ArgumentOutOfRangeException("Data");
 
         foreach (byte value in Data)
             this.bytes[(this.totalUsedCount++)] = value;
@@ -233,7 +233,7 @@ public class DHSnapShot
     private void Record(byte[] Data, int Size)
     {
         if ((this.totalUsedCount + Size) > bytes.Length)
-            return;
+            throw new ArgumentOutOfRangeException("Size");
         
         for (int i = 0; i < Size; ++i)
             this.bytes[(this.totalUsedCount++)] = Data[i];        
@@ -243,7 +243,7 @@ public class DHSnapShot
 	{ 
 		// Too much amount of data that can not be recorded
 		if((this.totalUsedCount + Data.Count) > this.bytes.Length) 
-			return;
+			throw new ArgumentOutOfRangeException("Data");
 		
 		foreach(byte value in Data)
 			this.bytes[(this.totalUsedCount++)] = value;

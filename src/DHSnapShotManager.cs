@@ -26,7 +26,8 @@ public class DHSnapShotManager :
 		byte[] DataBytes = BitConverter.GetBytes(TOTAL_DATA_SIZE);
 		TOTAL_DATA_SIZE = InsertData(SnapShot, DataBytes, TOTAL_DATA_SIZE);
 		
-		// Complete creating snap shot
+		// Complete creating snap shot: the total size goes into its header
+		InsertData(SnapShot, BitConverter.GetBytes(TOTAL_DATA_SIZE), 0);
 		return SnapShot;
 	}
 
