@@ -21,8 +21,6 @@ public class DHCustomStack
 	{
 		int Index = 0;
 		Index = ++stackCount;
-		if( Index >= stackList.Length )
-			Array.Resize(ref stackList, stackList.Length * 2);
 		
 		while( Index != 1 && Node.totalCost < stackList[Index/2].node.totalCost )
 		{

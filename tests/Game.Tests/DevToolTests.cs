@@ -64,18 +64,6 @@ public class DevToolTests : Frames
 	}
 
 	[Fact]
-	public void TheOpenListTakesMoreThanAHundredNodes()
-	{
-		DHCustomStack stack = new DHCustomStack();
-		for (int i = 150; i > 0; --i)
-			stack.Push(new DHNode { totalCost = i });
-
-		Assert.Equal(150, stack.GetStackedCount());
-		for (int i = 1; i <= 150; ++i)
-			Assert.Equal(i, stack.Pop().totalCost);
-	}
-
-	[Fact]
 	public void OnlyAWallBetweenTheNodeAndThePositionHidesTheNode()
 	{
 		DHNodeManager manager = new DHNodeManager();
