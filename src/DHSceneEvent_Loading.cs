@@ -111,7 +111,9 @@ public class DHSceneEvent_Loading
 			if( ( null == The_Room.GetUser( 1 ) ) && ( null != The_Room.GetUser( 3 ) ) )
 			{
 				// 2 대 2 상황. Idx 가 1번 자리에 사람이 없어지면 3번이 i 가 2일 때 1번 위치로 이동하기 때문에 미리 스왑함.
-				hero[3] = hero[1];
+				Transform Swap = hero[1];
+				hero[1] = hero[3];
+				hero[3] = Swap;
 			}
 		}
 		for( int i = 0 ; i < 4 ; ++i )
@@ -181,7 +183,7 @@ public class DHSceneEvent_Loading
 		int HeroCountInfo = 0;
 		for( int i = 0; i < HeroData.allPlayersHero.Length; ++i )
 		{
-			if( HeroData.allPlayersHero[ i ].nickname != string.Empty )
+			if( false == string.IsNullOrEmpty( HeroData.allPlayersHero[ i ].nickname ) )
 			{
 				++HeroCountInfo;
 			}
@@ -193,8 +195,15 @@ public class DHSceneEvent_Loading
 			hero[1].transform.localPosition = new Vector3( 350.0f, -170.0f, 0.0f );
 			hero[2].gameObject.SetActive( false );
 			hero[3].gameObject.SetActive( false );
+			if( ( 4 == HeroData.allPlayersHero.Length ) && string.IsNullOrEmpty( HeroData.allPlayersHero[ 1 ].nickname ) && ( false == string.IsNullOrEmpty( HeroData.allPlayersHero[ 3 ].nickname ) ) )
+			{
+				// PvP 와 같이 1번 자리가 비고 3번에 사람이 있으면 미리 스왑함.
+				Transform Swap = hero[1];
+				hero[1] = hero[3];
+				hero[3] = Swap;
+			}
 		}
-		for( int i = 0 ; i < HeroCountInfo ; ++i )
+		for( int i = 0 ; i < HeroData.allPlayersHero.Length ; ++i )
 		{
 			if( DHUniqueCodeInfo.IsValid( HeroData.allPlayersHero[ i ].selectedHero ) )
 			{

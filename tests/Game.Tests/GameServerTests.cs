@@ -347,6 +347,37 @@ public class GameServerTests : Frames
 	}
 
 	[Fact]
+	public void BobInTheRedTeamsSecondSlotShowsInTheRedSlotOfTheLoadingAndOfItsRejoin()
+	{
+		LobbyRoom();
+		As(bob, net => GameObject.Find("SceneRoot_MainMenu").GetComponent<DHScene_MainMenu>().PlayerMenu(DHUIEvent_MainMenu_1_Main_PvPRoom.Player.Red, 1, DHUIEvent_MainMenu_1_Main_PvPRoom.HeroMenu.Move));
+		As(ann);
+		Assert.Equal(BobID, ann.currRoom.GetUser(3).UserID);
+		As(bob, net => net.gameServer.Send_Game_WarReady(net.currRoom.ChannelNumber, net.currRoom.RoomNumber, 0));
+		As(ann, net => Click(MENU + "Panel_PvPRoom/StartButton"), 10);
+		AssertLoadingShowsInTheRedSlot(" " + BobID);	// the server knows no accounts: his nickname is his ID
+
+		// Ann drops and goes back: the loading of the rejoin shows him there too
+		As(bob, net => net.gameServer.Send_Game_Loading(net.currRoom.ChannelNumber, net.currRoom.RoomNumber, 100), 1);
+		As(ann, null, 20);
+		As(ann, net => net.gameServer.Disconnect());
+		As(ann, net => Application.LoadLevel(DHSceneBase.SCENENAME_MAINMENU));
+		As(ann, net => Click(MENU + "AlertView/ButtonPack/Button1"), 1);
+		Assert.True(Player.RunUntil(() => null != GameObject.Find("SceneRoot_Loading"), 100));
+		Assert.Equal(DHGlobalData.RejoinState.Enable, DHGlobalData.Singleton.isRejoining);
+		AssertLoadingShowsInTheRedSlot(" Bob");	// the saved room is Bob's, as both clients share the global data here
+	}
+
+	static void AssertLoadingShowsInTheRedSlot(string NameEnd)
+	{
+		Transform panel = GameObject.Find("SceneRoot_Loading").GetComponent<DHScene_Loading>().object_UIScreenSpace.FindChild("Camera/Anchor_Main/Panel_Main");
+		Transform red = panel.FindChild("RedTeam/Hero1");
+		Assert.True(red.gameObject.activeInHierarchy);
+		Assert.EndsWith(NameEnd, red.FindChild("Name").GetComponent<NGUILabel>().text);
+		Assert.False(panel.FindChild("RedTeam/Hero2").gameObject.activeSelf);
+	}
+
+	[Fact]
 	public void AnnInvitesBobIntoHerRoomAndBobHasTheInvitation()
 	{
 		As(bob, net => net.ConfirmPreviousGame());
