@@ -44,9 +44,9 @@ public class DHNonAction_MainMenu_Event_Colorring : MonoBehaviour
             }
 
 		    if (colorOn)
-			    currentTick += (velocity * Time.fixedDeltaTime);
+			    currentTick += (velocity * Time.deltaTime);
 		    else
-			    currentTick -= (velocity * Time.fixedDeltaTime);
+			    currentTick -= (velocity * Time.deltaTime);
 		
 		    if (currentTick >= 100.0f)
 		    {

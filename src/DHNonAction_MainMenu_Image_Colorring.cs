@@ -27,28 +27,28 @@ public class DHNonAction_MainMenu_Image_Colorring : MonoBehaviour
         {
             return;
         }
+        if(this.colorOn)
+        {
+            this.currentTick += this.velocity * Time.deltaTime;
+        }
+        else
+        {
+            this.currentTick -= this.velocity * Time.deltaTime;
+        }
+        if((double)this.currentTick >= 100.0)
+        {
+            this.changeColorSub = Color.white - this.changeColor;
+            this.colorOn = false;
+        }
+        if((double)this.currentTick <= 0.0)
+        {
+            this.changeColorSub = Color.white - this.changeColor;
+            this.colorOn = true;
+        }
         NGUIWidget[] array = this.targetWidgets;
         for(int i = 0; i < array.Length; i++)
         {
             NGUIWidget nGUIWidget = array[i];
-            if(this.colorOn)
-            {
-                this.currentTick += this.velocity * Time.fixedDeltaTime;
-            }
-            else
-            {
-                this.currentTick -= this.velocity * Time.fixedDeltaTime;
-            }
-            if((double)this.currentTick >= 100.0)
-            {
-                this.changeColorSub = Color.white - this.changeColor;
-                this.colorOn = false;
-            }
-            if((double)this.currentTick <= 0.0)
-            {
-                this.changeColorSub = Color.white - this.changeColor;
-                this.colorOn = true;
-            }
             nGUIWidget.color = new Color(1f - this.changeColorSub.r / 100f * this.currentTick, 1f - this.changeColorSub.g / 100f * this.currentTick, 1f - this.changeColorSub.b / 100f * this.currentTick);
         }
     }

@@ -10,6 +10,6 @@ public class DHNonAction_MainMenu_Image_Spin : MonoBehaviour
     }
     public void Update()
     {
-        base.transform.Rotate(0f, 0f, -this.velocity * Time.fixedDeltaTime);
+        base.transform.Rotate(0f, 0f, -this.velocity * Time.deltaTime);
     }
 }

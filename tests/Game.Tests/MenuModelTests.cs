@@ -153,6 +153,31 @@ public class MenuModelTests : Frames
 	}
 
 	[Fact]
+	public void AnImagePulseOfTwoWidgetsShowsBothAtThePaceOfAPulseOfOne()
+	{
+		NGUIWidget[] pair = Pulse(2), single = Pulse(1);
+		for (int i = 0; i < 3; ++i)
+			Player.RunFrame();
+
+		Assert.True(single[0].color.g < 1f);
+		foreach (NGUIWidget widget in pair)
+			Assert.Equal(single[0].color, widget.color);
+	}
+
+	// a pulse toward red of the given number of widgets
+	static NGUIWidget[] Pulse(int Widgets)
+	{
+		GameObject image = new GameObject("Image");
+		DHNonAction_MainMenu_Image_Colorring pulse = image.AddComponent<DHNonAction_MainMenu_Image_Colorring>();
+		pulse.enabledFlag = true;
+		pulse.changeColor = Color.red;
+		pulse.targetWidgets = new NGUIWidget[Widgets];
+		for (int i = 0; i < Widgets; ++i)
+			pulse.targetWidgets[i] = Child(image, "Widget" + i).AddComponent<NGUISprite>();
+		return pulse.targetWidgets;
+	}
+
+	[Fact]
 	public void TwoSpellScrollsAtMostAndTheirSalePricesComeFromSkillStatusAndThePromotion()
 	{
 		ScrollInfo scrolls = myInfo.scrollInfo;
