@@ -212,7 +212,7 @@ public class DHUILabel_ShowHeroStatus : MonoBehaviour
 
         if (concentration == null)
         {
-            concentration = Fundamental.FindChild("Evasion");
+            concentration = Fundamental.FindChild("Concentration");
         }
         if (concentration != null)
         {
@@ -255,12 +255,13 @@ public class DHUILabel_ShowHeroStatus : MonoBehaviour
 
         float ElapsedTime = 2.0f;
 
-        while (true)
+        while (null != this)
         {
             // 파괴 예정이므로 Active가 true비상태인 객체를 참조하지 않게 한다.
             if (!gameObject.activeSelf)
             {
                 yield return null;
+                continue;
             }
 
             if (ElapsedTime > 1.0f)

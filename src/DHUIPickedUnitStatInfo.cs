@@ -95,12 +95,13 @@ public class DHUIPickedUnitStatInfo : MonoBehaviour
 
         float ElapsedTime = 2.0f;
 
-        while (true)
+        while (null != currentGameObject)
         {
             // 파괴 예정이므로 Active가 true비상태인 객체를 참조하지 않게 한다.
             if (!currentGameObject.activeSelf)
             {
                 yield return null;
+                continue;
             }
 
             if (ElapsedTime > 1.0f)

@@ -377,6 +377,49 @@ public class MatchTests : Frames
 	}
 
 	[Fact]
+	public void TheHeroStatusShowsEvasionAndConcentrationEachInItsOwnRow()
+	{
+		StartMatch();
+		Transform panel = Transform(UI + "NGUIAnchor_Center/NGUIPanel_HeroStatus");
+		NGUILabel evasion = StatusRow(panel, "Evasion"), concentration = StatusRow(panel, "Concentration");
+		panel.gameObject.SetActive(true);
+		Player.RunFrame();
+
+		Assert.Equal("200%", evasion.text);
+		Assert.Equal("100%", concentration.text);
+	}
+
+	[Fact]
+	public void ThePickedStatusWaitsWhileHiddenAndGoesOnWhenShownAgain()
+	{
+		StartMatch();
+		GameObject picked = Transform(UI + "NGUIAnchor_Center/NGUIPanel_PickedStat").gameObject;
+		NGUILabel current = Find<NGUILabel>(UI + "NGUIAnchor_Center/NGUIPanel_PickedStat/CurStatus");
+		picked.SetActive(true);
+		Player.RunFrame();
+		Assert.StartsWith("420 / 420", current.text);
+
+		picked.SetActive(false);
+		current.text = string.Empty;
+		RunSeconds(2f);
+		Assert.Equal(string.Empty, current.text);
+		picked.SetActive(true);
+		RunSeconds(1.5f);
+		Assert.StartsWith("420 / 420", current.text);
+	}
+
+	// a row of the hero status (its name and ability labels), as the panel's other rows; its ability label
+	static NGUILabel StatusRow(Transform Panel, string Name)
+	{
+		Transform row = new GameObject(Name).transform;
+		row.parent = Panel.FindChild("FundamentalStatus");
+		new GameObject("Name", typeof(NGUILabel)).transform.parent = row;
+		Transform ability = new GameObject("Ability", typeof(NGUILabel)).transform;
+		ability.parent = row;
+		return ability.GetComponent<NGUILabel>();
+	}
+
+	[Fact]
 	public void ASurrenderEndsTheMatchWithItsMessageAndResult()
 	{
 		DHScene_GamePlay scene = StartMatch();
