@@ -32,7 +32,8 @@ public class ShowOnlyVisible : MonoBehaviour {
 		{
 			foreach(Renderer RD in rendererList)
 			{
-				if( RD.isVisible  && !RD.enabled)
+				// a disabled renderer is visible to no camera: turn it on, so that the next check sees whether it is in view
+				if( !RD.enabled )
 				{
 					RD.enabled = true;
 				}

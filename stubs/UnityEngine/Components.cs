@@ -32,8 +32,15 @@ namespace UnityEngine
 			set { materialValue = value; }
 		}
 
-		/// <summary>Whether a camera sees it: the host sets this, as nothing is drawn.</summary>
-		public bool isVisible = true;
+		bool inView = true;
+
+		/// <summary>Whether a camera sees it: the host sets whether it is in view, as nothing is drawn; as in Unity, a
+		/// disabled renderer is drawn by no camera, so it is not visible.</summary>
+		public bool isVisible
+		{
+			get { return enabled && inView; }
+			set { inView = value; }
+		}
 	}
 
 	public class MeshRenderer : Renderer
