@@ -97,7 +97,7 @@ public class DHButton_MainMenu_OpenBoostPopup : MonoBehaviour
 
             TimeSpan temp = DT_ExpEnd - DT_Now;
 
-            if (temp.Days < 1 && temp.Minutes >= 0)
+            if (temp.Days < 1 && temp.TotalSeconds > 0)
             {
                 expBoostTerm.text = temp.Hours + DHLocalization.getString("msg14") + " " +
                                     temp.Minutes + DHLocalization.getString("msg15");
@@ -126,7 +126,7 @@ public class DHButton_MainMenu_OpenBoostPopup : MonoBehaviour
 
             TimeSpan temp = DT_GoldEndTime - DT_Now;
             
-            if (temp.Days < 1 && temp.Minutes >= 0)
+            if (temp.Days < 1 && temp.TotalSeconds > 0)
             {
                 goldBoostTerm.text = temp.Hours + DHLocalization.getString("msg14") + " " +
                                     temp.Minutes + DHLocalization.getString("msg15");

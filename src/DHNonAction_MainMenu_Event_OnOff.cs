@@ -243,7 +243,7 @@ public class DHNonAction_MainMenu_Event_OnOff : MonoBehaviour
                             this.panelEvent.gameObject.SetActive(true);
                             base.transform.FindChild("GoldPrice").GetComponent<NGUILabel>().text = DHUtility.BuildDemicalString((decimal)this.selectItemData.EventGoldValue);
                         }
-                        else
+                        else if(false == (DHNetworkManager.Singleton.ClientData.HeroSoulSaleEvent && this.selectItemData.getSoulPromotion))
                         {
                             this.panelEvent.gameObject.SetActive(false);
                         }

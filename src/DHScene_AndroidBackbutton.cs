@@ -187,6 +187,10 @@ public class DHScene_AndroidBackbutton : DHUIEventBase
 	public bool MainMenu()
 	{
 		Common_Popup();
+		if(false == isGameEnd)
+		{
+			return isGameEnd;
+		}
 		switch(ownerEvent.CurrentSceneType)
 		{
 		case DHUIEvent_MainMenu.Panel_Main.Main:

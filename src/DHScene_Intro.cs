@@ -122,7 +122,7 @@ public sealed class DHScene_Intro :
 		if(null == sceneEvent)				
 			/* */;
 		else if(!sceneEvent.Initialize())	
-			/* */;
+			DebugMessage.Print("SceneEvent initialize is failed", "error", this);
 
         // Create ui event
         this.uiEvent = new DHUIEvent_Intro(this);
@@ -131,7 +131,7 @@ public sealed class DHScene_Intro :
         if (null == this.uiEvent)
             /* */;
         else if (!this.uiEvent.Initialize())
-            /* */;
+            DebugMessage.Print("UIEvent initialize is failed", "error", this);
     }
 
 	#region Debug

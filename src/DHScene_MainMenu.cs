@@ -205,7 +205,7 @@ public sealed class DHScene_MainMenu :
 
         // wait untill dataSetter inforamtion is initialized
         DHUIAlertView AV = DHUIAlertView.GetAlertView();
-        while (null == AV.gameObject)
+        while (null == (AV = DHUIAlertView.GetAlertView()))
             yield return null;
 
         AV.SetInterfaceType(DHUIAlertView.InputInterfaceType.LoadingIndicator);

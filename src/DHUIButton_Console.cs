@@ -97,6 +97,7 @@ public class DHUIButton_Console : MonoBehaviour {
 	}
 
 	private void SendEvent(string[] Data) {
+		if(Data.Length < 2) {return;}
 		DHScene_GamePlay Scene = (DHScene_GamePlay)DHGameManager.Singleton.currScene;
 		DHEventObject EventObject = DHEventManager.Singleton.GetEventObject();
 		EventObject.SetReceivingTimeAsNow();

@@ -99,7 +99,7 @@ public class DHUIEvent_MainMenu_1_Main_Message
 	public void Friend_Invite(string FriendNick)
 	{
 		panel_Message.FindChild("Panel_Popup_FriendInvite").gameObject.SetActive(false);
-		if (string.Empty == FriendNick.Trim() || FriendNick == DHNetworkManager.Singleton.ClientData.UserData.Nickname)
+		if (string.Empty == FriendNick.Trim() || FriendNick.Trim() == DHNetworkManager.Singleton.ClientData.UserData.Nickname)
 			return;
 		DHNetworkManager.Singleton.webServer.FriendInvite(FriendNick.Trim());
 	}

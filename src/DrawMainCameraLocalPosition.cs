@@ -12,7 +12,8 @@ public class DrawMainCameraLocalPosition : MonoBehaviour {
 
 	void Start()
 	{
-		label = GetComponent<NGUILabel>();
+		if( label == null )
+			label = GetComponent<NGUILabel>();
 	}
 
 	private bool Initialize()
