@@ -117,10 +117,6 @@ public class DHUILabel_PlayMessage : MonoBehaviour
                 playText = string.Format(Text, Parameters);
 
                 break;
-
-            case NoticeType.PlayNotice:
-                Sprite_Label.color = Color.white;
-                break;
         }
 
         playText = string.Format(Text, Parameters);
