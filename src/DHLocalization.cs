@@ -57,7 +57,7 @@ public static class DHLocalization
 			if (XmlNodeType.Element != Reader.NodeType || "String" != Reader.Name)
 				continue;
 			string key = Reader.GetAttribute("Key");
-			table[key] = Reader.ReadElementContentAsString().Replace("\\n", "\n");
+			table[key] = Reader.ReadString().Replace("\\n", "\n");
 		}
 		Reader.Close();
 		return table;

@@ -86,7 +86,7 @@ public sealed class DHResInfoLoader_Action
 
         bool Finish = false;
 
-        while (Reader.Read())
+        while (false == Finish && Reader.Read())
         {
             if (Finish == true) break;
 
@@ -96,7 +96,7 @@ public sealed class DHResInfoLoader_Action
                     {
                         if (Reader.Name == "FormCode")
                         {
-                            string str = Reader.ReadInnerXml();
+                            string str = Reader.ReadString();
                             Info.formCode = DHTypeConverter.ToEntityForm(str);
                         }
 
@@ -124,7 +124,7 @@ public sealed class DHResInfoLoader_Action
     {
         bool Finish = false;
 
-        while (Reader.Read())
+        while (false == Finish && Reader.Read())
         {
             if (Finish == true) break;
 
@@ -159,7 +159,7 @@ public sealed class DHResInfoLoader_Action
         DHTimeDataDefine.TimeType TimeType = DHTimeDataDefine.TimeType.Invalid;
         bool Finish = false;
 
-        while (Reader.Read())
+        while (false == Finish && Reader.Read())
         {
             if (Finish == true) break;
 
@@ -169,25 +169,25 @@ public sealed class DHResInfoLoader_Action
                     {
                         if (Reader.Name == "DEFID")
                         {
-                            string str = Reader.ReadInnerXml();
+                            string str = Reader.ReadString();
                             TargetActionInfo.ID = System.Xml.XmlConvert.ToInt32(str);
                         }
 
                         if (Reader.Name == "Type")
                         {
-                            string str = Reader.ReadInnerXml();
+                            string str = Reader.ReadString();
                             TargetActionInfo.type = DHAction.ToType(str);
                         }
 
                         if (Reader.Name == "TimeType")
                         {
-                            string str = Reader.ReadInnerXml();
+                            string str = Reader.ReadString();
                             TimeType = DHTypeConverter.ToTimeType(str);
                         }
 
                         if (Reader.Name == "PlayTime" && TimeType != DHTimeDataDefine.TimeType.Invalid)
                         {
-                            string str = Reader.ReadInnerXml();
+                            string str = Reader.ReadString();
                             float ValueFromFile = Convert.ToSingle(str);
 
                             TargetActionInfo.playTime = DHTimeDataDefine.GetTimeFromType(TimeType, ValueFromFile);
@@ -217,7 +217,7 @@ public sealed class DHResInfoLoader_Action
 
         bool Finish = false;
 
-        while (Reader.Read())
+        while (false == Finish && Reader.Read())
         {
             if (Finish == true) break;
 
@@ -255,7 +255,7 @@ public sealed class DHResInfoLoader_Action
 
         bool Finish = false;
 
-        while (Reader.Read())
+        while (false == Finish && Reader.Read())
         {
             if (Finish == true) break;
 
@@ -265,13 +265,13 @@ public sealed class DHResInfoLoader_Action
                     {
                         if (Reader.Name == "TimeType")
                         {
-                            string str = Reader.ReadInnerXml();
+                            string str = Reader.ReadString();
                             TimeType = DHTypeConverter.ToTimeType(str);
                         }
 
                         if (TimeType != DHTimeDataDefine.TimeType.Invalid && Reader.Name == "StartTime")
                         {
-                            string str = Reader.ReadInnerXml();
+                            string str = Reader.ReadString();
                             float ValueFromFile = Convert.ToSingle(str);
 
                             StartTime = DHTimeDataDefine.GetTimeFromType(TimeType, ValueFromFile);
@@ -279,7 +279,7 @@ public sealed class DHResInfoLoader_Action
                         
                         if (Reader.Name == "MethodCode")
                         {
-                            string strTemp = Reader.ReadInnerXml();
+                            string strTemp = Reader.ReadString();
                             MethodCode = DHTypeConverter.ToTriggerType(strTemp);
                         }
 
@@ -313,7 +313,7 @@ public sealed class DHResInfoLoader_Action
         int Count = 0;
 
         bool Finish = false;
-        while (Reader.Read())
+        while (false == Finish && Reader.Read())
         {
             if (Finish == true) break;
 
@@ -325,7 +325,7 @@ public sealed class DHResInfoLoader_Action
 
                         if (Reader.Name == NodeName)
                         {
-                            string str = Reader.ReadInnerXml();
+                            string str = Reader.ReadString();
                             contParameterString[Count] = str;
                             Count++;
                         }

@@ -89,18 +89,18 @@ public sealed class DHResInfoLoader_CachePrefab{
 		DHResInfo_CachePrefab newData = new DHResInfo_CachePrefab();
 		
 		Boolean bExitLoop = false;
-		while(Reader.Read()){
+		while(false == bExitLoop && Reader.Read()){
 			if(true == bExitLoop){ break; }
 			switch(Reader.NodeType){
 			case XmlNodeType.Element:
 			{
 				if("DEFCode" == Reader.Name){
-					String XMLValue = Reader.ReadInnerXml();
+					String XMLValue = Reader.ReadString();
 					newData.resourceCode = Convert.ToInt32(XMLValue);
 				}
 				
 				if("FilePath" == Reader.Name){
-					newData.filePath = Reader.ReadInnerXml();
+					newData.filePath = Reader.ReadString();
 				}
 			}
 			break;

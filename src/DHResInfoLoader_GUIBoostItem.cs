@@ -82,7 +82,7 @@ public class DHResInfoLoader_GUIBoostItem
 
         bool Finish = false;
 
-        while (Reader.Read())
+        while (false == Finish && Reader.Read())
         {
             if (Finish == true) break;
 
@@ -97,12 +97,12 @@ public class DHResInfoLoader_GUIBoostItem
 
                         if (Reader.Name == "Name")
                         {
-                            Info.name = Reader.ReadInnerXml();
+                            Info.name = Reader.ReadString();
                         }
 
                         if (Reader.Name == "Description")
                         {
-                            Info.description = Reader.ReadInnerXml();
+                            Info.description = Reader.ReadString();
                         }
 
                         if (Reader.Name == "TradeInfo")
@@ -122,22 +122,22 @@ public class DHResInfoLoader_GUIBoostItem
 
                         if (Reader.Name == "SpriteName_GoodsImage")
                         {
-                            Info.spriteName_GoodsImage = String.Format(Reader.ReadInnerXml());
+                            Info.spriteName_GoodsImage = String.Format(Reader.ReadString());
                         }
 
                         if (Reader.Name == "UIString_Duration")
                         {
-                            Info.UIString_Duration = Reader.ReadInnerXml();
+                            Info.UIString_Duration = Reader.ReadString();
                         }
 
 						if (Reader.Name == "UIString_CheckBuy")
 						{
-							Info.UIString_CheckBuy = DHLocalization.getString( Reader.ReadInnerXml() );
+							Info.UIString_CheckBuy = DHLocalization.getString( Reader.ReadString() );
 						}
 
 						if (Reader.Name == "UIString_CompleteBuy")
 						{
-							Info.UIString_CompleteBuy = DHLocalization.getString( Reader.ReadInnerXml() );
+							Info.UIString_CompleteBuy = DHLocalization.getString( Reader.ReadString() );
 						}
                     }
                     break;
@@ -161,7 +161,7 @@ public class DHResInfoLoader_GUIBoostItem
 
         bool Finish = false;
 
-        while (Reader.Read())
+        while (false == Finish && Reader.Read())
         {
             if (Finish == true) break;
 
@@ -171,19 +171,19 @@ public class DHResInfoLoader_GUIBoostItem
                     {
                         if (Reader.Name == "Price_GameMoney")
                         {
-                            string str = Reader.ReadInnerXml();
+                            string str = Reader.ReadString();
                             TargetInfo.price_GameMoney = DHTypeConverter.ToGameMoney(str);
                         }
 
                         if(Reader.Name == "Price_GameCash")
                         {
-                            string str = Reader.ReadInnerXml();
+                            string str = Reader.ReadString();
                             TargetInfo.price_GUIGameCash = DHTypeConverter.ToGameCash(str);
                         }
 
                         if (Reader.Name == "RequiredClientLevel")
                         {
-                            string str = Reader.ReadInnerXml();
+                            string str = Reader.ReadString();
                             TargetInfo.requiredLevel = DHTypeConverter.ToClientLevel(str);
                         }
                     }
@@ -207,7 +207,7 @@ public class DHResInfoLoader_GUIBoostItem
 
         bool Finish = false;
 
-        while (Reader.Read())
+        while (false == Finish && Reader.Read())
         {
             if (Finish == true) break;
 
@@ -260,7 +260,7 @@ public class DHResInfoLoader_GUIBoostItem
 
         bool Finish = false;
 
-        while (Reader.Read())
+        while (false == Finish && Reader.Read())
         {
             if (Finish == true) break;
 
@@ -279,7 +279,7 @@ public class DHResInfoLoader_GUIBoostItem
 
                         if (Reader.Name == "LimitCount")
                         {
-                            string str = Reader.ReadInnerXml();
+                            string str = Reader.ReadString();
                             if (str == "Infinity")
                             {
                                 TargetInfo.limitCount = -1;

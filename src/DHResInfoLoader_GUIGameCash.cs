@@ -81,7 +81,7 @@ public sealed class DHResInfoLoader_GUIGameCash
 
         bool Finish = false;
 
-        while (Reader.Read())
+        while (false == Finish && Reader.Read())
         {
             if (Info == null) return;
             if (Finish == true) break;
@@ -97,12 +97,12 @@ public sealed class DHResInfoLoader_GUIGameCash
 
                         if (Reader.Name == "Name")
                         {
-                            Info.name = Reader.ReadInnerXml();
+                            Info.name = Reader.ReadString();
                         }
 
                         if (Reader.Name == "Description")
                         {
-                            Info.description = Reader.ReadInnerXml();
+                            Info.description = Reader.ReadString();
                         }
 
                         if (Reader.Name == "ItemInformation")
@@ -132,7 +132,7 @@ public sealed class DHResInfoLoader_GUIGameCash
 
         bool Finish = false;
 
-        while (Reader.Read())
+        while (false == Finish && Reader.Read())
         {
             if (Finish == true) break;
 
@@ -167,7 +167,7 @@ public sealed class DHResInfoLoader_GUIGameCash
 
         bool Finish = false;
 
-        while (Reader.Read())
+        while (false == Finish && Reader.Read())
         {
             if (Finish == true) break;
 
@@ -177,14 +177,14 @@ public sealed class DHResInfoLoader_GUIGameCash
                     {
                         if (Reader.Name == "Location")
                         {
-                            string str = Reader.ReadInnerXml();
+                            string str = Reader.ReadString();
 
                             LocationInfo.locationType = DHTypeConverter.ToLocationType(str);
                         }
 
                         if (Reader.Name == "Amount")
                         {
-                            string str = Reader.ReadInnerXml();
+                            string str = Reader.ReadString();
                             LocationInfo.amount = DHTypeConverter.ToGameCash(str);
                         }
 
@@ -195,12 +195,12 @@ public sealed class DHResInfoLoader_GUIGameCash
 
 						if (Reader.Name == "UIString_CheckBuy")
 						{
-							LocationInfo.UIString_CheckBuy = DHLocalization.getString( Reader.ReadInnerXml() );
+							LocationInfo.UIString_CheckBuy = DHLocalization.getString( Reader.ReadString() );
 						}
 						
 						if (Reader.Name == "UIString_CompleteBuy")
 						{
-							LocationInfo.UIString_CompleteBuy = DHLocalization.getString( Reader.ReadInnerXml() );
+							LocationInfo.UIString_CompleteBuy = DHLocalization.getString( Reader.ReadString() );
 						}
                     }
                     break;
@@ -224,7 +224,7 @@ public sealed class DHResInfoLoader_GUIGameCash
 
         bool Finish = false;
 
-        while (Reader.Read())
+        while (false == Finish && Reader.Read())
         {
             if (Finish == true) break;
 
@@ -259,7 +259,7 @@ public sealed class DHResInfoLoader_GUIGameCash
 
         bool Finish = false;
 
-        while (Reader.Read())
+        while (false == Finish && Reader.Read())
         {
             if (Finish == true) break;
 
@@ -269,18 +269,18 @@ public sealed class DHResInfoLoader_GUIGameCash
                     {
                         if (Reader.Name == "Market")
                         {
-                            string str = Reader.ReadInnerXml();
+                            string str = Reader.ReadString();
                             MarketInfo.marketType = DHTypeConverter.ToMarketType(str);
                         }
 
                         if (Reader.Name == "CurrencyMarkTextureName")
                         {
-                            MarketInfo.textureName = Reader.ReadInnerXml();
+                            MarketInfo.textureName = Reader.ReadString();
                         }
 
                         if (Reader.Name == "Price")
                         {
-                            string str = Reader.ReadInnerXml();
+                            string str = Reader.ReadString();
                             MarketInfo.realMoney = System.Xml.XmlConvert.ToSingle(str);
                         }
                     }

@@ -81,7 +81,7 @@ public sealed class DHResInfoLoader_GUIGameMoney
 
         bool Finish = false;
 
-        while (Reader.Read())
+        while (false == Finish && Reader.Read())
         {
             if (Info == null) return;
             if (Finish == true) break;
@@ -97,34 +97,34 @@ public sealed class DHResInfoLoader_GUIGameMoney
 
                         if (Reader.Name == "Name")
                         {
-                            Info.name = Reader.ReadInnerXml();
+                            Info.name = Reader.ReadString();
                         }
 
                         if (Reader.Name == "Description")
                         {
-                            Info.description = Reader.ReadInnerXml();
+                            Info.description = Reader.ReadString();
                         }
 
 						if (Reader.Name == "Amount")
 						{
-							string str = Reader.ReadInnerXml();
+							string str = Reader.ReadString();
 							Info.amount = DHTypeConverter.ToGameMoney(str);
 						}
 
 						if (Reader.Name == "Price")
 						{
-							string str = Reader.ReadInnerXml();
+							string str = Reader.ReadString();
 							Info.price = DHTypeConverter.ToGameCash(str);
 						}
 
 						if (Reader.Name == "UIString_CheckBuy")
 						{
-							Info.UIString_CheckBuy = DHLocalization.getString( Reader.ReadInnerXml() );
+							Info.UIString_CheckBuy = DHLocalization.getString( Reader.ReadString() );
 						}
 
 						if (Reader.Name == "UIString_CompleteBuy")
 						{
-							Info.UIString_CompleteBuy = DHLocalization.getString( Reader.ReadInnerXml() );
+							Info.UIString_CompleteBuy = DHLocalization.getString( Reader.ReadString() );
 						}
                     }
                     break;

@@ -69,7 +69,7 @@ public sealed class DHResInfoLoader_GUIGemSlot
 			return;
 
 		bool exitFlag = false;
-		while (Reader.Read())
+		while (false == exitFlag && Reader.Read())
 		{
 			if (exitFlag)
 				break;
@@ -84,13 +84,13 @@ public sealed class DHResInfoLoader_GUIGemSlot
 					// ItemName
 					if (Reader.Name == "ItemName")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						newData.ItemName = strValue;
 					}
 					// Type
 					if (Reader.Name == "Type")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						newData.type = XmlConvert.ToInt32(strValue);
 						newData.data = new DHGemBase(newData.code);						
 					}
@@ -115,7 +115,7 @@ public sealed class DHResInfoLoader_GUIGemSlot
 	private void ParseNode_TradeInfo(XmlTextReader Reader, DHGemBase Data)
 	{
 		bool exitFlag = false;
-		while (Reader.Read())
+		while (false == exitFlag && Reader.Read())
 		{
 			if (null == Data)
 				return;
@@ -130,19 +130,19 @@ public sealed class DHResInfoLoader_GUIGemSlot
 					// Price_Gold
 					if (Reader.Name == "Price_Gold")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						Data.trade.price_Gold = XmlConvert.ToInt32(strValue);
 					}
 					// Price_Gem
 					if (Reader.Name == "Price_Gem")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						Data.trade.price_Gem = XmlConvert.ToInt32(strValue);
 					}
 					// RequiredHeroLevel
 					if (Reader.Name == "RequiredHeroLevel")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						Data.trade.requiredClientLevel = XmlConvert.ToSByte(strValue);
 					}
 					break;

@@ -51,7 +51,7 @@ public sealed class DHResInfoLoader_GUIMainMessage
 				case XmlNodeType.Element:
 				if (reader.Name == "Language")
 				{
-					string strLanguage = reader.ReadInnerXml();
+					string strLanguage = reader.ReadString();
 					if(strLanguage == "Kor")
 						langType = Language.kor;
 					else if(strLanguage == "Eng")
@@ -77,7 +77,7 @@ public sealed class DHResInfoLoader_GUIMainMessage
 			return;
 
 		bool exitFlag = false;
-		while (Reader.Read())
+		while (false == exitFlag && Reader.Read())
 		{
 			if (exitFlag)
 				break;
@@ -92,7 +92,7 @@ public sealed class DHResInfoLoader_GUIMainMessage
 					// Message
 					if (Reader.Name == "Message")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						newData.Message = DHLocalization.getString(strValue);
 					}
 					break;

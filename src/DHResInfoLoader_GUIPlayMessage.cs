@@ -69,7 +69,7 @@ public sealed class DHResInfoLoader_GUIPlayMessage
 			return;
 
 		bool exitFlag = false;
-		while (Reader.Read())
+		while (false == exitFlag && Reader.Read())
 		{
 			if (exitFlag)
 				break;
@@ -81,24 +81,24 @@ public sealed class DHResInfoLoader_GUIPlayMessage
 					// code
 					if (Reader.Name == "DEFCode")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						newData.code = XmlConvert.ToInt32(strValue);
 					}
 					// Text
 					if (Reader.Name == "Text")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						newData.content = DHLocalization.getString(strValue);
 					}
 					if (Reader.Name == "DisplayTime")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						newData.displayTime = XmlConvert.ToSingle(strValue);
 					}
 					// SoundType
 					if (Reader.Name == "SoundType")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						newData.soundType = DHTypeConverter.ToSoundType(strValue);
 					}
 					break;

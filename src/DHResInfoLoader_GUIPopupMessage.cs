@@ -69,7 +69,7 @@ public sealed class DHResInfoLoader_GUIPopupMessage
 			return;
 
 		bool exitFlag = false;
-		while (Reader.Read())
+		while (false == exitFlag && Reader.Read())
 		{
 			if (exitFlag)
 				break;
@@ -81,19 +81,19 @@ public sealed class DHResInfoLoader_GUIPopupMessage
 					// code
 					if (Reader.Name == "DEFID")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						newData.entityCode = XmlConvert.ToInt32(strValue);
 					}
 					// code
 					if (Reader.Name == "FormCode")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						newData.formCode = XmlConvert.ToInt32(strValue);
 					}
 					// PopupMessage
 					if (Reader.Name == "PopupMessage")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						newData.PopupMessage = strValue;
 					}
 					break;

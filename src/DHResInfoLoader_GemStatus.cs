@@ -69,7 +69,7 @@ public sealed class DHResInfoLoader_GemStatus
 			return;
 
 		bool exitFlag = false;
-		while (Reader.Read())
+		while (false == exitFlag && Reader.Read())
 		{
 			if (exitFlag)
 				break;
@@ -84,26 +84,26 @@ public sealed class DHResInfoLoader_GemStatus
 					// Name
 					if (Reader.Name == "Name")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						newData.ItemName = DHLocalization.getString(strValue);
 					}
 					// ItemInfo
 					if (Reader.Name == "ItemInfo")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						newData.ItemInfo = strValue;
 					}
 					// Type
 					if (Reader.Name == "Type")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						newData.type = DHTypeConverter.ToGemType(strValue);
 						newData.data = DHGemBase.Create(newData.type, newData.code);						
 					}
 					// enable
 					if (Reader.Name == "Enable")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						newData.enable = strValue;
 					}
 					// TradeInfo
@@ -130,7 +130,7 @@ public sealed class DHResInfoLoader_GemStatus
 	private void ParseNode_TradeInfo(XmlTextReader Reader, DHGemBase Data)
 	{
 		bool exitFlag = false;
-		while (Reader.Read())
+		while (false == exitFlag && Reader.Read())
 		{
 			if (null == Data)
 				return;
@@ -145,19 +145,19 @@ public sealed class DHResInfoLoader_GemStatus
 					// Price_Gold
 					if (Reader.Name == "Price_Gold")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						Data.trade.price_Gold = XmlConvert.ToInt32(strValue);
 					}
 					// Price_Gem
 					if (Reader.Name == "Price_Gem")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						Data.trade.price_Gem = XmlConvert.ToInt32(strValue);
 					}
 					// RequiredHeroLevel
 					if (Reader.Name == "RequiredHeroLevel")
 					{
-						string strValue = Reader.ReadInnerXml();
+						string strValue = Reader.ReadString();
 						Data.trade.requiredClientLevel = XmlConvert.ToSByte(strValue);
 					}
 					break;
@@ -175,7 +175,7 @@ public sealed class DHResInfoLoader_GemStatus
 	private void ParseNode_StatusInfo(XmlTextReader Reader, DHGemBase Data)
 	{
 		bool exitFlag = false;
-		while (Reader.Read())
+		while (false == exitFlag && Reader.Read())
 		{
 			if (null == Data)
 				return;

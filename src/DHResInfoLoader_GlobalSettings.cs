@@ -61,153 +61,153 @@ public sealed class DHResInfoLoader_GlobalSettings
 
             if (Reader.Name == "ClientLevelMax")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.clientLevelMax = XmlConvert.ToSByte(RecordStr);
             }
 
             if (Reader.Name == "Time_EnableRejoinIntoPrevGameRoom")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.time_enableRejoinIntoPrevGameRoom = XmlConvert.ToSingle(RecordStr);
             }
 
             if (Reader.Name == "TapSenseRange_Land")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.tapSenseRangeLand = XmlConvert.ToInt16(RecordStr);
             }
 
             if (Reader.Name == "TapSenseRange_Object")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.tapSenseRangeObject = XmlConvert.ToInt16(RecordStr);
             }
 
             if (Reader.Name == "TapSenseRange_Screen")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.tapSenseRangeScreen = XmlConvert.ToInt16(RecordStr);
             }
 
             if (Reader.Name == "CheckTapJitterTime_Land")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.checkTapJitterTimeLand = XmlConvert.ToSingle(RecordStr);
             }
 
             if (Reader.Name == "CheckTapJitterTime_Object")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.checkTapJitterTimeObject = XmlConvert.ToSingle(RecordStr);
             }
 
             if (Reader.Name == "CheckTapJitterTime_Screen")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.checkTapJitterTimeScreen = XmlConvert.ToSingle(RecordStr);
             }
 
             if (Reader.Name == "CameraToTargetLengthMin")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.cameraToTargetLengthMin = XmlConvert.ToSingle(RecordStr);
             }
 
             if (Reader.Name == "CameraToTargetLengthMax")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.cameraToTargetLengthMax = XmlConvert.ToSingle(RecordStr);
             }
 
             if (Reader.Name == "CameraZoomSpeed")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.cameraZoomSpeed = XmlConvert.ToSingle(RecordStr);
             }
 
             if (Reader.Name == "GameMoneyMax")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.gameMoneyMax = DHUtility.GetLimitedNumber(0, int.MaxValue, XmlConvert.ToInt32(RecordStr));
             }
 
             if (Reader.Name == "GameCashMax")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.GAME_CASH_MAX = DHUtility.GetLimitedNumber(0, int.MaxValue, XmlConvert.ToInt32(RecordStr));
             }
 
             if (Reader.Name == "InPlayMoneyMax")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.inPlayMoneyMax = DHUtility.GetLimitedNumber(0, int.MaxValue, XmlConvert.ToInt32(RecordStr));
                 gameDataSettings.inPlayMoneyRealMax = gameDataSettings.inPlayMoneyMax;
             }
 
             if (Reader.Name == "EnableGetExperienceLength")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.enableGetExperienceLength = XmlConvert.ToSingle(RecordStr);
                 gameDataSettings.enableGetExperienceLengthSQR2 = gameDataSettings.enableGetExperienceLength * gameDataSettings.enableGetExperienceLength;
             }
 
             if (Reader.Name == "SpawnMinionSequencyInterval")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.spawnMinionSequencyInterval = XmlConvert.ToSingle(RecordStr);
             }
 
             if (Reader.Name == "WaitTimeResurrectPerLevel")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.waitTime_ResurrectPerLevel = XmlConvert.ToSingle(RecordStr);
             }
 
             if (Reader.Name == "WaitTimeResurrectMax")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.waitTime_ResurrectMax = XmlConvert.ToSingle(RecordStr);
             }
 
                 if (Reader.Name == "GainInPlayMoneyTimeInterval")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.gainInPlayMoneyTimeInterval = XmlConvert.ToSingle(RecordStr);
             }
 
             if (Reader.Name == "GainInPlayMoneyPerTick")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.gainInPlayMoneyPerTick = DHUtility.GetLimitedNumber(0f, 2147483648f, XmlConvert.ToSingle(RecordStr));
             }
 
             if (Reader.Name == "PlayTimeForEnablePlayResult")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.playTimeForEnablePlayResult = XmlConvert.ToSingle(RecordStr);
             }
 
             if (Reader.Name == "WaitTimeForEnableSurrender")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.waitTimeForEnableSurrender = XmlConvert.ToSingle(RecordStr);
             }
 
             if (Reader.Name == "WaitTimeForRetrySurrender")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.waitTimeForRetrySurrender = XmlConvert.ToSingle(RecordStr);
             }
 
             if (Reader.Name == "WaitTimeForFinishedToVote")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.waitTimeForFinishedToVote = XmlConvert.ToSingle(RecordStr);
             }
 
             if (Reader.Name == "EnableTradeRadius")
             {
-                string RecordStr = Reader.ReadInnerXml();
+                string RecordStr = Reader.ReadString();
                 gameDataSettings.enableTradeRadius = XmlConvert.ToSingle(RecordStr);
                 gameDataSettings.enableTradeRadiusSQR2 = gameDataSettings.enableTradeRadius * gameDataSettings.enableTradeRadius;
             }
@@ -227,7 +227,7 @@ public sealed class DHResInfoLoader_GlobalSettings
     void ParseNode_GameStatus(XmlTextReader Reader, ref DHGameDataDefine.Settings RecordData)
     {
         bool IsNodeEnd = false;
-        while (Reader.Read())
+        while (false == IsNodeEnd && Reader.Read())
         {
             if (IsNodeEnd)
             {
@@ -239,85 +239,85 @@ public sealed class DHResInfoLoader_GlobalSettings
                 case XmlNodeType.Element:
                     if (Reader.Name == "Life")
                     {
-                        string RecordStr = Reader.ReadInnerXml();
+                        string RecordStr = Reader.ReadString();
                         RecordData.abilityDelta_Life = XmlConvert.ToSingle(RecordStr);
                     }
 
                     if (Reader.Name == "RegenerateLife")
                     {
-                        string RecordStr = Reader.ReadInnerXml();
+                        string RecordStr = Reader.ReadString();
                         RecordData.abilityDelta_RegenerateLife = XmlConvert.ToSingle(RecordStr);
                     }
 
                     if (Reader.Name == "Magic")
                     {
-                        string RecordStr = Reader.ReadInnerXml();
+                        string RecordStr = Reader.ReadString();
                         RecordData.abilityDelta_Magic = XmlConvert.ToSingle(RecordStr);
                     }
 
                     if (Reader.Name == "RegenerateMagic")
                     {
-                        string RecordStr = Reader.ReadInnerXml();
+                        string RecordStr = Reader.ReadString();
                         RecordData.abilityDelta_RegenerateMagic = XmlConvert.ToSingle(RecordStr);
                     }
 
                     if (Reader.Name == "PhysicalDamage")
                     {
-                        string RecordStr = Reader.ReadInnerXml();
+                        string RecordStr = Reader.ReadString();
                         RecordData.abilityDelta_PhysicalDamage = XmlConvert.ToSingle(RecordStr);
                     }
 
                     if (Reader.Name == "PhysicalDefence")
                     {
-                        string RecordStr = Reader.ReadInnerXml();
+                        string RecordStr = Reader.ReadString();
                         RecordData.abilityDelta_PhysicalDefence = XmlConvert.ToSingle(RecordStr);
                     }
 
                     if (Reader.Name == "PhysicalPenetration")
                     {
-                        string RecordStr = Reader.ReadInnerXml();
+                        string RecordStr = Reader.ReadString();
                         RecordData.abilityDelta_PhysicalPenetration = XmlConvert.ToSingle(RecordStr);
                     }
 
                     if (Reader.Name == "MagicalDamage")
                     {
-                        string RecordStr = Reader.ReadInnerXml();
+                        string RecordStr = Reader.ReadString();
                         RecordData.abilityDelta_MagicalDamage = XmlConvert.ToSingle(RecordStr);
                     }
 
                     if (Reader.Name == "MagicalDefence")
                     {
-                        string RecordStr = Reader.ReadInnerXml();
+                        string RecordStr = Reader.ReadString();
                         RecordData.abilityDelta_MagicalDefence = XmlConvert.ToSingle(RecordStr);
                     }
 
                     if (Reader.Name == "MagicalPenetration")
                     {
-                        string RecordStr = Reader.ReadInnerXml();
+                        string RecordStr = Reader.ReadString();
                         RecordData.abilityDelta_MagicalPenetration = XmlConvert.ToSingle(RecordStr);
                     }
 
                     if (Reader.Name == "CriticalStrike")
                     {
-                        string RecordStr = Reader.ReadInnerXml();
+                        string RecordStr = Reader.ReadString();
                         RecordData.abilityDelta_CriticalStrike = XmlConvert.ToSingle(RecordStr);
                     }
 
                     if (Reader.Name == "Evasion")
                     {
-                        string RecordStr = Reader.ReadInnerXml();
+                        string RecordStr = Reader.ReadString();
                         RecordData.abilityDelta_Evasion = XmlConvert.ToSingle(RecordStr);
                     }
 
                     if (Reader.Name == "MoveSpeed")
                     {
-                        string RecordStr = Reader.ReadInnerXml();
+                        string RecordStr = Reader.ReadString();
                         RecordData.abilityDelta_MoveSpeed = XmlConvert.ToSingle(RecordStr);
                     }
 
                     if (Reader.Name == "AttackSpeed")
                     {
-                        string RecordStr = Reader.ReadInnerXml();
+                        string RecordStr = Reader.ReadString();
                         RecordData.abilityDelta_AttackSpeed = XmlConvert.ToSingle(RecordStr);
                     }
                     break;

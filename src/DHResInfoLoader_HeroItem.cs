@@ -64,7 +64,7 @@ public sealed class DHResInfoLoader_HeroItem
 		DHResInfo_HeroItem resoureInfo = new DHResInfo_HeroItem(); //	※DHResInfo객체는 new를 통해서 생성해야 한다.
 		
 		bool foundParseEnd = false;
-		while(Reader.Read()) {
+		while(false == foundParseEnd && Reader.Read()) {
 			if(resoureInfo == null) { return; }
 			if(foundParseEnd) { break; }
 
@@ -77,27 +77,27 @@ public sealed class DHResInfoLoader_HeroItem
 				}
 				
 				if(Reader.Name == "Type") {
-					string strReadInnerXml = Reader.ReadInnerXml();
+					string strReadInnerXml = Reader.ReadString();
 					resoureInfo.type = DHTypeConverter.ToHeroItemType(strReadInnerXml);
 					resoureInfo.data = DHHeroItemBase.Create(resoureInfo.type, resoureInfo.code);
 				}
 				
 				if(Reader.Name == "UseType") {
-					string strReadInnerXml = Reader.ReadInnerXml();
+					string strReadInnerXml = Reader.ReadString();
 					resoureInfo.useType = DHTypeConverter.ToHeroItemUseType(strReadInnerXml);
 				}
 				
 				if(Reader.Name == "CooldownTime") {
-					string strReadInnerXml = Reader.ReadInnerXml();
+					string strReadInnerXml = Reader.ReadString();
 					resoureInfo.cooldownTime = XmlConvert.ToSingle(strReadInnerXml);
 				}
 				
 				if(Reader.Name == "Name") {
-					resoureInfo.name = DHLocalization.getString(Reader.ReadInnerXml());
+					resoureInfo.name = DHLocalization.getString(Reader.ReadString());
 				}
 				
 				if(Reader.Name == "Description") {
-					resoureInfo.description = Reader.ReadInnerXml();
+					resoureInfo.description = Reader.ReadString();
 				}
 
 				if(Reader.Name == "TradeInfo") {
@@ -122,26 +122,26 @@ public sealed class DHResInfoLoader_HeroItem
 	private void ParseNode_TradeInfo(XmlTextReader Reader, DHHeroItemBase Data)
 	{
 		bool foundParseEnd = false;
-		while(Reader.Read()) {
+		while(false == foundParseEnd && Reader.Read()) {
 			if(Data == null) { return; }
 			if(foundParseEnd) { break; }
 			
 			switch(Reader.NodeType) {
 			case XmlNodeType.Element:
 				if(Reader.Name == "Price_Buy") {
-					string strReadInnerXml = Reader.ReadInnerXml();
+					string strReadInnerXml = Reader.ReadString();
 					Data.setSoulToBuy( XmlConvert.ToInt32(strReadInnerXml));
 				}
 				if(Reader.Name == "Price_Sell") {
-					string strReadInnerXml = Reader.ReadInnerXml();
+					string strReadInnerXml = Reader.ReadString();
 					Data.setSoulToSell( XmlConvert.ToInt32(strReadInnerXml));
 				}
 				if(Reader.Name == "RequiredHeroLevel") {
-					string strReadInnerXml = Reader.ReadInnerXml();
+					string strReadInnerXml = Reader.ReadString();
 					Data.trade.requiredHeroLevel = XmlConvert.ToSByte(strReadInnerXml);
 				}
 				if(Reader.Name == "InventorySlotCapacityMax") {
-					string strReadInnerXml = Reader.ReadInnerXml();
+					string strReadInnerXml = Reader.ReadString();
 					if(strReadInnerXml == "Infinity") {
 						Data.trade.maxInventorySlotCapacity = -1;
 					} else {
@@ -149,7 +149,7 @@ public sealed class DHResInfoLoader_HeroItem
 					}
 				}
 				if(Reader.Name == "EnablePossessionCountMax") {
-					string strReadInnerXml = Reader.ReadInnerXml();
+					string strReadInnerXml = Reader.ReadString();
 					if(strReadInnerXml == "Infinity") {
 						Data.trade.maxEnablePossessionCount = -1;
 					} else {
@@ -172,7 +172,7 @@ public sealed class DHResInfoLoader_HeroItem
 	{
 		bool foundParseEnd = false;
 		string description = string.Empty;
-		while(Reader.Read()) {
+		while(false == foundParseEnd && Reader.Read()) {
 			if(Data == null) { return string.Empty; }
 			if(foundParseEnd) { break; }
 			

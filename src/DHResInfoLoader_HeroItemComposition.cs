@@ -94,7 +94,7 @@ public sealed class DHResInfoLoader_HeroItemComposition
 	{
 		DHResInfo_HeroItemComposition resoureInfo = null;
 		bool foundParseEnd = false;
-		while(Reader.Read()) {
+		while(false == foundParseEnd && Reader.Read()) {
 			if(foundParseEnd) { break; }
 
 			switch(Reader.NodeType) {
@@ -137,7 +137,7 @@ public sealed class DHResInfoLoader_HeroItemComposition
 	{
 		bool foundParseEnd = false;
 		int compositionIndex = 0;
-		while(Reader.Read()) {
+		while(false == foundParseEnd && Reader.Read()) {
 			if(ResourceInfo == null) { return; }
 			if(foundParseEnd) { break; }
 

@@ -109,7 +109,7 @@ public sealed class DHResInfoLoader_HeroItemRecommend
 		}
 
 		bool IsReadFinish = false;
-		while (Reader.Read())
+		while (false == IsReadFinish && Reader.Read())
 		{
 			if (IsReadFinish)
 			{
@@ -162,7 +162,7 @@ public sealed class DHResInfoLoader_HeroItemRecommend
 	{
 		bool IsReadFinish = false;
 		int RecommendItemIndex = 0;
-		while (Reader.Read())
+		while (false == IsReadFinish && Reader.Read())
 		{
 			if (null == ResourceInfo)
 			{

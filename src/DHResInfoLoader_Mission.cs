@@ -85,7 +85,7 @@ public sealed class DHResInfoLoader_Mission
 		}
 
 		bool bDataEnd = false;
-		while( Reader.Read() )
+		while( false == bDataEnd && Reader.Read() )
 		{	// 종료 조건
 			if( true == bDataEnd)
 				break;
@@ -101,19 +101,19 @@ public sealed class DHResInfoLoader_Mission
 					
 					if( Reader.Name == "Type")
 					{
-						string typeText = Reader.ReadInnerXml();
+						string typeText = Reader.ReadString();
 						Info.type = DHTypeConverter.ToGameMode( typeText);
 					}
 					
 					if( Reader.Name == "REFCode_Map")
 					{
-						string linkedMapCode = Reader.ReadInnerXml();
+						string linkedMapCode = Reader.ReadString();
 						Info.linkedMapCode = XmlConvert.ToInt32( linkedMapCode);
 					}
 					
 					if( Reader.Name == "MaxGeneratedMinionCount")
 					{
-						string maxGeneratedCount = Reader.ReadInnerXml();
+						string maxGeneratedCount = Reader.ReadString();
 						if( "Infinity" == maxGeneratedCount)
 						{
 							Info.maxGeneratedMinionCount = -1; // 무한 생성
@@ -126,41 +126,41 @@ public sealed class DHResInfoLoader_Mission
 					
 					if( Reader.Name == "GivenMoneyAtStarted")
 					{
-						string givenMoney = Reader.ReadInnerXml();
+						string givenMoney = Reader.ReadString();
 						Info.givenMoneyAtStarted = DHTypeConverter.ToInPlayMoney( givenMoney);
 					}
 					
 					if( Reader.Name == "StartTime_SpawnMasterSoul")
 					{
-						string time = Reader.ReadInnerXml();
+						string time = Reader.ReadString();
 						Info.startTime_SpawnMasterSoul = XmlConvert.ToSingle( time);
 					}
 					
 					if( Reader.Name == "RespawnTime_MasterSoul")
 					{
-						string time = Reader.ReadInnerXml();
+						string time = Reader.ReadString();
 						Info.respawnTime_MasterSoul = XmlConvert.ToSingle( time);
 					}
 
 					if( Reader.Name == "MapName")
 					{
-						string t = Reader.ReadInnerXml();
+						string t = Reader.ReadString();
 						Info.MapName = t;
 					}
 
 					if( Reader.Name == "MapImage") {
-						string q = Reader.ReadInnerXml();
+						string q = Reader.ReadString();
 						Info.MapImage = XmlConvert.ToInt32(q);
 					}
 
 					if( Reader.Name == "MissionTitle")
 					{
-						string t = Reader.ReadInnerXml();
+						string t = Reader.ReadString();
 						Info.MissionTitle = t;
 					}
 					if( Reader.Name == "MissionInfo")
 					{
-						string t = Reader.ReadInnerXml();
+						string t = Reader.ReadString();
 						Info.MissiontInfo = t;
 					}
 
@@ -201,7 +201,7 @@ public sealed class DHResInfoLoader_Mission
 		}
 		
 		bool bEnd = false;
-		while( Reader.Read())
+		while( false == bEnd && Reader.Read())
 		{
 			// 종료 조건
 			if( true == bEnd)
@@ -242,7 +242,7 @@ public sealed class DHResInfoLoader_Mission
 		
 		DHResInfo_Mission.Spawning spawnInfo = new DHResInfo_Mission.Spawning();
 		bool bEnd = false;
-		while( Reader.Read() )
+		while( false == bEnd && Reader.Read() )
 		{	// 종료 조건
 			if( true == bEnd)
 				break;
@@ -253,13 +253,13 @@ public sealed class DHResInfoLoader_Mission
 			{
 				if( Reader.Name == "Force")
 				{
-					string forceText = Reader.ReadInnerXml();
+					string forceText = Reader.ReadString();
 					spawnInfo.forceCode = DHTypeConverter.ToForce( forceText);
 				}
 				
 				if( Reader.Name == "StartTime_SpawnBasicMinion")
 				{
-					string time = Reader.ReadInnerXml();
+					string time = Reader.ReadString();
 					spawnInfo.time_WaitForSpawnMinion = XmlConvert.ToSingle( time);
 				}
 
@@ -270,19 +270,19 @@ public sealed class DHResInfoLoader_Mission
 								
 				if( Reader.Name == "SpawningCountPerTurn_Melee")
 				{	// "SpawningCountPerTurn_Melee" 의 단계별 소환
-					string time = Reader.ReadInnerXml();
+					string time = Reader.ReadString();
 					spawnInfo.spawnningCountPerTurn_Melee[0] = XmlConvert.ToInt32( time);
 				}
 
 				if( Reader.Name == "SpawningCountPerTurn_Melee2")
 				{	// "SpawningCountPerTurn_Melee" 의 단계별 소환
-					string time = Reader.ReadInnerXml();
+					string time = Reader.ReadString();
 					spawnInfo.spawnningCountPerTurn_Melee[1] = XmlConvert.ToInt32( time);
 				}
 
 				if( Reader.Name == "SpawningCountPerTurn_Melee3")
 				{	// "SpawningCountPerTurn_Melee" 의 단계별 소환
-					string time = Reader.ReadInnerXml();
+					string time = Reader.ReadString();
 					spawnInfo.spawnningCountPerTurn_Melee[2] = XmlConvert.ToInt32( time);
 				}
 
@@ -293,19 +293,19 @@ public sealed class DHResInfoLoader_Mission
 								
 				if( Reader.Name == "SpawningCountPerTurn_Ranged")
 				{	// "SpawningCountPerTurn_Ranged" 의 단계별 소환
-					string time = Reader.ReadInnerXml();
+					string time = Reader.ReadString();
 					spawnInfo.spawnningCountPerTurn_Ranged[0] = XmlConvert.ToInt32( time);
 				}
 
 				if( Reader.Name == "SpawningCountPerTurn_Ranged2")
 				{	// "SpawningCountPerTurn_Ranged" 의 단계별 소환
-					string time = Reader.ReadInnerXml();
+					string time = Reader.ReadString();
 					spawnInfo.spawnningCountPerTurn_Ranged[1] = XmlConvert.ToInt32( time);
 				}
 
 				if( Reader.Name == "SpawningCountPerTurn_Ranged3")
 				{	// "SpawningCountPerTurn_Ranged" 의 단계별 소환
-					string time = Reader.ReadInnerXml();
+					string time = Reader.ReadString();
 					spawnInfo.spawnningCountPerTurn_Ranged[2] = XmlConvert.ToInt32( time);
 				}
 			
@@ -315,19 +315,19 @@ public sealed class DHResInfoLoader_Mission
 				}
 				
 				if (Reader.Name == "SpawningCountPerTurn_MightyMinion") {   // "SpawningCountPerTurn_MightyMinion" 의 단계별 소환
-					string time = Reader.ReadInnerXml();
+					string time = Reader.ReadString();
 					spawnInfo.spawnningCountPerTurn_MightyMinion[0] = XmlConvert.ToInt32( time);
 				}
 				
 				if( Reader.Name == "SpawningCountPerTurn_MightyMinion2")
 				{	// "SpawningCountPerTurn_MightyMinion" 의 단계별 소환
-					string time = Reader.ReadInnerXml();
+					string time = Reader.ReadString();
 					spawnInfo.spawnningCountPerTurn_MightyMinion[1] = XmlConvert.ToInt32( time);
 				}
 				
 				if( Reader.Name == "SpawningCountPerTurn_MightyMinion3")
 				{	// "SpawningCountPerTurn_MightyMinion" 의 단계별 소환
-					string time = Reader.ReadInnerXml();
+					string time = Reader.ReadString();
 					spawnInfo.spawnningCountPerTurn_MightyMinion[2] = XmlConvert.ToInt32( time);
 				}
 
@@ -338,19 +338,19 @@ public sealed class DHResInfoLoader_Mission
 				
 				if( Reader.Name == "SpawningCountPerTurn_SuperMinion")
 				{
-					string time = Reader.ReadInnerXml();
+					string time = Reader.ReadString();
 					spawnInfo.spawningCountPerTurn_SuperMinion = XmlConvert.ToInt32( time);
 				}
 				
 				if( Reader.Name == "SpawningTimeInterval")
 				{
-					string time = Reader.ReadInnerXml();
+					string time = Reader.ReadString();
 					spawnInfo.spawningTimeInterval = XmlConvert.ToSingle( time);
 				}
 				
 				if( Reader.Name == "MaxAccumulatedAllSummoning")
 				{
-					string maxAccAllSummon = Reader.ReadInnerXml();
+					string maxAccAllSummon = Reader.ReadString();
 
 					if( "Infinity" == maxAccAllSummon)
 					{
@@ -398,7 +398,7 @@ public sealed class DHResInfoLoader_Mission
 		DHResInfo_Mission.TurretArrangement arrangement = new DHResInfo_Mission.TurretArrangement();
 		
 		bool bEnd = false;
-		while( Reader.Read())
+		while( false == bEnd && Reader.Read())
 		{
 			// 종료 조건
 			if( true == bEnd)
@@ -410,7 +410,7 @@ public sealed class DHResInfoLoader_Mission
 			{
 				if( Reader.Name == "CitadelTier")
 				{
-					string tierText = Reader.ReadInnerXml();
+					string tierText = Reader.ReadString();
 					arrangement.citadelTier = XmlConvert.ToInt32( tierText);
 				}
 				
@@ -447,7 +447,7 @@ public sealed class DHResInfoLoader_Mission
 		}
 		
 		bool bEnd = false;
-		while( Reader.Read())
+		while( false == bEnd && Reader.Read())
 		{
 			// 종료 조건
 			if( true == bEnd)
@@ -489,7 +489,7 @@ public sealed class DHResInfoLoader_Mission
 		DHResInfo_Mission.TurretArrangement.Info info = new DHResInfo_Mission.TurretArrangement.Info();
 		
 		bool bEnd = false;
-		while( Reader.Read())
+		while( false == bEnd && Reader.Read())
 		{
 			// 종료 조건
 			if( true == bEnd)
@@ -501,7 +501,7 @@ public sealed class DHResInfoLoader_Mission
 			{
 				if( Reader.Name == "PositionIndex")
 				{
-					string idxText = Reader.ReadInnerXml();
+					string idxText = Reader.ReadString();
 					info.idxPosition = XmlConvert.ToInt32( idxText);
 				}
 				
@@ -512,7 +512,7 @@ public sealed class DHResInfoLoader_Mission
 
 				if( Reader.Name == "Tier")
 				{
-					string tierText = Reader.ReadInnerXml();
+					string tierText = Reader.ReadString();
 					info.tier = XmlConvert.ToInt32( tierText);
 					continue;
 				}
@@ -548,7 +548,7 @@ public sealed class DHResInfoLoader_Mission
 		int idxNeutral = 0;
 		bool bEnd = false;
 		
-		while( Reader.Read() )
+		while( false == bEnd && Reader.Read() )
 		{	// 종료 조건
 			if( true == bEnd)
 				break;
@@ -588,7 +588,7 @@ public sealed class DHResInfoLoader_Mission
 		TargetInfo = new DHResInfo_Mission.NeutralUnit();
 
 		bool bEnd = false;
-		while( Reader.Read() )
+		while( false == bEnd && Reader.Read() )
 		{	// 종료 조건
 			if( true == bEnd)
 				break;
@@ -604,19 +604,19 @@ public sealed class DHResInfoLoader_Mission
 
 					if( Reader.Name == "PositionIndex")
 					{
-						string idxText = Reader.ReadInnerXml();
+						string idxText = Reader.ReadString();
 						TargetInfo.idxPositionObject = XmlConvert.ToInt32( idxText);
 					}
 					
 					if( Reader.Name == "RespawnTimeInterval")
 					{
-						string durTime = Reader.ReadInnerXml();
+						string durTime = Reader.ReadString();
 						TargetInfo.respawnTimeInterval = XmlConvert.ToSingle( durTime);
 					}
 					
 					if( Reader.Name == "RouletteType")
 					{
-						string rouletteType = Reader.ReadInnerXml();
+						string rouletteType = Reader.ReadString();
 						TargetInfo.rouletteType = DHTypeConverter.ToRouletteType( rouletteType);
 					}
 					if( Reader.Name == "RouletteAffectSkillList")
@@ -654,7 +654,7 @@ public sealed class DHResInfoLoader_Mission
 		
 		int idxAffect = 0;
 		bool bEnd = false;
-		while( Reader.Read() )
+		while( false == bEnd && Reader.Read() )
 		{	// 종료 조건
 			if( true == bEnd)
 				break;
@@ -667,7 +667,7 @@ public sealed class DHResInfoLoader_Mission
 			{
 				if( Reader.Name == fieldName)
 				{
-					string uniqueCode = Reader.ReadInnerXml();
+					string uniqueCode = Reader.ReadString();
 					++idxAffect;
 					continue;
 				}

@@ -94,7 +94,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -109,13 +109,13 @@ public sealed class DHResInfoLoader_SkillStatus
 
                         if (Reader.Name == "SkillType")
                         {
-                            string typeString = Reader.ReadInnerXml();
+                            string typeString = Reader.ReadString();
                             TargetInfo.type = DHTypeConverter.ToSkillIdentifier(typeString);
                         }
 
                         if(Reader.Name == "Name")
                         {
-                            TargetInfo.name = Reader.ReadInnerXml();
+                            TargetInfo.name = Reader.ReadString();
                         }
 
                         //!< 레벨별 스킬 정보
@@ -142,7 +142,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -174,7 +174,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -184,7 +184,7 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "Level")
                         {
-                            string levelString = Reader.ReadInnerXml();
+                            string levelString = Reader.ReadString();
                             newInfo.level = XmlConvert.ToSByte(levelString);
                         }
                         //!< 공통 스킬 정보
@@ -217,7 +217,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -227,43 +227,43 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "RequiredUnitLevel")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.requiredUnitLevel = XmlConvert.ToSByte(valueString);
                         }
 
                         if (Reader.Name == "Duration")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.duration = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "Cost_MagicPoint")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.cost_MagicPoint = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Range")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.range = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "CoolDownTime")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.cooldownTime = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "scrollPrice")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.scrollPrice = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "Event_scrollPrice")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.eventScrollPrice = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -488,7 +488,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -498,17 +498,17 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "Constant_PhysicalDamage")
                         {
-                            string pdString = Reader.ReadInnerXml();
+                            string pdString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage = XmlConvert.ToInt16(pdString);
                         }
                         if (Reader.Name == "Constant_MagicalDamage")
                         {
-                            string mdString = Reader.ReadInnerXml();
+                            string mdString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage = XmlConvert.ToInt16(mdString);
                         }
                         if (Reader.Name == "Constant_CalculateDuration")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_CalculateDuration = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -531,7 +531,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -541,12 +541,12 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "ProjectileMoveSpeed")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.projectileMoveSpeed = XmlConvert.ToSingle(valueString);
                         }
                         if (Reader.Name == "Constant_CalculateDuration")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_CalculateDuration = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -569,7 +569,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -579,31 +579,31 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "ChargeSpeed")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.chargeSpeed = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
@@ -627,7 +627,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -637,31 +637,31 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "ProjectileMoveSpeed")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.projectileMoveSpeed = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
@@ -685,7 +685,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -695,31 +695,31 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "ProjectileMoveSpeed")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.projectileMoveSpeed = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
                     }
@@ -742,7 +742,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -752,17 +752,17 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "ProjectileMoveSpeed")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.projectileMoveSpeed = XmlConvert.ToSingle(valueString);
                         }
                         if (Reader.Name == "Constant_CalculateDuration")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_CalculateDuration = XmlConvert.ToSingle(valueString);
                         }
                         if (Reader.Name == "ReduceTargetMoveSpeedRatio")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.reduceTargetMoveSpeedRatio = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -785,7 +785,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -795,13 +795,13 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "MoveSpeedOnAffect")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.moveSpeedOnAffect = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "Constant_CalculateDuration")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_CalculateDuration = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -824,7 +824,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -834,31 +834,31 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "ProjectileMoveSpeed")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.projectileMoveSpeed = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
                     }
@@ -881,7 +881,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -891,43 +891,43 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "ProjectileMoveSpeed")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.projectileMoveSpeed = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
                         
                         if (Reader.Name == "IntToDamageRatio")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.intToDamageRatio = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "RadiusOfAffect")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.radiusOfAffect = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -950,7 +950,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -960,43 +960,43 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "ProjectileMoveSpeed")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.projectileMoveSpeed = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
                         
                         if (Reader.Name == "IntToDamageRatio")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.intToDamageRatio = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "RadiusOfAffect")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.radiusOfAffect = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -1019,7 +1019,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -1029,19 +1029,19 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "MoveSpeedOnAffect")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.moveSpeedOnAffect = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "Constant_CalculateDuration")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_CalculateDuration = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "BlinkDist")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.blinkDist = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -1064,7 +1064,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -1074,37 +1074,37 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "ProjectileMoveSpeed")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.projectileMoveSpeed = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "IntToDamageRatio")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.intToDamageRatio = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -1127,7 +1127,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -1137,31 +1137,31 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "Constant_PhysicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "StrToDamageRatio")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -1184,7 +1184,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -1194,49 +1194,49 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "Constant_PhysicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_CalculateDuration1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_CalculateDuration_1 = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "Constant_CalculateDuration2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_CalculateDuration_2 = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "RadiusOfAffect")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.radiusOfAffect = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "StrToDamageRatio")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -1259,7 +1259,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -1269,13 +1269,13 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "MoveSpeedOnAffect")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.moveSpeedOnAffect = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "Constant_ReduceDuration")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_ReduceDuration = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -1298,7 +1298,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -1308,37 +1308,37 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "Constant_PhysicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "RadiusOfAffect")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.radiusOfAffect = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "StrToDamageRatio")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -1361,7 +1361,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -1371,37 +1371,37 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "Constant_PhysicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "RadiusOfAffect")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.radiusOfAffect = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "StrToDamageRatio")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -1424,7 +1424,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -1434,43 +1434,43 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "Constant_PhysicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_CalculateDuration1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_CalculateDuration_1 = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "Constant_CalculateDuration2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_CalculateDuration_2 = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "StrToDamageRatio")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -1493,7 +1493,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -1503,13 +1503,13 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "RestoreLifeRatio")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.restoreLifeRatio = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "RadiusOfAffect")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.radiusOfAffect = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -1532,7 +1532,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -1542,31 +1542,31 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "Constant_PhysicalDamage")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_CalculateDuration")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_CalculateDuration = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "RadiusOfAffect")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.radiusOfAffect = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "StrToDamageRatio")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -1589,7 +1589,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -1599,54 +1599,54 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "ProjectileMoveSpeed")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.projectileMoveSpeed = XmlConvert.ToSingle(valueString);
                         }
                         if (Reader.Name == "Constant_PhysicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_CalculateDuration1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_CalculateDuration_1 = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "Constant_CalculateDuration2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_CalculateDuration_2 = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "RadiusOfAffect")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.radiusOfAffect = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "StrToDamageRatio")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -1669,7 +1669,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -1679,37 +1679,37 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "ProjectileMoveSpeed")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.projectileMoveSpeed = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "StrToDamageRatio")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -1732,7 +1732,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -1742,55 +1742,55 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "MoveSpeedOnAffect")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.moveSpeedOnAffect = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_PhysicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_CalculateDuration1")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_CalculateDuration_1 = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "Constant_CalculateDuration2")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_CalculateDuration_2 = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "RadiusOfAffect")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.radiusOfAffect = XmlConvert.ToSingle(valueString);
                         }
 
                         if (Reader.Name == "StrToDamageRatio")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -1813,7 +1813,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -1823,19 +1823,19 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "Constant_PhysicalDamage")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "RadiusOfAffect")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.radiusOfAffect = XmlConvert.ToSingle(valueString);
                         }
                     }
@@ -1858,7 +1858,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -1868,23 +1868,23 @@ public sealed class DHResInfoLoader_SkillStatus
                     {
                         if (Reader.Name == "Constant_PhysicalDamage")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_PhysicalDamage = XmlConvert.ToInt16(valueString);
                         }
 
                         if (Reader.Name == "Constant_MagicalDamage")
                         {
-                            string valueString = Reader.ReadInnerXml();
+                            string valueString = Reader.ReadString();
                             TargetInfo.constant_MagicalDamage = XmlConvert.ToInt16(valueString);
                         }
 						if (Reader.Name == "BuffDuration")
 						{						
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.buffDuration = (float)XmlConvert.ToDouble(valueString);
 						}
 						if (Reader.Name == "StrToDamageRatio")
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
 						}
                     }
@@ -1907,7 +1907,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -1919,37 +1919,37 @@ public sealed class DHResInfoLoader_SkillStatus
 					{
 						case "StunDuration":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.stunDuration = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "Constant_PhysicalDamage1":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
 						}
 						break;
 						case "Constant_PhysicalDamage2":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
 						}
 						break;
 						case "Constant_MagicalDamage1":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
 						}
 						break;
 						case "Constant_MagicalDamage2":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
 						}
 						break;
 						case "StrToDamageRatio":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
 						}
 						break;
@@ -1974,7 +1974,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -1984,7 +1984,7 @@ public sealed class DHResInfoLoader_SkillStatus
                     {				
 						if (Reader.Name == "IncreaseAttackSpeedRate")
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.increaseAttackSpeedRate =  XmlConvert.ToSingle(valueString) * 0.01f;
 						}
                     }
@@ -2007,7 +2007,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -2019,43 +2019,43 @@ public sealed class DHResInfoLoader_SkillStatus
 						{
 							case "GrenadeFireSpeed":
 							{
-								string valueString = Reader.ReadInnerXml();
+								string valueString = Reader.ReadString();
 								TargetInfo.grenadeSpeed = XmlConvert.ToSingle(valueString);
 							}
 							break;
 							case "GrenadePhysicalDamage":
 							{
-								string valueString = Reader.ReadInnerXml();
+								string valueString = Reader.ReadString();
 								TargetInfo.grenadePhysicalDamage = XmlConvert.ToSingle(valueString);
 							}
 							break;
 							case "GrenadeMagicalDamage":
 							{
-								string valueString = Reader.ReadInnerXml();
+								string valueString = Reader.ReadString();
 								TargetInfo.grenadeMagicalDamage = XmlConvert.ToSingle(valueString);
 							}
 							break;
 							case "GrenadeExplosionRad":
 							{
-								string valueString = Reader.ReadInnerXml();
+								string valueString = Reader.ReadString();
 								TargetInfo.grenadeExplosionRad = XmlConvert.ToSingle(valueString);
 							}
 							break;
 							case "StrToDamageRatio":
 							{
-								string valueString = Reader.ReadInnerXml();
+								string valueString = Reader.ReadString();
 								TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
 							}
 							break;
 							case "SlowDuration":
 							{
-								 string valueString = Reader.ReadInnerXml();
+								 string valueString = Reader.ReadString();
 								 TargetInfo.slowDuration = XmlConvert.ToSingle(valueString);
 							}
 							break;
 							case "SlowRate":
 							{
-								string valueString = Reader.ReadInnerXml();
+								string valueString = Reader.ReadString();
 								TargetInfo.slowRate = XmlConvert.ToSingle(valueString) ;
 							}
 							break;
@@ -2080,7 +2080,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -2092,43 +2092,43 @@ public sealed class DHResInfoLoader_SkillStatus
 						{
 							case "Constant_PhysicalDamage1":
 							{
-								string valueString = Reader.ReadInnerXml();
+								string valueString = Reader.ReadString();
 								TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
 							}	
 							break;
 							case "Constant_PhysicalDamage2":
 							{
-								string valueString = Reader.ReadInnerXml();
+								string valueString = Reader.ReadString();
 								TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
 							}
 							break;
 							case "Constant_MagicalDamage1":
 							{
-								string valueString = Reader.ReadInnerXml();
+								string valueString = Reader.ReadString();
 								TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
 							}
 							break;
 							case "Constant_MagicalDamage2":
 							{
-								string valueString = Reader.ReadInnerXml();
+								string valueString = Reader.ReadString();
 								TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
 							}
 							break;
 							case "ProjectileMoveSpd":
 							{
-								string valueString = Reader.ReadInnerXml();
+								string valueString = Reader.ReadString();
 								TargetInfo.projectileMoveSpeed = XmlConvert.ToSingle(valueString);
 							}
 							break;
 							case "StrToDamageRatio":
 							{
-								string valueString = Reader.ReadInnerXml();
+								string valueString = Reader.ReadString();
 								TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
 							}
 							break;
 							case "LimitRangeFire":
 							{
-								string valueString = Reader.ReadInnerXml();
+								string valueString = Reader.ReadString();
 								TargetInfo.limitRangeFire = XmlConvert.ToSingle(valueString);
 							}	
                             break;
@@ -2153,7 +2153,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -2165,25 +2165,25 @@ public sealed class DHResInfoLoader_SkillStatus
 					{
 						case "BuffEffectRange":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.buffEffectRange = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "BuffDuration":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.buffDuration = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "DefIncRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.defIncRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "StrToDefIncRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.strToDefIncRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
@@ -2209,7 +2209,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -2221,31 +2221,31 @@ public sealed class DHResInfoLoader_SkillStatus
 					{
 						case "DamageEffectRange":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.damageEffectRange = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "Damage":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.damage = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "StrToDmgIncRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.strToDmgIncRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "KnockBackRange":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.knockBackRange = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "KnockBackSpeed":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.knockBackSpeed = XmlConvert.ToSingle(valueString);
 						}
 						break;
@@ -2271,7 +2271,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -2283,31 +2283,31 @@ public sealed class DHResInfoLoader_SkillStatus
 					{						
 						case "GoingDist":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.goingDist = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "GoingSpeed":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.goingSpeed = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "GoingDamageRadius":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.goingDamageRadius = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "GoingDamage":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.goingDamage = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "StrToDamageRatio":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
 						}
 						break;
@@ -2333,7 +2333,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -2345,43 +2345,43 @@ public sealed class DHResInfoLoader_SkillStatus
 					{
 						case "HitDelay":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.hitDelay= XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "FlyDist":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.flyDist = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "FlySpeed":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.flySpeed = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "HitDamage":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.hitDamage = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "HitStrToDmgIncRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.hitStrToDmgIncRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "WallDamage":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.wallDamage= XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "WallStrToDmgIncRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.wallStrToDmgIncRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
@@ -2407,7 +2407,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -2419,67 +2419,67 @@ public sealed class DHResInfoLoader_SkillStatus
 					{
 						case "MagicalDamage":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.magicalDamage = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "LevelOneTiming":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.levelOneTiming = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "LevelOneRange":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.levelOneRange = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "LevelOneRadius":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.levelOneRadius = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "LevelTwoTiming":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.levelTwoTiming = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "LevelTwoRange":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.levelTwoRange = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "LevelTwoRadius":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.levelTwoRadius = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "LevelThreeTiming":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.levelThreeTiming = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "LevelThreeRange":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.levelThreeRange = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "LevelThreeRadius":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.levelThreeRadius = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "MagToDamageRatio":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.magToDamageRatio = XmlConvert.ToSingle(valueString);
 						}
 						break;
@@ -2505,7 +2505,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -2517,37 +2517,37 @@ public sealed class DHResInfoLoader_SkillStatus
 					{
 						case "EffectRadius":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.effectRadius = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "SlowRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.slowRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "MagicalDamage":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.magicalDamage = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "TotalEffectDuration":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.totalEffectDuration = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "EffectRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.effectRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "IntToDamageRatio":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.intToDamageRatio = XmlConvert.ToSingle(valueString);
 						}
 						break;
@@ -2573,7 +2573,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -2585,13 +2585,13 @@ public sealed class DHResInfoLoader_SkillStatus
 					{
 						case "WallLength":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.wallLength = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "WallDuration":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.wallDuration = XmlConvert.ToSingle(valueString);
 						}
 						break;
@@ -2617,7 +2617,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -2629,31 +2629,31 @@ public sealed class DHResInfoLoader_SkillStatus
 					{
 						case "MagicalDamage":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.magicalDamage = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "DamageArea":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.damageArea = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "StunTime":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.stunTime = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "UpSpeed":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.upSpeed = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "IntToDmgIncRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.intToDmgIncRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
@@ -2679,7 +2679,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -2691,19 +2691,19 @@ public sealed class DHResInfoLoader_SkillStatus
 					{
 						case "Angle":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.angle = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "MagicalDamage":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.magicalDamage= XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "IntToDmgIncRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.intToDmgIncRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
@@ -2729,7 +2729,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -2741,25 +2741,25 @@ public sealed class DHResInfoLoader_SkillStatus
 					{
 						case "Duration":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.duration = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "MagicalDamage":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.magicalDamage= XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "IntToDmgIncRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.intToDmgIncRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "EffectRadius":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.effectRadius = XmlConvert.ToSingle(valueString);
 						}
 						break;
@@ -2785,7 +2785,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -2797,13 +2797,13 @@ public sealed class DHResInfoLoader_SkillStatus
 					{
 						case "MagicalDamage":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.magicalDamage= XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "IntToDmgIncRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.intToDmgIncRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
@@ -2829,7 +2829,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -2841,25 +2841,25 @@ public sealed class DHResInfoLoader_SkillStatus
 					{
 						case "MagicalDamage":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.magicalDamage = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "StunTime":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.stunTime= XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "MpReduceRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.mpReduceRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "IntToDmgIncRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.intToDmgIncRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
@@ -2885,7 +2885,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -2895,45 +2895,45 @@ public sealed class DHResInfoLoader_SkillStatus
 				{
                     if (Reader.Name == "Constant_PhysicalDamage1")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                     }
 
                     if (Reader.Name == "Constant_PhysicalDamage2")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                     }
 
                     if (Reader.Name == "Constant_MagicalDamage1")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                     }
 
                     if (Reader.Name == "Constant_MagicalDamage2")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                     }
                     if (Reader.Name == "StrToDamageRatio")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
                     }
                     if (Reader.Name == "VampiricRate")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.vampiric = XmlConvert.ToSingle(valueString);
                     }
                     if (Reader.Name == "slowRate")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.slowRate = XmlConvert.ToSingle(valueString);
                     }
                     if (Reader.Name == "slowDuration")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.slowDuration = XmlConvert.ToSingle(valueString);
                     }			
                 }
@@ -2957,7 +2957,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -2967,58 +2967,58 @@ public sealed class DHResInfoLoader_SkillStatus
                 {
                     if (Reader.Name == "ProjectileMoveSpeed")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.projectileMoveSpeed = XmlConvert.ToSingle(valueString);
                     }
                     if (Reader.Name == "Constant_PhysicalDamage1")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                     }
 
                     if (Reader.Name == "Constant_PhysicalDamage2")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                     }
 
                     if (Reader.Name == "Constant_MagicalDamage1")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                     }
 
                     if (Reader.Name == "Constant_MagicalDamage2")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                     }
 
                     if (Reader.Name == "Constant_CalculateDuration1")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_CalculateDuration_1 = XmlConvert.ToSingle(valueString);
                     }
 
                     if (Reader.Name == "Constant_CalculateDuration2")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_CalculateDuration_2 = XmlConvert.ToSingle(valueString);
                     }
 
                     if (Reader.Name == "RadiusOfAffect")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.radiusOfAffect = XmlConvert.ToSingle(valueString);
                     }
 					if (Reader.Name == "pullRange")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.pullRange = XmlConvert.ToSingle(valueString);
                     }
                     if (Reader.Name == "StrToDamageRatio")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
                     }				
                 }
@@ -3042,7 +3042,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -3052,43 +3052,43 @@ public sealed class DHResInfoLoader_SkillStatus
                 {
                     if (Reader.Name == "Constant_PhysicalDamage1")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                     }
 
                     if (Reader.Name == "Constant_PhysicalDamage2")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                     }
 
                     if (Reader.Name == "Constant_MagicalDamage1")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                     }
 
                     if (Reader.Name == "Constant_MagicalDamage2")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                     }
 
                     if (Reader.Name == "RadiusOfAffect")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.radiusOfAffect = XmlConvert.ToSingle(valueString);
                     }
 
                     if (Reader.Name == "StrToDamageRatio")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
                     }
 					
 					if (Reader.Name == "VampiricRate")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.vampiric = XmlConvert.ToSingle(valueString);
                     }
                 }
@@ -3112,7 +3112,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -3122,55 +3122,55 @@ public sealed class DHResInfoLoader_SkillStatus
                 {	
 					if (Reader.Name == "ProjectileMoveSpeed")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.projectileMoveSpeed = XmlConvert.ToSingle(valueString);
                     }
                     if (Reader.Name == "Constant_PhysicalDamage1")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_PhysicalDamage_1 = XmlConvert.ToInt16(valueString);
                     }
                     if (Reader.Name == "Constant_PhysicalDamage2")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_PhysicalDamage_2 = XmlConvert.ToInt16(valueString);
                     }
 
                     if (Reader.Name == "Constant_MagicalDamage1")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_MagicalDamage_1 = XmlConvert.ToInt16(valueString);
                     }
 
                     if (Reader.Name == "Constant_MagicalDamage2")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_MagicalDamage_2 = XmlConvert.ToInt16(valueString);
                     }
                     if (Reader.Name == "Constant_CalculateDuration1")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_CalculateDuration_1 = XmlConvert.ToSingle(valueString);
                     }
 
                     if (Reader.Name == "Constant_CalculateDuration2")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.constant_CalculateDuration_2 = XmlConvert.ToSingle(valueString);
                     }
                     if (Reader.Name == "RadiusOfAffect")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.radiusOfAffect = XmlConvert.ToSingle(valueString);
                     }
                     if (Reader.Name == "StrToDamageRatio")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
                     }
 					if (Reader.Name == "BleedingAmount")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.bleeding_Life = XmlConvert.ToSingle(valueString);
                     }
                 }
@@ -3194,7 +3194,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -3204,48 +3204,48 @@ public sealed class DHResInfoLoader_SkillStatus
 				{
 					if (Reader.Name == "ProjectileMoveSpeed")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.projectileMoveSpeed = XmlConvert.ToSingle(valueString);
                     }
                     if (Reader.Name == "PhysicalDamage")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.PhysicalDamage = XmlConvert.ToInt16(valueString);
                     }
 
                     if (Reader.Name == "Duration")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.Duration = XmlConvert.ToSingle(valueString);
                     }
                     if (Reader.Name == "RadiusOfAffect")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.radiusOfAffect = XmlConvert.ToSingle(valueString);
                     }
                     if (Reader.Name == "StrToDamageRatio")
                     {
-                        string valueString = Reader.ReadInnerXml();
+                        string valueString = Reader.ReadString();
                         TargetInfo.strToDamageRatio = XmlConvert.ToSingle(valueString);
                     }
 					if (Reader.Name == "Bleeding_Life")
 					{
-						string valueString = Reader.ReadInnerXml();
+						string valueString = Reader.ReadString();
 						TargetInfo.bleeding_Life = XmlConvert.ToSingle(valueString);
 					}
 					if (Reader.Name == "Bleeding_Time")
 					{
-						string valueString = Reader.ReadInnerXml();
+						string valueString = Reader.ReadString();
 						TargetInfo.bleeding_Time = XmlConvert.ToSingle(valueString);
 					}
 					if (Reader.Name == "Add_AttackRate")
 					{
-						string valueString = Reader.ReadInnerXml();
+						string valueString = Reader.ReadString();
 						TargetInfo.addAttackRate = XmlConvert.ToSingle(valueString);
 					}
 					if (Reader.Name == "Add_SpeedRate")
 					{
-						string valueString = Reader.ReadInnerXml();
+						string valueString = Reader.ReadString();
 						TargetInfo.addSpeedRate = XmlConvert.ToSingle(valueString);
 					}
 				}
@@ -3269,7 +3269,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -3281,31 +3281,31 @@ public sealed class DHResInfoLoader_SkillStatus
 					{
 						case "Duration":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.duration = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "EffectRange":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.effectRange = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "BuffAttackSpeedRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.buffAttackSpeedRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "BuffMoveSpeedRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.buffMoveSpeedRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "BuffFleeRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.buffFleeRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
@@ -3331,7 +3331,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -3343,13 +3343,13 @@ public sealed class DHResInfoLoader_SkillStatus
 					{
 						case "IncreaseMoveSpeedRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.increaseMoveSpeedRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "IncreaseNormalAttackRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.increaseNormalAttackRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
@@ -3375,7 +3375,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -3387,25 +3387,25 @@ public sealed class DHResInfoLoader_SkillStatus
 					{
 						case "PhysicalDamage":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.physicalDamage = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "ReduceCoolTime":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.reduceCoolTime = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "IntToDmgIncRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.intToDmgIncRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
 						case "criticalRate":
 						{
-							string valueString = Reader.ReadInnerXml();
+							string valueString = Reader.ReadString();
 							TargetInfo.criticalRate = XmlConvert.ToSingle(valueString);
 						}
 						break;
@@ -3431,7 +3431,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -3458,7 +3458,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -3484,7 +3484,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -3496,7 +3496,7 @@ public sealed class DHResInfoLoader_SkillStatus
 					{
 						case "rate":
 							{
-								string valueString = Reader.ReadInnerXml();
+								string valueString = Reader.ReadString();
 								TargetInfo.rate = XmlConvert.ToSingle(valueString);
 							}
 							break;
@@ -3521,7 +3521,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -3533,7 +3533,7 @@ public sealed class DHResInfoLoader_SkillStatus
 					{
 						case "rate":
 							{
-								string valueString = Reader.ReadInnerXml();
+								string valueString = Reader.ReadString();
 								TargetInfo.rate = XmlConvert.ToSingle(valueString);
 							}
 							break;
@@ -3557,7 +3557,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -3582,7 +3582,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -3607,7 +3607,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 
@@ -3632,7 +3632,7 @@ public sealed class DHResInfoLoader_SkillStatus
 
         bool ExitFlag = false;
 
-        while (Reader.Read())
+        while (false == ExitFlag && Reader.Read())
         {
             if (ExitFlag) break;
 

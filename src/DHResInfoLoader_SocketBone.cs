@@ -69,7 +69,7 @@ public sealed class DHResInfoLoader_SocketBone
 
 		bool bFinish = false;
 
-		while (Reader.Read())
+		while (false == bFinish && Reader.Read())
 		{
 			if (bFinish)
 				break;
@@ -79,7 +79,7 @@ public sealed class DHResInfoLoader_SocketBone
 				case XmlNodeType.Element:
 					if (Reader.Name == "FormCode")
 					{
-						string Str = Reader.ReadInnerXml();
+						string Str = Reader.ReadString();
 						AnimInfo.formCode = DHTypeConverter.ToEntityForm(Str);
 					}
 
@@ -106,7 +106,7 @@ public sealed class DHResInfoLoader_SocketBone
 			return;
 
 		bool bFinish = false;
-		while (Reader.Read())
+		while (false == bFinish && Reader.Read())
 		{
 			if (bFinish)
 				break;
@@ -139,7 +139,7 @@ public sealed class DHResInfoLoader_SocketBone
 		string SocketBoneName = null;
 		bool bFinish = false;
 
-		while (Reader.Read())
+		while (false == bFinish && Reader.Read())
 		{
 			if (bFinish)
 				break;
@@ -149,13 +149,13 @@ public sealed class DHResInfoLoader_SocketBone
 				case XmlNodeType.Element:
 					if (Reader.Name == "Type")
 					{
-						string Str = Reader.ReadInnerXml();
+						string Str = Reader.ReadString();
 						eSocketBoneType = DHTypeConverter.ToSocketBoneType(Str);
 					}
 
 					if (Reader.Name == "TransformName")
 					{
-                        SocketBoneName = Reader.ReadInnerXml();
+                        SocketBoneName = Reader.ReadString();
 					}
 					
 					break;

@@ -67,7 +67,7 @@ public class DHResInfoLoader_Sound
 		DHResInfo_Sound AnimInfo = new DHResInfo_Sound();
 		bool bFinish = false;
 
-		while (Reader.Read())
+		while (false == bFinish && Reader.Read())
 		{
 			if (bFinish)
 				break;
@@ -77,18 +77,18 @@ public class DHResInfoLoader_Sound
 				case XmlNodeType.Element:
 					if (Reader.Name == "Type")
 					{
-						string Str = Reader.ReadInnerXml();
+						string Str = Reader.ReadString();
 						AnimInfo.type = DHTypeConverter.ToSoundType(Str);
 					}
 
 					if (Reader.Name == "FilePath")
 					{
-						AnimInfo.filePath = Reader.ReadInnerXml();
+						AnimInfo.filePath = Reader.ReadString();
 					}
 
 					if (Reader.Name == "DefaultVolumn")
 					{
-						string Str = Reader.ReadInnerXml();
+						string Str = Reader.ReadString();
 						AnimInfo.defaultVolumn = XmlConvert.ToSingle(Str);
 					}
 					break;

@@ -70,27 +70,27 @@ public sealed class DHResInfoLoader_UnitStatus
 				if (Reader.Name == "UniqueCode")
 					DHResourceInfoLoader.ParseNode_UniqueCode(Reader, out Info.entityCode, "UniqueCode");
 				if (Reader.Name == "TypeInfo")
-					Info.typeInfo = DHGameDataDefine.ToEntityType(Reader.ReadInnerXml());
+					Info.typeInfo = DHGameDataDefine.ToEntityType(Reader.ReadString());
 				if (Reader.Name == "Cost_GameMoney")
-					Info.cost_GameMoney = DHTypeConverter.ToGameMoney(Reader.ReadInnerXml());
+					Info.cost_GameMoney = DHTypeConverter.ToGameMoney(Reader.ReadString());
 				if (Reader.Name == "Cost_GameCash")
-					Info.cost_GUIGameCash = DHTypeConverter.ToGameCash(Reader.ReadInnerXml());
+					Info.cost_GUIGameCash = DHTypeConverter.ToGameCash(Reader.ReadString());
 				if (Reader.Name == "Cost_EventGameMoney")
-					Info.Cost_EventGameMoney = DHTypeConverter.ToGameMoney(Reader.ReadInnerXml());
+					Info.Cost_EventGameMoney = DHTypeConverter.ToGameMoney(Reader.ReadString());
 				if (Reader.Name == "Cost_EventGameCash")
-					Info.Cost_GUIEventGameCash = DHTypeConverter.ToGameCash(Reader.ReadInnerXml());
+					Info.Cost_GUIEventGameCash = DHTypeConverter.ToGameCash(Reader.ReadString());
 				if (Reader.Name == "SkinItemAmount")
-					Info.SkinItemAmount = XmlConvert.ToInt32(Reader.ReadInnerXml());
+					Info.SkinItemAmount = XmlConvert.ToInt32(Reader.ReadString());
 				if (Reader.Name == "SkinItemCash")
-					Info.SkinItemCash = DHTypeConverter.ToGameCash(Reader.ReadInnerXml());
+					Info.SkinItemCash = DHTypeConverter.ToGameCash(Reader.ReadString());
 				if (Reader.Name == "SkinItemMoney")
-					Info.SkinItemMoney = DHTypeConverter.ToGameMoney(Reader.ReadInnerXml());
+					Info.SkinItemMoney = DHTypeConverter.ToGameMoney(Reader.ReadString());
 				if (Reader.Name == "SpriteName")
-					Info.SpriteName = Reader.ReadInnerXml();
+					Info.SpriteName = Reader.ReadString();
 				if (Reader.Name == "RecordName")
-					Info.RecordName = Reader.ReadInnerXml();
+					Info.RecordName = Reader.ReadString();
 				if (Reader.Name == "ActiveSkill")
-					contSkill.Add((int)DHTypeConverter.ToSkillIdentifier(Reader.ReadInnerXml()));
+					contSkill.Add((int)DHTypeConverter.ToSkillIdentifier(Reader.ReadString()));
 				if (Reader.Name == "Level")
 					contLevel.Add(ParseNode_Level(Reader));
 				break;
@@ -121,15 +121,15 @@ public sealed class DHResInfoLoader_UnitStatus
 			{
 			case XmlNodeType.Element:
 				if (Reader.Name == "RequiredExperience")
-					LevelInfo.requiredExperience = XmlConvert.ToInt32(Reader.ReadInnerXml());
+					LevelInfo.requiredExperience = XmlConvert.ToInt32(Reader.ReadString());
 				if (Reader.Name == "GetSkillPoint")
-					LevelInfo.getSkillPoint = XmlConvert.ToInt32(Reader.ReadInnerXml());
+					LevelInfo.getSkillPoint = XmlConvert.ToInt32(Reader.ReadString());
 				if (Reader.Name == "DefaultSkillProcessTime")
-					LevelInfo.defaultSkillProcessTime = XmlConvert.ToSingle(Reader.ReadInnerXml());
+					LevelInfo.defaultSkillProcessTime = XmlConvert.ToSingle(Reader.ReadString());
 				if (Reader.Name == "CompensationExperience")
-					LevelInfo.compensationExperience = XmlConvert.ToInt32(Reader.ReadInnerXml());
+					LevelInfo.compensationExperience = XmlConvert.ToInt32(Reader.ReadString());
 				if (Reader.Name == "CompensationMoney")
-					LevelInfo.compensationMoney = DHTypeConverter.ToInPlayMoney(Reader.ReadInnerXml());
+					LevelInfo.compensationMoney = DHTypeConverter.ToInPlayMoney(Reader.ReadString());
 				if (Reader.Name == "StatusInfo")
 					ParseNode_StatusInfo(Reader, LevelInfo.status);
 				break;

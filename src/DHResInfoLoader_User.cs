@@ -89,7 +89,7 @@ public sealed class DHResInfoLoader_User
 		
 		bool Flag = false;
 		
-		while(Reader.Read()) 
+		while(false == Flag && Reader.Read()) 
 		{
 			if(Flag == true)
 				break;
@@ -100,44 +100,44 @@ public sealed class DHResInfoLoader_User
 			
 				if(Reader.Name == "Level")
 				{
-					string XmlValue = Reader.ReadInnerXml();
+					string XmlValue = Reader.ReadString();
 					NewResInfo.level = System.Xml.XmlConvert.ToSByte(XmlValue);
 				}
 				
 
 				if(Reader.Name == "RequiredExperience")
 				{
-					string XmlValue = Reader.ReadInnerXml();
+					string XmlValue = Reader.ReadString();
 					NewResInfo.requiredExperience = System.Xml.XmlConvert.ToInt32(XmlValue);
 				}
 
 				if(Reader.Name == "NextLevel")
 				{
-					string XmlValue = Reader.ReadInnerXml();
+					string XmlValue = Reader.ReadString();
 					NewResInfo.nextLevel = System.Xml.XmlConvert.ToSByte(XmlValue);
 				}
 
 				if(Reader.Name == "NextRequiredExperience")
 				{
-					string XmlValue = Reader.ReadInnerXml();
+					string XmlValue = Reader.ReadString();
 					NewResInfo.nextRequiredExperience = System.Xml.XmlConvert.ToInt32(XmlValue);
 				}
 
 				if(Reader.Name == "UnlockedInsigniaSlotCount")
 				{
-					string XmlValue = Reader.ReadInnerXml();
+					string XmlValue = Reader.ReadString();
 					NewResInfo.unlockedInsigniaSlotCount = System.Xml.XmlConvert.ToInt32(XmlValue);
 				}
 
                if (Reader.Name == "Compensation_GameMoney")
                 {
-                    string XmlValue = Reader.ReadInnerXml();
+                    string XmlValue = Reader.ReadString();
                     NewResInfo.compensation_GameMoney = System.Xml.XmlConvert.ToInt32(XmlValue);
                 }
 
                 if (Reader.Name == "Compensation_GUIGameCash")
                 {
-                    string XmlValue = Reader.ReadInnerXml();
+                    string XmlValue = Reader.ReadString();
                     NewResInfo.compensation_GUIGameCash = System.Xml.XmlConvert.ToInt32(XmlValue);
                 }
                 break;
@@ -161,7 +161,7 @@ public sealed class DHResInfoLoader_User
 	{
 		bool Flag = false;
 		
-		while(Reader.Read()) 
+		while(false == Flag && Reader.Read()) 
 		{
 			if(Flag == true)
 				break;
@@ -172,22 +172,22 @@ public sealed class DHResInfoLoader_User
 			
 				if(Reader.Name == "ModifyExperienceA")
 				{
-					string XmlValue = Reader.ReadInnerXml();
+					string XmlValue = Reader.ReadString();
 					this.modifyExperienceA = System.Xml.XmlConvert.ToInt32(XmlValue);
 				}
 				if(Reader.Name == "ModifyExperienceB")
 				{
-					string XmlValue = Reader.ReadInnerXml();
+					string XmlValue = Reader.ReadString();
 					this.modifyExperienceB = System.Xml.XmlConvert.ToInt32(XmlValue);
 				}
 				if(Reader.Name == "ModifyGoldA")
 				{
-					string XmlValue = Reader.ReadInnerXml();
+					string XmlValue = Reader.ReadString();
 					this.modifyGoldA = System.Xml.XmlConvert.ToInt32(XmlValue);
 				}
 				if(Reader.Name == "ModifyGoldB")
 				{
-					string XmlValue = Reader.ReadInnerXml();
+					string XmlValue = Reader.ReadString();
 					this.modifyGoldB = System.Xml.XmlConvert.ToInt32(XmlValue);
 				}
 				break;

@@ -1,6 +1,10 @@
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Xml;
 using UnityEngine;
 using Xunit;
@@ -50,6 +54,16 @@ public class DataTests : Frames
 			m.infoTable_HeroItemRecommend.contResourceInfo, m.infoTable_Mission.contResourceInfo, m.infoTable_SkillStatus.contResourceInfo,
 			m.infoTable_SocketBone.contResourceInfo, m.infoTable_Sound.contResourceInfo, m.infoTable_User.contResourceInfo,
 			m.infoTable_UnitStatus.contResourceInfo };
+	}
+
+	/// <summary>The records of each table, and the actions' tracks, the skills' levels and the socket bones.</summary>
+	static List<int> Counts(DHResourceInfoManager m)
+	{
+		List<int> counts = Tables(m).Select(table => table.Count).ToList();
+		counts.Add(m.infoTable_Action.contResourceInfo.Values.Sum(info => info.contActionList.Sum(action => action.contActionTrack.Count)));
+		counts.Add(m.infoTable_SkillStatus.contResourceInfo.Values.Sum(info => info.contStatusPerLevel.Count(level => null != level)));
+		counts.Add(m.infoTable_SocketBone.contResourceInfo.Values.Sum(info => info.contSocketBone.Count));
+		return counts;
 	}
 
 	[Fact]
@@ -127,5 +141,30 @@ public class DataTests : Frames
 		Assert.Equal(DHStatusData.VALUETYPE_INVALID, DHTypeConverter.ToStatusDataValue("Half"));
 		Assert.Equal("Yes", DHLocalization.getString("msg4"));
 		Assert.Equal("no_such_key", DHLocalization.getString("no_such_key"));
+	}
+
+	[Fact]
+	public void TablesWrittenOnOneLineLoseNoRecord()
+	{
+		List<int> counts = Counts(LoadTables());
+		string folder = Resources.Folder, compact = Path.Combine(Application.persistentDataPath, "Resources");
+		Directory.CreateDirectory(Path.Combine(compact, "GameData"));
+		foreach (string file in Directory.GetFiles(Path.Combine(folder, "GameData")).Append(Path.Combine(folder, "Localization.xml")))
+			File.WriteAllText(file.Replace(folder, compact), Regex.Replace(File.ReadAllText(file), @">\s+<", "><"));
+		FieldInfo strings = typeof(DHLocalization).GetField("contString", BindingFlags.NonPublic | BindingFlags.Static);
+		Resources.Folder = compact;
+		strings.SetValue(null, null);
+		try
+		{
+			DHResourceInfoManager m = LoadTables();
+			Assert.True(m.isLoaded);
+			Assert.Equal(counts, Counts(m));
+			Assert.Equal(("Notice", "Announcement"), (DHLocalization.getString("title_notice"), DHLocalization.getString("title_announcement")));
+		}
+		finally
+		{
+			Resources.Folder = folder;
+			strings.SetValue(null, null);
+		}
 	}
 }
