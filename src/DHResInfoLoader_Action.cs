@@ -188,7 +188,7 @@ public sealed class DHResInfoLoader_Action
                         if (Reader.Name == "PlayTime" && TimeType != DHTimeDataDefine.TimeType.Invalid)
                         {
                             string str = Reader.ReadString();
-                            float ValueFromFile = Convert.ToSingle(str);
+                            float ValueFromFile = Convert.ToSingle(str, System.Globalization.CultureInfo.InvariantCulture);
 
                             TargetActionInfo.playTime = DHTimeDataDefine.GetTimeFromType(TimeType, ValueFromFile);
                         }
@@ -272,7 +272,7 @@ public sealed class DHResInfoLoader_Action
                         if (TimeType != DHTimeDataDefine.TimeType.Invalid && Reader.Name == "StartTime")
                         {
                             string str = Reader.ReadString();
-                            float ValueFromFile = Convert.ToSingle(str);
+                            float ValueFromFile = Convert.ToSingle(str, System.Globalization.CultureInfo.InvariantCulture);
 
                             StartTime = DHTimeDataDefine.GetTimeFromType(TimeType, ValueFromFile);
                         }

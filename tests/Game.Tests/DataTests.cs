@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -165,6 +166,24 @@ public class DataTests : Frames
 		{
 			Resources.Folder = folder;
 			strings.SetValue(null, null);
+		}
+	}
+
+	[Fact]
+	public void ActionTimesReadTheSameUnderACommaCulture()
+	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			DHResourceInfoManager m = LoadTables(Bundle("Action.xml", "<PlayTime>2</PlayTime>", "<PlayTime>1.5</PlayTime>"));
+			Assert.Equal(1.5f, m.infoTable_Action.contResourceInfo[DHGameDataDefine.EntityForm.Hero_Magician].contActionList[0].playTime);
+			m = LoadTables(Bundle("Action.xml", "<StartTime>0</StartTime>", "<StartTime>0.5</StartTime>"));
+			Assert.Equal(0.5f, m.infoTable_Action.contResourceInfo[DHGameDataDefine.EntityForm.Hero_Magician].contActionList[0].contActionTrack[0].startTime);
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
 		}
 	}
 }
