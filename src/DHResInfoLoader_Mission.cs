@@ -668,6 +668,7 @@ public sealed class DHResInfoLoader_Mission
 				if( Reader.Name == fieldName)
 				{
 					string uniqueCode = Reader.ReadString();
+					TargetInfo.contAffect[idxAffect] = (DHBuffDefine.Code)XmlConvert.ToInt32( uniqueCode);
 					++idxAffect;
 					continue;
 				}

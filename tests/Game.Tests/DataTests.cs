@@ -186,4 +186,14 @@ public class DataTests : Frames
 			CultureInfo.CurrentCulture = culture;
 		}
 	}
+
+	[Fact]
+	public void ANeutralUnitKeepsItsRouletteAffectSkills()
+	{
+		DHResourceInfoManager m = LoadTables(Bundle("Mission.xml", "<MissionInfo>Destroy the enemy citadel.</MissionInfo>",
+			"<MissionInfo>Destroy the enemy citadel.</MissionInfo>\n<NeutralUnitInfoList Size=\"1\">\n<NeutralUnitInfo0>\n<PositionIndex>0</PositionIndex>\n" +
+			"<RouletteAffectSkillList Size=\"2\">\n<AffectSkill0>3</AffectSkill0>\n<AffectSkill1>5</AffectSkill1>\n</RouletteAffectSkillList>\n</NeutralUnitInfo0>\n</NeutralUnitInfoList>"));
+		DHResInfo_Mission.NeutralUnit unit = m.infoTable_Mission.contResourceInfo[DHUniqueCodeInfo.MakeUniqueCode(9, 1, 1)].contNeutralUnit[0];
+		Assert.Equal(new DHBuffDefine.Code[] { (DHBuffDefine.Code)3, (DHBuffDefine.Code)5 }, unit.contAffect);
+	}
 }
