@@ -73,6 +73,26 @@ static public class DHEventDefine
                     r = DHEventDefine.Type.Global_OnUnitDeath;
                 }
                 break;
+            case TYPENAME_ON_CRYSTAL_DEATH:
+                {
+                    r = DHEventDefine.Type.Global_OnCrystalDeath;
+                }
+                break;
+            case TYPENAME_MOVE_CAMERA_TO_HERO:
+                {
+                    r = DHEventDefine.Type.Move_Camera_To_Hero;
+                }
+                break;
+            case TYPENAME_BUYHEROITEM:
+                {
+                    r = DHEventDefine.Type.BuyHeroItem;
+                }
+                break;
+            case TYPENAME_SELLHEROITEM:
+                {
+                    r = DHEventDefine.Type.SellHeroItem;
+                }
+                break;
             case TYPENAME_SKILL_USING_STARTED:
                 {
                     r = DHEventDefine.Type.SkillUsingStarted;
@@ -167,6 +187,26 @@ static public class DHEventDefine
             case DHEventDefine.Type.Global_OnUnitDeath:
                 {
                     r = TYPENAME_GLOBAL_ON_UNIT_DEATH;
+                }
+                break;
+            case DHEventDefine.Type.Global_OnCrystalDeath:
+                {
+                    r = TYPENAME_ON_CRYSTAL_DEATH;
+                }
+                break;
+            case DHEventDefine.Type.Move_Camera_To_Hero:
+                {
+                    r = TYPENAME_MOVE_CAMERA_TO_HERO;
+                }
+                break;
+            case DHEventDefine.Type.BuyHeroItem:
+                {
+                    r = TYPENAME_BUYHEROITEM;
+                }
+                break;
+            case DHEventDefine.Type.SellHeroItem:
+                {
+                    r = TYPENAME_SELLHEROITEM;
                 }
                 break;
             case DHEventDefine.Type.SkillUsingStarted:

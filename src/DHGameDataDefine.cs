@@ -456,6 +456,7 @@ public class DHGameDataDefine
     public const string ENTITYFORMNAME_EFFECT_PARALYSE_AFFECTED             = "Effect_Paralyse_Affected";
     public const string ENTITYFORMNAME_EFFECT_CHARGE                        = "Effect_Charge";
     public const string ENTITYFORMNAME_EFFECT_ARROW_HERO                    = "Effect_Arrow_Hero";
+    public const string ENTITYFORMNAME_EFFECT_ARROWHIT_HERO                 = "Effect_ArrowHit_Hero";
     public const string ENTITYFORMNAME_EFFECT_SNIPE_READY                   = "Effect_Snipe_Ready";
     public const string ENTITYFORMNAME_EFFECT_SNIPE_MISSILE                 = "Effect_Snipe_Missile";
     public const string ENTITYFORMNAME_EFFECT_ICEARROW                      = "Effect_IceArrow";
@@ -664,6 +665,9 @@ public class DHGameDataDefine
                 break;
             case ENTITYFORMNAME_EFFECT_ARROW_HERO:
                 rcdType = DHGameDataDefine.EntityForm.Effect_Arrow_Hero;
+                break;
+            case ENTITYFORMNAME_EFFECT_ARROWHIT_HERO:
+                rcdType = DHGameDataDefine.EntityForm.Effect_ArrowHit_Hero;
                 break;
             case ENTITYFORMNAME_EFFECT_SNIPE_READY:
                 rcdType = DHGameDataDefine.EntityForm.Effect_Snipe_Ready;
@@ -918,6 +922,9 @@ public class DHGameDataDefine
                 break;
             case DHGameDataDefine.EntityForm.Effect_Arrow_Hero:
                 rcdName = ENTITYFORMNAME_EFFECT_ARROW_HERO;
+                break;
+            case DHGameDataDefine.EntityForm.Effect_ArrowHit_Hero:
+                rcdName = ENTITYFORMNAME_EFFECT_ARROWHIT_HERO;
                 break;
             case DHGameDataDefine.EntityForm.Effect_Snipe_Ready:
                 rcdName = ENTITYFORMNAME_EFFECT_SNIPE_READY;

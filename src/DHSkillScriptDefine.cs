@@ -339,6 +339,18 @@ public static class DHSkillScriptDefine
             case Identifier.BatGorilla_HomeRun:
                 result = IDENTIFIERNAME_BATGORILLA_HOMERUM;
                 break;
+            case Identifier.DevilSummoner_GushFlare:
+                result = IDENTIFIERNAME_DEVILSUMMONER_GUSHFLARE;
+                break;
+            case Identifier.DevilSummoner_LavaField:
+                result = IDENTIFIERNAME_DEVILSUMMONER_LAVAFIELD;
+                break;
+            case Identifier.DevilSummoner_FlareCurtain:
+                result = IDENTIFIERNAME_DEVILSUMMONER_FLARECURTAIN;
+                break;
+            case Identifier.DevilSummoner_FlareSpout:
+                result = IDENTIFIERNAME_DEVILSUMMONER_FLARESPOUT;
+                break;
             case Identifier.IllusionMagician_ThrowRose:
                 result = IDENTIFIERNAME_ILLUSIONMAGICIAN_THROWROSE;
                 break;
@@ -351,6 +363,18 @@ public static class DHSkillScriptDefine
             case Identifier.IllusionMagician_SeparateMagic:
                 result = IDENTIFIERNAME_ILLUSIONMAGICIAN_SEPARATEMAGIC;
                 break;
+            case Identifier.Bella_Whip:
+                result = IDENTIFIERNAME_BELLA_WHIP;
+                break;
+            case Identifier.Bella_Pull:
+                result = IDENTIFIERNAME_BELLA_PULL;
+                break;
+            case Identifier.Bella_Wheel:
+                result = IDENTIFIERNAME_BELLA_WHEEL;
+                break;
+            case Identifier.Bella_SwordBreak:
+                result = IDENTIFIERNAME_BELLA_SWORDBREAK;
+                break;
             case Identifier.Lucal_ThrowKnife:
                 result = IDENTIFIERNAME_LUCAL_THROWKNIFE;
                 break;
@@ -362,6 +386,30 @@ public static class DHSkillScriptDefine
                 break;
             case Identifier.Lucal_FatalAttack:
                 result = IDENTIFIERNAME_LUCAL_FATALATTACK;
+                break;
+            case Identifier.Scroll_Regeneration:
+                result = IDENTIFIERNAME_SCROLL_REGENERATION;
+                break;
+            case Identifier.Scroll_RecoverCoolDown:
+                result = IDENTIFIERNAME_SCROLL_RECOVERCOOLDOWN;
+                break;
+            case Identifier.Scroll_Heal:
+                result = IDENTIFIERNAME_SCROLL_HEAL;
+                break;
+            case Identifier.Scroll_MPcharge:
+                result = IDENTIFIERNAME_SCROLL_MPCHARGE;
+                break;
+            case Identifier.Scroll_Blink:
+                result = IDENTIFIERNAME_SCROLL_BLINK;
+                break;
+            case Identifier.Scroll_Dodge:
+                result = IDENTIFIERNAME_SCROLL_DODGE;
+                break;
+            case Identifier.Scroll_RemoveBuff:
+                result = IDENTIFIERNAME_SCROLL_REMOVEBUFF;
+                break;
+            case Identifier.Scroll_Paralyze:
+                result = IDENTIFIERNAME_SCROLL_PARALYZE;
                 break;
             case Identifier.SoulStoneOfWorriror_Red:
                 result = IDENTIFIERNAME_SOULSTONE_OF_WORRIOR_RED;

@@ -321,7 +321,7 @@ public class DHSoundDefine : MonoBehaviour
     public const string TYPENAME_me_pop_open                = "me_pop_open";
     public const string TYPENAME_me_Skill1                  = "me_Skill1";
     public const string TYPENAME_me_Skill2                  = "me_Skill2";
-    public const string TYPENAME_me_Skill3                  = "TYPENAME_me_Skill3";
+    public const string TYPENAME_me_Skill3                  = "me_Skill3";
 
     // In-game SFX added on 07-08-2013
     public const string TYPENAME_TOWERDESTROYED             = "TowerDestroyed";

@@ -166,6 +166,7 @@ public class DHXffectDefine : MonoBehaviour
     public static string NAME_TURRET_DESTROYED						= "TurretDestroyed";
     public static string NAME_BASE_DESTROYED						= "BaseDestroyed";
     public static string NAME_BULLSEYEMISSLE						= "BullsEyeMissile";
+    public static string NAME_ENOCH_RAGE_START						= "Enoch_Rage_Start";
     
     public static string NAME_FIREBALL_START							= "HERO_M_04";
     public static string NAME_FIREBALL_PROJECTILE						= "HERO_M_05_01";
@@ -183,6 +184,7 @@ public class DHXffectDefine : MonoBehaviour
     public static string NAME_STONESKIN								= "Stone";
 
     public static string NAME_BASE_HEALING							= "H_charge_01";
+    public static string NAME_MINION_MAGIC_FIRE						= "MinionMagicFire";
 
     public static string NAME_LEVEL_UP								= "LEVELUP";
     public static string NAME_LEVEL_UP_TEXT							= "LEVELUP_TEXT";
@@ -215,6 +217,7 @@ public class DHXffectDefine : MonoBehaviour
             case DHXffectDefine.Type.TurretDestroyed: actualName = DHXffectDefine.NAME_TURRET_DESTROYED; break;
             case DHXffectDefine.Type.BaseDestroyed: actualName = DHXffectDefine.NAME_BASE_DESTROYED; break;
 
+            case DHXffectDefine.Type.Enoch_Rage_Start: actualName = DHXffectDefine.NAME_ENOCH_RAGE_START; break;
             case DHXffectDefine.Type.BullsEyeMissile: actualName = DHXffectDefine.NAME_BULLSEYEMISSLE; break;
 
             case DHXffectDefine.Type.FireBallStart: actualName = DHXffectDefine.NAME_FIREBALL_START; break;
@@ -232,6 +235,7 @@ public class DHXffectDefine : MonoBehaviour
             case DHXffectDefine.Type.StoneSkinEffect: actualName = DHXffectDefine.NAME_STONESKIN; break;
 
             case DHXffectDefine.Type.BaseHealing: actualName = DHXffectDefine.NAME_BASE_HEALING; break;
+            case DHXffectDefine.Type.MinionMagicFire: actualName = DHXffectDefine.NAME_MINION_MAGIC_FIRE; break;
 
             case DHXffectDefine.Type.LevelUpFloorEffect: actualName = DHXffectDefine.NAME_LEVEL_UP; break;
             case DHXffectDefine.Type.LevelUpTextEffect: actualName = DHXffectDefine.NAME_LEVEL_UP_TEXT; break;

@@ -18,4 +18,25 @@ public class DefineTests
 		}
 		Assert.Equal(DHSoundDefine.Type.Invalid, DHSoundDefine.ToType("NoSuchSound"));
 	}
+
+	[Fact]
+	public void EveryNameTableConvertsBothWays()
+	{
+		foreach (DHGameDataDefine.EntityForm form in System.Enum.GetValues(typeof(DHGameDataDefine.EntityForm)))
+		{
+			if (form.ToString().StartsWith("Invalid") || form.ToString().EndsWith("_Start") || form.ToString().EndsWith("_End") || DHGameDataDefine.EntityForm.Max == form) continue;
+			Assert.Equal(form, DHGameDataDefine.ToEntityForm(DHGameDataDefine.ToString(form)));
+		}
+		foreach (DHSkillScriptDefine.Identifier skill in System.Enum.GetValues(typeof(DHSkillScriptDefine.Identifier)))
+		{
+			if (DHSkillScriptDefine.Identifier.Invalid == skill) continue;
+			Assert.Equal(skill, DHSkillScriptDefine.ToIdentifier(DHSkillScriptDefine.ToString(skill)));
+		}
+		foreach (string name in new string[] { "OnCrystalDeath", "Move_Camera_To_Hero", "BuyHeroItem", "SellHeroItem" })
+			Assert.Equal(name, DHEventDefine.ToType(DHEventDefine.ToType(name)));
+		Assert.Equal(DHSoundDefine.Type.me_Skill3, DHSoundDefine.ToType("me_Skill3"));
+		foreach (DHXffectDefine.Type effect in System.Enum.GetValues(typeof(DHXffectDefine.Type)))
+			if (DHXffectDefine.Type.Invalid != effect)
+				Assert.NotNull(DHXffectDefine.TypeToFileName(effect));
+	}
 }
