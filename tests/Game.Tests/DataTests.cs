@@ -1,6 +1,11 @@
 using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Xml;
 using UnityEngine;
 using Xunit;
@@ -50,6 +55,16 @@ public class DataTests : Frames
 			m.infoTable_HeroItemRecommend.contResourceInfo, m.infoTable_Mission.contResourceInfo, m.infoTable_SkillStatus.contResourceInfo,
 			m.infoTable_SocketBone.contResourceInfo, m.infoTable_Sound.contResourceInfo, m.infoTable_User.contResourceInfo,
 			m.infoTable_UnitStatus.contResourceInfo };
+	}
+
+	/// <summary>The records of each table, and the actions' tracks, the skills' levels and the socket bones.</summary>
+	static List<int> Counts(DHResourceInfoManager m)
+	{
+		List<int> counts = Tables(m).Select(table => table.Count).ToList();
+		counts.Add(m.infoTable_Action.contResourceInfo.Values.Sum(info => info.contActionList.Sum(action => action.contActionTrack.Count)));
+		counts.Add(m.infoTable_SkillStatus.contResourceInfo.Values.Sum(info => info.contStatusPerLevel.Count(level => null != level)));
+		counts.Add(m.infoTable_SocketBone.contResourceInfo.Values.Sum(info => info.contSocketBone.Count));
+		return counts;
 	}
 
 	[Fact]
@@ -127,5 +142,58 @@ public class DataTests : Frames
 		Assert.Equal(DHStatusData.VALUETYPE_INVALID, DHTypeConverter.ToStatusDataValue("Half"));
 		Assert.Equal("Yes", DHLocalization.getString("msg4"));
 		Assert.Equal("no_such_key", DHLocalization.getString("no_such_key"));
+	}
+
+	[Fact]
+	public void TablesWrittenOnOneLineLoseNoRecord()
+	{
+		List<int> counts = Counts(LoadTables());
+		string folder = Resources.Folder, compact = Path.Combine(Application.persistentDataPath, "Resources");
+		Directory.CreateDirectory(Path.Combine(compact, "GameData"));
+		foreach (string file in Directory.GetFiles(Path.Combine(folder, "GameData")).Append(Path.Combine(folder, "Localization.xml")))
+			File.WriteAllText(file.Replace(folder, compact), Regex.Replace(File.ReadAllText(file), @">\s+<", "><"));
+		FieldInfo strings = typeof(DHLocalization).GetField("contString", BindingFlags.NonPublic | BindingFlags.Static);
+		Resources.Folder = compact;
+		strings.SetValue(null, null);
+		try
+		{
+			DHResourceInfoManager m = LoadTables();
+			Assert.True(m.isLoaded);
+			Assert.Equal(counts, Counts(m));
+			Assert.Equal(("Notice", "Announcement"), (DHLocalization.getString("title_notice"), DHLocalization.getString("title_announcement")));
+		}
+		finally
+		{
+			Resources.Folder = folder;
+			strings.SetValue(null, null);
+		}
+	}
+
+	[Fact]
+	public void ActionTimesReadTheSameUnderACommaCulture()
+	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			DHResourceInfoManager m = LoadTables(Bundle("Action.xml", "<PlayTime>2</PlayTime>", "<PlayTime>1.5</PlayTime>"));
+			Assert.Equal(1.5f, m.infoTable_Action.contResourceInfo[DHGameDataDefine.EntityForm.Hero_Magician].contActionList[0].playTime);
+			m = LoadTables(Bundle("Action.xml", "<StartTime>0</StartTime>", "<StartTime>0.5</StartTime>"));
+			Assert.Equal(0.5f, m.infoTable_Action.contResourceInfo[DHGameDataDefine.EntityForm.Hero_Magician].contActionList[0].contActionTrack[0].startTime);
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
+	}
+
+	[Fact]
+	public void ANeutralUnitKeepsItsRouletteAffectSkills()
+	{
+		DHResourceInfoManager m = LoadTables(Bundle("Mission.xml", "<MissionInfo>Destroy the enemy citadel.</MissionInfo>",
+			"<MissionInfo>Destroy the enemy citadel.</MissionInfo>\n<NeutralUnitInfoList Size=\"1\">\n<NeutralUnitInfo0>\n<PositionIndex>0</PositionIndex>\n" +
+			"<RouletteAffectSkillList Size=\"2\">\n<AffectSkill0>3</AffectSkill0>\n<AffectSkill1>5</AffectSkill1>\n</RouletteAffectSkillList>\n</NeutralUnitInfo0>\n</NeutralUnitInfoList>"));
+		DHResInfo_Mission.NeutralUnit unit = m.infoTable_Mission.contResourceInfo[DHUniqueCodeInfo.MakeUniqueCode(9, 1, 1)].contNeutralUnit[0];
+		Assert.Equal(new DHBuffDefine.Code[] { (DHBuffDefine.Code)3, (DHBuffDefine.Code)5 }, unit.contAffect);
 	}
 }
