@@ -98,7 +98,7 @@ public struct DHNetCToCTurnData
     {
         DHNetCToCTurnData tData = new DHNetCToCTurnData();
 
-        tData.turnEventCode = (DHTurnEventDefine.TurnEvent)((int)Table[Index + 100]);
+        tData.turnEventCode = (DHTurnEventDefine.TurnEvent)((int)Table[Index + DHNetCToCMSPacketDefine.HASH_TURN_EVENT_DEFINE]);
         if (tData.turnEventCode == DHTurnEventDefine.TurnEvent.Invalid)
         {
             Trace.Break();
@@ -182,7 +182,7 @@ public struct DHNetCToCTurnData
             Trace.Break();
         }
 
-        Table.Add(Index + 100, (int)this.turnEventCode);
+        Table.Add(Index + DHNetCToCMSPacketDefine.HASH_TURN_EVENT_DEFINE, (int)this.turnEventCode);
         switch (this.turnEventCode)
         {
             case DHTurnEventDefine.TurnEvent.TranlateToDestination:
@@ -233,7 +233,7 @@ public struct DHNetCToCTurnData
 
     public void ToData(Hashtable Table, int Index)
     {
-        this.turnEventCode = (DHTurnEventDefine.TurnEvent)((int)Table[Index + 100]);
+        this.turnEventCode = (DHTurnEventDefine.TurnEvent)((int)Table[Index + DHNetCToCMSPacketDefine.HASH_TURN_EVENT_DEFINE]);
         if (this.turnEventCode == DHTurnEventDefine.TurnEvent.Invalid)
         {
             Trace.Break();
@@ -329,23 +329,23 @@ public struct DHNetCToCTurnData
     {
         this.Global_ToHashTable(Table, Index);
 
-        Table.Add(190 + Index, this.TranslateToDestination_ShooterID);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SHOOTER_ID + Index, this.TranslateToDestination_ShooterID);
 
-        Table.Add(130 + Index, this.TranslateToDestination_Coord.x);
-        Table.Add(140 + Index, this.TranslateToDestination_Coord.y);
-        Table.Add(150 + Index, this.TranslateToDestination_Coord.z);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_DES_X + Index, this.TranslateToDestination_Coord.x);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_DES_Y + Index, this.TranslateToDestination_Coord.y);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_DES_Z + Index, this.TranslateToDestination_Coord.z);
     }
 
     public void TranslateToDestination_ToData(Hashtable Table, int Index)
     {
         this.Global_ToData(Table, Index);
 
-        this.TranslateToDestination_ShooterID = (int)Table[Index + 190];
+        this.TranslateToDestination_ShooterID = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SHOOTER_ID];
 
         Vector3 tCoord = DHUtility.INVALID_VECTOR3;
-        tCoord.x = (float)Table[Index + 130];
-        tCoord.y = (float)Table[Index + 140];
-        tCoord.z = (float)Table[Index + 150];
+        tCoord.x = (float)Table[Index + DHNetCToCMSPacketDefine.HASH_DES_X];
+        tCoord.y = (float)Table[Index + DHNetCToCMSPacketDefine.HASH_DES_Y];
+        tCoord.z = (float)Table[Index + DHNetCToCMSPacketDefine.HASH_DES_Z];
 
         this.TranslateToDestination_Coord = tCoord;
     }
@@ -384,23 +384,23 @@ public struct DHNetCToCTurnData
     {
         this.Global_ToHashTable(Table, Index);
 
-        Table.Add(190 + Index, this.MoveToDestination_ShooterID);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SHOOTER_ID + Index, this.MoveToDestination_ShooterID);
 
-        Table.Add(130 + Index, this.MoveToDestination_Destination.x); 
-        Table.Add(140 + Index, this.MoveToDestination_Destination.y);
-        Table.Add(150 + Index, this.MoveToDestination_Destination.z);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_DES_X + Index, this.MoveToDestination_Destination.x); 
+        Table.Add(DHNetCToCMSPacketDefine.HASH_DES_Y + Index, this.MoveToDestination_Destination.y);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_DES_Z + Index, this.MoveToDestination_Destination.z);
     }
 
     public void MoveToDestination_ToData(Hashtable Table, int Index)
     {
         this.Global_ToData(Table, Index);
 
-        this.MoveToDestination_ShooterID = (int)Table[Index + 190];
+        this.MoveToDestination_ShooterID = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SHOOTER_ID];
 
         Vector3 tDestination = Vector3.zero; 
-        tDestination.x = (float)Table[Index + 130]; 
-        tDestination.y = (float)Table[Index + 140];
-        tDestination.z = (float)Table[Index + 150];
+        tDestination.x = (float)Table[Index + DHNetCToCMSPacketDefine.HASH_DES_X]; 
+        tDestination.y = (float)Table[Index + DHNetCToCMSPacketDefine.HASH_DES_Y];
+        tDestination.z = (float)Table[Index + DHNetCToCMSPacketDefine.HASH_DES_Z];
 
         this.MoveToDestination_Destination = tDestination;
     }
@@ -437,16 +437,16 @@ public struct DHNetCToCTurnData
     {
         this.Global_ToHashTable(Table, Index);
 
-        Table.Add(190 + Index, this.AttackToTarget_ShooterID);
-        Table.Add(200 + Index, this.AttackToTarget_TargetID);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SHOOTER_ID + Index, this.AttackToTarget_ShooterID);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_TARGET_ID + Index, this.AttackToTarget_TargetID);
     }
 
     public void AttackToTarget_ToData(Hashtable Table, int Index)
     {
         this.Global_ToData(Table, Index);
 
-        this.AttackToTarget_ShooterID = (int)Table[Index + 190];
-        this.AttackToTarget_TargetID = (int)Table[Index + 200];
+        this.AttackToTarget_ShooterID = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SHOOTER_ID];
+        this.AttackToTarget_TargetID = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_TARGET_ID];
     }
     #endregion
 
@@ -483,23 +483,23 @@ public struct DHNetCToCTurnData
     {
         this.Global_ToHashTable(Table, Index);
 
-        Table.Add(190 + Index, this.AttackToDestination_ShooterID);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SHOOTER_ID + Index, this.AttackToDestination_ShooterID);
 
-        Table.Add(130 + Index, this.AttackToDestination_Destination.x); 
-        Table.Add(140 + Index, this.AttackToDestination_Destination.y); 
-        Table.Add(150 + Index, this.AttackToDestination_Destination.z); 
+        Table.Add(DHNetCToCMSPacketDefine.HASH_DES_X + Index, this.AttackToDestination_Destination.x); 
+        Table.Add(DHNetCToCMSPacketDefine.HASH_DES_Y + Index, this.AttackToDestination_Destination.y); 
+        Table.Add(DHNetCToCMSPacketDefine.HASH_DES_Z + Index, this.AttackToDestination_Destination.z); 
     }
 
     public void AttackToDestination_ToData(Hashtable Table, int Index)
     {
         this.Global_ToData(Table, Index);
 
-        this.AttackToDestination_ShooterID = (int)Table[Index + 190];
+        this.AttackToDestination_ShooterID = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SHOOTER_ID];
 
         Vector3 tDestination = Vector3.zero;
-        tDestination.x = (float)Table[Index + 130];
-        tDestination.y = (float)Table[Index + 140];
-        tDestination.z = (float)Table[Index + 150];
+        tDestination.x = (float)Table[Index + DHNetCToCMSPacketDefine.HASH_DES_X];
+        tDestination.y = (float)Table[Index + DHNetCToCMSPacketDefine.HASH_DES_Y];
+        tDestination.z = (float)Table[Index + DHNetCToCMSPacketDefine.HASH_DES_Z];
 
         this.AttackToDestination_Destination = tDestination;
     }
@@ -526,14 +526,14 @@ public struct DHNetCToCTurnData
     {
         this.Global_ToHashTable(Table, Index);
 
-        Table.Add(310 + Index, (int)this.GameEndedDueToVote_SurrenderedTeam);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_GAME_ENDED_DUE_TO_VOTE_FORCE + Index, (int)this.GameEndedDueToVote_SurrenderedTeam);
     }
 
     public void GameEndedDueToVote_ToData(Hashtable Table, int Index)
     {
         this.Global_ToData(Table, Index);
 
-        this.GameEndedDueToVote_SurrenderedTeam = (DHGameDataDefine.Force)(int)Table[Index + 310];
+        this.GameEndedDueToVote_SurrenderedTeam = (DHGameDataDefine.Force)(int)Table[Index + DHNetCToCMSPacketDefine.HASH_GAME_ENDED_DUE_TO_VOTE_FORCE];
     }
     #endregion
 
@@ -568,16 +568,16 @@ public struct DHNetCToCTurnData
     {
         this.Global_ToHashTable(Table, Index);
 
-        Table.Add(190 + Index, this.BuyHeroItem_ShooterID);
-        Table.Add(240 + Index, this.BuyHeroItem_ItemCode);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SHOOTER_ID + Index, this.BuyHeroItem_ShooterID);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_BUY_ITEM_ITEM_CODE + Index, this.BuyHeroItem_ItemCode);
     }
 
     public void BuyHeroItem_ToData(Hashtable Table, int Index)
     {
         this.Global_ToData(Table, Index);
 
-        this.BuyHeroItem_ShooterID = (int)Table[Index + 190];
-        this.BuyHeroItem_ItemCode = (int)Table[Index + 240];
+        this.BuyHeroItem_ShooterID = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SHOOTER_ID];
+        this.BuyHeroItem_ItemCode = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_BUY_ITEM_ITEM_CODE];
     }
     #endregion
 
@@ -612,16 +612,16 @@ public struct DHNetCToCTurnData
     {
         this.Global_ToHashTable(Table, Index);
 
-        Table.Add(190 + Index, this.SellHeroItem_ShooterID);
-        Table.Add(260 + Index, this.SellHeroItem_ItemSlotIndex);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SHOOTER_ID + Index, this.SellHeroItem_ShooterID);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SELL_ITEM_SLOT_INDEX + Index, this.SellHeroItem_ItemSlotIndex);
     }
 
     public void SellHeroItem_ToData(Hashtable Table, int Index)
     {
         this.Global_ToData(Table, Index);
 
-        this.SellHeroItem_ShooterID = (int)Table[Index + 190];
-        this.SellHeroItem_ItemSlotIndex = (int)Table[Index + 260];
+        this.SellHeroItem_ShooterID = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SHOOTER_ID];
+        this.SellHeroItem_ItemSlotIndex = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SELL_ITEM_SLOT_INDEX];
     }
     #endregion
 
@@ -656,16 +656,16 @@ public struct DHNetCToCTurnData
     {
         this.Global_ToHashTable(Table, Index);
 
-        Table.Add(190 + Index, this.SkillUpButtonPressed_ShooterID);
-        Table.Add(210 + Index, this.SkillUpButtonPressed_SkillButton);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SHOOTER_ID + Index, this.SkillUpButtonPressed_ShooterID);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SKILL_NUMBER + Index, this.SkillUpButtonPressed_SkillButton);
     }
 
     public void SkillUpButtonPressed_ToData(Hashtable Table, int Index)
     {
         this.Global_ToData(Table, Index);
 
-        this.SkillUpButtonPressed_ShooterID = (int)Table[Index + 190];
-        this.SkillUpButtonPressed_SkillButton = (int)Table[Index + 210];
+        this.SkillUpButtonPressed_ShooterID = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SHOOTER_ID];
+        this.SkillUpButtonPressed_SkillButton = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SKILL_NUMBER];
     }
     #endregion
 
@@ -712,25 +712,25 @@ public struct DHNetCToCTurnData
     {
         this.Global_ToHashTable(Table, Index);
 
-        Table.Add(190 + Index, this.UseSkillOnGround_ShooterID);
-        Table.Add(210 + Index, this.UseSkillOnGround_SkillNumber);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SHOOTER_ID + Index, this.UseSkillOnGround_ShooterID);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SKILL_NUMBER + Index, this.UseSkillOnGround_SkillNumber);
 
-        Table.Add(130 + Index, this.UseSkillOnGround_Destination.x);
-        Table.Add(140 + Index, this.UseSkillOnGround_Destination.y);
-        Table.Add(150 + Index, this.UseSkillOnGround_Destination.z);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_DES_X + Index, this.UseSkillOnGround_Destination.x);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_DES_Y + Index, this.UseSkillOnGround_Destination.y);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_DES_Z + Index, this.UseSkillOnGround_Destination.z);
     }
 
     public void UseSkillOnGround_ToData(Hashtable Table, int Index)
     {
         this.Global_ToData(Table, Index);
 
-        this.UseSkillOnGround_ShooterID = (int)Table[Index + 190];
-        this.UseSkillOnGround_SkillNumber = (int)Table[Index + 210];
+        this.UseSkillOnGround_ShooterID = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SHOOTER_ID];
+        this.UseSkillOnGround_SkillNumber = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SKILL_NUMBER];
 
         Vector3 tDestination = Vector3.zero;
-        tDestination.x = (float)Table[Index + 130];
-        tDestination.y = (float)Table[Index + 140];
-        tDestination.z = (float)Table[Index + 150];
+        tDestination.x = (float)Table[Index + DHNetCToCMSPacketDefine.HASH_DES_X];
+        tDestination.y = (float)Table[Index + DHNetCToCMSPacketDefine.HASH_DES_Y];
+        tDestination.z = (float)Table[Index + DHNetCToCMSPacketDefine.HASH_DES_Z];
         this.UseSkillOnGround_Destination = tDestination;
     }
     #endregion
@@ -766,16 +766,16 @@ public struct DHNetCToCTurnData
     {
         this.Global_ToHashTable(Table, Index);
 
-        Table.Add(190 + Index, this.UseHeroItem_ShooterID);
-        Table.Add(280 + Index, this.UseHeroItem_ItemIndex);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SHOOTER_ID + Index, this.UseHeroItem_ShooterID);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_USE_HEROITEM_SLOT_INDEX + Index, this.UseHeroItem_ItemIndex);
     }
 
     public void UseHeroItem_ToData(Hashtable Table, int Index)
     {
         this.Global_ToData(Table, Index);
 
-        this.UseHeroItem_ShooterID = (int)Table[Index + 190];
-        this.UseHeroItem_ItemIndex = (int)Table[Index + 280];
+        this.UseHeroItem_ShooterID = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SHOOTER_ID];
+        this.UseHeroItem_ItemIndex = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_USE_HEROITEM_SLOT_INDEX];
     }
     #endregion
 
@@ -798,14 +798,14 @@ public struct DHNetCToCTurnData
     {
         this.Global_ToHashTable(Table, Index);
 
-        Table.Add(190 + Index, this.TownPortalButtonPressed_ShooterID);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SHOOTER_ID + Index, this.TownPortalButtonPressed_ShooterID);
     }
 
     public void TownPortalButtonPressed_ToData(Hashtable Table, int Index)
     {
         this.Global_ToData(Table, Index);
 
-        this.TownPortalButtonPressed_ShooterID = (int)Table[Index + 190];
+        this.TownPortalButtonPressed_ShooterID = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SHOOTER_ID];
     }
     #endregion
 
@@ -854,25 +854,25 @@ public struct DHNetCToCTurnData
     {
         this.Global_ToHashTable(Table, Index);
 
-        Table.Add(190 + Index, this.UseSkillToDirection_ShooterID);
-        Table.Add(210 + Index, this.UseSkillToDirection_SkillNumber);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SHOOTER_ID + Index, this.UseSkillToDirection_ShooterID);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SKILL_NUMBER + Index, this.UseSkillToDirection_SkillNumber);
 
-        Table.Add(160 + Index, this.UseSkillToDirection_Direction.x);
-        Table.Add(170 + Index, this.UseSkillToDirection_Direction.y);
-        Table.Add(180 + Index, this.UseSkillToDirection_Direction.z);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_DIR_X + Index, this.UseSkillToDirection_Direction.x);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_DIR_Y + Index, this.UseSkillToDirection_Direction.y);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_DIR_Z + Index, this.UseSkillToDirection_Direction.z);
     }
 
     public void UseSkillToDirection_ToData(Hashtable Table, int Index)
     {
         this.Global_ToData(Table, Index);
 
-        this.UseSkillToDirection_ShooterID = (int)Table[Index + 190];
-        this.UseSkillToDirection_SkillNumber = (int)Table[Index + 210];
+        this.UseSkillToDirection_ShooterID = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SHOOTER_ID];
+        this.UseSkillToDirection_SkillNumber = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SKILL_NUMBER];
 
         Vector3 tDirection = Vector3.zero;
-        tDirection.x = (float)Table[Index + 160];
-        tDirection.y = (float)Table[Index + 170];
-        tDirection.z = (float)Table[Index + 180];
+        tDirection.x = (float)Table[Index + DHNetCToCMSPacketDefine.HASH_DIR_X];
+        tDirection.y = (float)Table[Index + DHNetCToCMSPacketDefine.HASH_DIR_Y];
+        tDirection.z = (float)Table[Index + DHNetCToCMSPacketDefine.HASH_DIR_Z];
         this.UseSkillToDirection_Direction = tDirection;
     }
     #endregion
@@ -922,18 +922,18 @@ public struct DHNetCToCTurnData
     {
         this.Global_ToHashTable(Table, Index);
 
-        Table.Add(190 + Index, this.UseSkillOnTarget_ShooterID);
-        Table.Add(200 + Index, this.UseSkillOnTarget_TargetID);
-        Table.Add(210 + Index, this.UseSkillOnTarget_SkillNumber);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SHOOTER_ID + Index, this.UseSkillOnTarget_ShooterID);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_TARGET_ID + Index, this.UseSkillOnTarget_TargetID);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SKILL_NUMBER + Index, this.UseSkillOnTarget_SkillNumber);
     }
 
     public void UseSkillOnTarget_ToData(Hashtable Table, int Index)
     {
         this.Global_ToData(Table, Index);
 
-        this.UseSkillOnTarget_ShooterID = (int)Table[Index + 190];
-        this.UseSkillOnTarget_TargetID = (int)Table[Index + 200];
-        this.UseSkillOnTarget_SkillNumber = (int)Table[Index + 210];
+        this.UseSkillOnTarget_ShooterID = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SHOOTER_ID];
+        this.UseSkillOnTarget_TargetID = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_TARGET_ID];
+        this.UseSkillOnTarget_SkillNumber = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SKILL_NUMBER];
     }
     #endregion
 
@@ -970,16 +970,16 @@ public struct DHNetCToCTurnData
     {
         this.Global_ToHashTable(Table, Index);
 
-        Table.Add(190 + Index, this.UseSkillOnSelf_ShooterID);
-        Table.Add(210 + Index, this.UseSkillOnSelf_SkillNumber);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SHOOTER_ID + Index, this.UseSkillOnSelf_ShooterID);
+        Table.Add(DHNetCToCMSPacketDefine.HASH_SKILL_NUMBER + Index, this.UseSkillOnSelf_SkillNumber);
     }
 
     public void UseSkillOnSelf_ToData(Hashtable Table, int Index)
     {
         this.Global_ToData(Table, Index);
 
-        this.UseSkillOnSelf_ShooterID = (int)Table[Index + 190];
-        this.UseSkillOnSelf_SkillNumber = (int)Table[Index + 210];
+        this.UseSkillOnSelf_ShooterID = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SHOOTER_ID];
+        this.UseSkillOnSelf_SkillNumber = (int)Table[Index + DHNetCToCMSPacketDefine.HASH_SKILL_NUMBER];
     }
     #endregion
     #endregion

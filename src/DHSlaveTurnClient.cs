@@ -106,7 +106,7 @@ public class DHSlaveTurnClient
 			contReceivedTurnEvent.Add(Turn, list);
 		}
 
-		for (int index = 0; Table.ContainsKey(index + 100); ++index)
+		for (int index = 0; Table.ContainsKey(index + DHNetCToCMSPacketDefine.HASH_TURN_EVENT_DEFINE); ++index)
 			list.Add(DHNetCToCTurnData.ToDataStatic(Table, index));
 	}
 	#endregion
