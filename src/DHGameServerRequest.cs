@@ -686,11 +686,11 @@ public class DHGameServerRequest : IPhotonPeerListener
         {
             int channelNumber   = (int)     room[(byte)ParameterCode.Channel];
             int roomNumber      = (int)     room[(byte)ParameterCode.RoomID]; ;
-            string roomName     = (string)  room[(byte)ParameterCode.RoomName].ToString();
+            string roomName     = room[(byte)ParameterCode.RoomName].ToString();
             ROOM_RULE roomRule = (ROOM_RULE)(byte)room[(byte)ParameterCode.Rule];
             ROOM_WARINFO warInfo = (ROOM_WARINFO)(byte)room[(byte)ParameterCode.WarInfo];
             uint missionID  = (uint)(int)room[(byte)ParameterCode.MissionID];
-            int naviCount = (int)(int)room[(byte)ParameterCode.MaxUserCnt];
+            int naviCount = (int)room[(byte)ParameterCode.MaxUserCnt];
             bool isUseStructure = (bool)room[(byte)ParameterCode.IsDummy];
             //웹서버에서 가져온 맵데이터 값
             int rndseed = (int)(long)room[(byte)ParameterCode.RandomSeed];
@@ -709,7 +709,7 @@ public class DHGameServerRequest : IPhotonPeerListener
 		sendParam.Add( (byte)ParameterCode.Channel, ChannelNumber );
 		sendParam.Add( (byte)ParameterCode.RoomID, RoomNumber );
 		sendParam.Add( (byte)ParameterCode.IsOpen, isOpen );
-		sendParam.Add( (byte)ParameterCode.MaxUserCnt, (int)4 );	// 기본값 4
+		sendParam.Add( (byte)ParameterCode.MaxUserCnt, 4 );	// 기본값 4
 		isReceivePacket = false;
 		return networkPeer.OpCustom( (byte)OperationCode.Game_RoomOpen, sendParam, true);
 	}
