@@ -60,7 +60,7 @@ public class DHGameServerRequest : IPhotonPeerListener
 
 		if(IsConnected)
 		{
-			if ( pingInterval > 5.0f )
+			if ( pingInterval > DHGameDataDefine.PING_CHECK_TIME_INTERVAL )
 			{
 				pingInterval = -1.0f;
 				Send_Game_Ping();
@@ -570,7 +570,7 @@ public class DHGameServerRequest : IPhotonPeerListener
 		sendParam.Add( (byte)ParameterCode.ID, UserID );
 		
         
-		if (LogID != -1)
+		if (LogID != DHGameDataDefine.GAMELOG_ID_INVALID)
 		{
 			sendParam.Add( (byte)ParameterCode.GameLogID, LogID );
 		}
@@ -901,7 +901,7 @@ public class DHGameServerRequest : IPhotonPeerListener
 		sendParam.Add( (byte)ParameterCode.MaxUserCnt, MaxUserCnt);
 		}
 		
-		int[] insignia = new int[30];
+		int[] insignia = new int[DHUIEvent_MainMenu.INSIGNIA_SLOT_COUNT];
 		for (int i = 0; i < insignia.Length; i++)
 		{
 			insignia[i] = (int)(DHNetworkManager.Singleton.ClientData.UserData.GetInsignia(i));
@@ -1410,7 +1410,7 @@ public class DHGameServerRequest : IPhotonPeerListener
 		sendParam.Add( (byte)ParameterCode.Channel, DHNetworkManager.Singleton.currRoom.ChannelNumber );
 		sendParam.Add( (byte)ParameterCode.RoomID, DHNetworkManager.Singleton.currRoom.RoomNumber );
 
-		int[] insignia = new int[30];
+		int[] insignia = new int[DHUIEvent_MainMenu.INSIGNIA_SLOT_COUNT];
 		for (int i = 0; i < insignia.Length; i++)
 		{
 			insignia[i] = (int)(DHNetworkManager.Singleton.ClientData.UserData.GetInsignia(i));
