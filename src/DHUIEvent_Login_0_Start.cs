@@ -129,7 +129,7 @@ public class DHUIEvent_Login_0_Start : DHUIEventBase
 			panel_Wait.gameObject.SetActive (true);
 		} else if (code != DHWebServerRequest.WebServerRequestCode.Inviled) {
 			int result = DHNetworkManager.Singleton.webServer.ReceivePacket ();
-			if (result != -999) {
+			if (result != DHWebServerRequest.RESULT_NONE) {
 				WebServerPacketResult (code, result);
 			}
 			panel_Wait.gameObject.SetActive (false);
@@ -529,10 +529,10 @@ public class DHUIEvent_Login_0_Start : DHUIEventBase
 			}
 		}
 
-		if (length < 4) {
+		if (length < DHGameDataDefine.NICKNAME_LENGTH_MIN) {
 			ownerEvent.ownerScene.SetNicknameLabel (DHLocalization.getString ("login6"));
 			return;
-		} else if (length > 10) {
+		} else if (length > DHGameDataDefine.NICKNAME_LENGTH_MAX) {
 			ownerEvent.ownerScene.SetNicknameLabel (DHLocalization.getString ("login7"));
 			return;
 		} else if (!IsVaildStr (name)) {
@@ -768,7 +768,7 @@ public class DHUIEvent_Login_0_Start : DHUIEventBase
 	{
 		DHMyInfoManager.Singleton.userAccount = panel_Account_ID_Label.text;
 		Block_Button.gameObject.SetActive (true);
-		if (panel_Account_Pass_Label.text.Length < 4) {
+		if (panel_Account_Pass_Label.text.Length < DHGameDataDefine.ACCOUNT_PASSWORD_MIN) {
 			panel_Account_AlertView.gameObject.SetActive (true);
 			panel_Account_AlertView_Label.text = DHLocalization.getString ("login21");
 			Block_Button.gameObject.SetActive (false);
