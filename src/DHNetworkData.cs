@@ -54,15 +54,15 @@ public class DHClientData
     public bool isInvite = true;
     public DHPlayResult playResult = new DHPlayResult();
 
-    public int channel = -1;
+    public int channel = DHGameDataDefine.GAMECHANNEL_ID_INVALID;
 
-    public int accessRoomNumber = -1;
+    public int accessRoomNumber = DHGameDataDefine.GAMEROOM_ID_INVALID;
 
-    public int logID = -1;
+    public int logID = DHGameDataDefine.GAMELOG_ID_INVALID;
     public int inviteIdx = 0;
     public BattleFieldCommon.Operations.ROOM_WARINFO roomType;
 
-    public long inviteUser = -1;
+    public long inviteUser = DHGameDataDefine.USERID_INVALID;
 
 
     public Dictionary<long, DHFriend_Data> Friend_List = new Dictionary<long, DHFriend_Data>();
