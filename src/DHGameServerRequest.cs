@@ -358,14 +358,14 @@ public class DHGameServerRequest : IPhotonPeerListener
 	public bool ConnectGameServer(string serverAddress)
 	{
 		networkPeer = new PhotonPeer( this, ConnectionProtocol.Udp);
-		bool flag = networkPeer.Connect(serverAddress, "GameServer");
+		bool connecting = networkPeer.Connect(serverAddress, "GameServer");
 
 		networkPeer.NetworkSimulationSettings.IsSimulationEnabled = false;
 		
 		networkPeer.NetworkSimulationSettings.IncomingLag = 2000;
 		networkPeer.NetworkSimulationSettings.IncomingLossPercentage = 20;
 
-		if (flag == true)
+		if (connecting == true)
 		{
 			currServer = ServerType.GameServer;
 		}
@@ -374,7 +374,7 @@ public class DHGameServerRequest : IPhotonPeerListener
 			currServer = ServerType.Inviled;
 			networkPeer = null;
 		}
-		return flag;
+		return connecting;
 	}
 
 	public void Disconnect()
@@ -1660,10 +1660,10 @@ public class DHGameServerRequest : IPhotonPeerListener
 	{
 		DHGlobalData.Singleton.snapShotProviderID = RecoveryDataProvider;
 
-		Hashtable messageToString = new Hashtable(); 
-		messageToString.Add((int)Code.UserID, DHNetworkManager.Singleton.ClientData.UserData.UserID);
+		Hashtable message = new Hashtable(); 
+		message.Add((int)Code.UserID, DHNetworkManager.Singleton.ClientData.UserData.UserID);
 
-		DHNetworkManager.Singleton.Game_RaiseEventToSpecificUser((byte)DHSlaveTurnClient.SlaveCode.SC_RequestRecoveryData, RecoveryDataProvider, messageToString, (byte)DHNetworkEvent.PhotonReceiverGroup.SpecificUser);
+		DHNetworkManager.Singleton.Game_RaiseEventToSpecificUser((byte)DHSlaveTurnClient.SlaveCode.SC_RequestRecoveryData, RecoveryDataProvider, message, (byte)DHNetworkEvent.PhotonReceiverGroup.SpecificUser);
 		DHGlobalData.Singleton.recoverPrevGameState = DHGlobalData.RecoverPrevGameState.RequestRecoverGameData;
 	}
 
@@ -1825,9 +1825,9 @@ public class DHGameServerRequest : IPhotonPeerListener
 			int TotalLoseCount = (int)userData[(byte)ParameterCode.LoseCount];
 			int HaveScrollData = (int)userData[(byte)ParameterCode.SpellItem];
 
-			int test_skinCode = (int)userData[(byte)ParameterCode.SkinCode];
+			int skinCode = (int)userData[(byte)ParameterCode.SkinCode];
 
-			bool RoomMaster = (bool)eventData.Parameters[(byte)ParameterCode.IsCheckInOut];
+			bool bCheckInOut = (bool)eventData.Parameters[(byte)ParameterCode.IsCheckInOut];
 
 			DHUserData someone = room.FindUser(UserID);
 			
@@ -1843,7 +1843,7 @@ public class DHGameServerRequest : IPhotonPeerListener
 				someone.WinCount = TotalWinCount;
 				someone.LoseCount = TotalLoseCount;
 				someone.Scroll = HaveScrollData;
-				someone.HeroSkin = (int)DHUniqueCodeInfo.GetLowCode((uint)test_skinCode);
+				someone.HeroSkin = (int)DHUniqueCodeInfo.GetLowCode((uint)skinCode);
 				someone.CurrentPlayStatus = DHUserData.PlayStatus.Invited;
 				room.AddUser(someone, slot_num - 1);
 			}
@@ -1905,10 +1905,10 @@ public class DHGameServerRequest : IPhotonPeerListener
 		long findUSN = (long)eventData.Parameters[(byte)ParameterCode.ID];
 		DHUserData user = DHNetworkManager.Singleton.currRoom.FindUser(findUSN);
 		
-		int flag;
-		flag = (int)eventData.Parameters[(byte)ParameterCode.SyncIs];
+		int syncType;
+		syncType = (int)eventData.Parameters[(byte)ParameterCode.SyncIs];
 		
-		switch(flag)
+		switch(syncType)
 		{
 			case (int)SyncType.Badge:
 			{
