@@ -18,7 +18,7 @@ public sealed class DHResInfoLoader_CachePrefab{
 			return (false);
 		}
 		
-		TextAsset XMLAsset = (TextAsset)Resources.Load(FilePath, typeof(TextAsset)) as TextAsset;
+		TextAsset XMLAsset = Resources.Load(FilePath, typeof(TextAsset)) as TextAsset;
 		if(null == XMLAsset){
 			return (false);
 		}
@@ -34,7 +34,7 @@ public sealed class DHResInfoLoader_CachePrefab{
 			return (false);
 		}
 		
-		TextAsset XMLAsset = (TextAsset)AB.Load ("CachePrefab", typeof(TextAsset)) as TextAsset;
+		TextAsset XMLAsset = AB.Load ("CachePrefab", typeof(TextAsset)) as TextAsset;
 		if(null == XMLAsset){
 			return (false);
 		}

@@ -16,7 +16,7 @@ public sealed class DHResInfoLoader_HeroItem
 	{
 		if (OwnerTable == null) { return false; }
 
-		TextAsset XMLAsset = (TextAsset)Resources.Load(FilePath, typeof(TextAsset)) as TextAsset;
+		TextAsset XMLAsset = Resources.Load(FilePath, typeof(TextAsset)) as TextAsset;
 		if (null == XMLAsset) { return false; }
 
 		return LoadWithTextAsset(XMLAsset, OwnerTable);

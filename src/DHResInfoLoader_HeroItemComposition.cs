@@ -18,7 +18,7 @@ public sealed class DHResInfoLoader_HeroItemComposition
 			return false;
 		}
 		
-		TextAsset XMLAsset = (TextAsset)Resources.Load(FilePath, typeof(TextAsset)) as TextAsset;
+		TextAsset XMLAsset = Resources.Load(FilePath, typeof(TextAsset)) as TextAsset;
 		if(null == XMLAsset) {
 			return false;
 		}
