@@ -63,8 +63,8 @@ public sealed class DHResInfoLoader_SocketBone
 
 	private void ParseNode_Data(XmlTextReader Reader, ref DHResInfoTable_SocketBone TargetTable)
 	{
-		DHResInfo_SocketBone AnimInfo = new DHResInfo_SocketBone();
-		if (null == AnimInfo)
+		DHResInfo_SocketBone Info = new DHResInfo_SocketBone();
+		if (null == Info)
 			return;
 
 		bool bFinish = false;
@@ -80,19 +80,19 @@ public sealed class DHResInfoLoader_SocketBone
 					if (Reader.Name == "FormCode")
 					{
 						string Str = Reader.ReadString();
-						AnimInfo.formCode = DHTypeConverter.ToEntityForm(Str);
+						Info.formCode = DHTypeConverter.ToEntityForm(Str);
 					}
 
 					if (Reader.Name == "SocketBoneList")
 					{
-						ParseNode_SocketBoneList(Reader, ref AnimInfo);
+						ParseNode_SocketBoneList(Reader, ref Info);
 					}
 					break;
 
 				case XmlNodeType.EndElement:
 					if (Reader.Name == "Data")
 					{
-						TargetTable.contResourceInfo.Add(AnimInfo.formCode, AnimInfo);
+						TargetTable.contResourceInfo.Add(Info.formCode, Info);
 						bFinish = true;
 					}
 					break;

@@ -64,7 +64,7 @@ public class DHResInfoLoader_Sound
 
 	private void ParseNode_Data(XmlTextReader Reader, ref DHResInfoTable_Sound TargetTable)
 	{
-		DHResInfo_Sound AnimInfo = new DHResInfo_Sound();
+		DHResInfo_Sound Info = new DHResInfo_Sound();
 		bool bFinish = false;
 
 		while (false == bFinish && Reader.Read())
@@ -78,32 +78,32 @@ public class DHResInfoLoader_Sound
 					if (Reader.Name == "Type")
 					{
 						string Str = Reader.ReadString();
-						AnimInfo.type = DHTypeConverter.ToSoundType(Str);
+						Info.type = DHTypeConverter.ToSoundType(Str);
 					}
 
 					if (Reader.Name == "FilePath")
 					{
-						AnimInfo.filePath = Reader.ReadString();
+						Info.filePath = Reader.ReadString();
 					}
 
 					if (Reader.Name == "DefaultVolumn")
 					{
 						string Str = Reader.ReadString();
-						AnimInfo.defaultVolumn = XmlConvert.ToSingle(Str);
+						Info.defaultVolumn = XmlConvert.ToSingle(Str);
 					}
 					break;
 
 				case XmlNodeType.EndElement:
 					if (Reader.Name == "Data")
 					{
-						if (true == TargetTable.contResourceInfo.ContainsKey(AnimInfo.type))
+						if (true == TargetTable.contResourceInfo.ContainsKey(Info.type))
 						{
-							Debug.Log("There is a key =" + AnimInfo.code);
+							Debug.Log("There is a key =" + Info.code);
 							bFinish = true;
 							break;
 						}
 
-						TargetTable.contResourceInfo.Add(AnimInfo.type, AnimInfo);
+						TargetTable.contResourceInfo.Add(Info.type, Info);
 						bFinish = true;
 					}
 					break;
