@@ -219,102 +219,102 @@ public sealed class DHResInfoLoader_HeroItem
 		case "Life":
 			Data.status.SetLife( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (0) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.MaxLife) + " +" + strValue;
 			break;
 		case "RegenerateLife":
 			Data.status.SetRegenerateLife( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (1) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.LifeRegeneration) + " +" + strValue;
 			break;
 		case "Magic":
 			Data.status.SetMagic( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (2) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.MaxMagic) + " +" + strValue;
 			break;
 		case "RegenerateMagic":
 			Data.status.SetRegenerateMagic( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (3) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.MagicRegeneration) + " +" + strValue;
 			break;
 		case "Strength":
 			Data.status.SetStrength( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (4) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.Strength) + " +" + strValue;
 			break;
 		case "Agility":
 			Data.status.SetAgility( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (6) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.Agility) + " +" + strValue;
 			break;
 		case "Intelligence":
 			Data.status.SetIntelligence( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (5) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.Intelligence) + " +" + strValue;
 			break;
 		case "Lucky":
 			Data.status.SetLucky( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (7) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.Luck) + " +" + strValue;
 			break;
 		case "Concentration":
 			Data.status.SetConcentration( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (18) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.Focus) + " +" + strValue;
 			break;
 		case "PhysicalDamage":
 			Data.status.SetPhysicalDamage( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (8) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.PhysicalAttack) + " +" + strValue;
 			break;
 		case "PhysicalDefence":
 			Data.status.SetPhysicalDefence( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (9) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.PhysicalDefence) + " +" + strValue;
 			break;
 		case "PhysicalPenetration":
 			Data.status.SetPhysicalPenetration( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (10) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.IgnorePhysicalDefence) + " +" + strValue;
 			break;
 		case "MagicalDamage":
 			Data.status.SetMagicalDamage( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (11) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.MagicalAttack) + " +" + strValue;
 			break;
 		case "MagicalDefence":
 			Data.status.SetMagicalDefence( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (12) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.MagicalDefence) + " +" + strValue;
 			break;
 		case "MagicalPenetration":
 			Data.status.SetMagicalPenetration( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (13) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.IgnoreMagicalDefence) + " +" + strValue;
 			break;
 		case "MoveSpeed":
 			Data.status.SetMoveSpeed( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (16) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.MoveSpeed) + " +" + strValue;
 			break;
 		case "CriticalStrike":
 			Data.status.SetCriticalStrike( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (14) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.CriticalStroke) + " +" + strValue;
 			break;
 		case "Evasion":
 			Data.status.SetEvasion( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (15) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.Dodge) + " +" + strValue;
 			break;
 		case "ExtraExperience":
 			Data.status.SetExtraExperience( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (20) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.ExpPoint) + " +" + strValue;
 			break;
 		case "ExtraInPlayMoney":
 			Data.status.SetExtraInPlayMoney( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (21) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.Gold) + " +" + strValue;
 			break;
 		}
 
