@@ -325,8 +325,7 @@ public sealed class DHResInfoLoader_Action
 
                         if (Reader.Name == NodeName)
                         {
-                            string str = Reader.ReadString();
-                            contParameterString[Count] = str;
+                            contParameterString[Count] = Reader.ReadString();
                             Count++;
                         }
                     }

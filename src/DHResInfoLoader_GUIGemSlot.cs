@@ -84,8 +84,7 @@ public sealed class DHResInfoLoader_GUIGemSlot
 					// ItemName
 					if (Reader.Name == "ItemName")
 					{
-						string strValue = Reader.ReadString();
-						newData.ItemName = strValue;
+						newData.ItemName = Reader.ReadString();
 					}
 					// Type
 					if (Reader.Name == "Type")

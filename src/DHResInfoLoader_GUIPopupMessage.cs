@@ -93,8 +93,7 @@ public sealed class DHResInfoLoader_GUIPopupMessage
 					// PopupMessage
 					if (Reader.Name == "PopupMessage")
 					{
-						string strValue = Reader.ReadString();
-						newData.PopupMessage = strValue;
+						newData.PopupMessage = Reader.ReadString();
 					}
 					break;
 

@@ -90,8 +90,7 @@ public sealed class DHResInfoLoader_GemStatus
 					// ItemInfo
 					if (Reader.Name == "ItemInfo")
 					{
-						string strValue = Reader.ReadString();
-						newData.ItemInfo = strValue;
+						newData.ItemInfo = Reader.ReadString();
 					}
 					// Type
 					if (Reader.Name == "Type")
@@ -103,8 +102,7 @@ public sealed class DHResInfoLoader_GemStatus
 					// enable
 					if (Reader.Name == "Enable")
 					{
-						string strValue = Reader.ReadString();
-						newData.enable = strValue;
+						newData.enable = Reader.ReadString();
 					}
 					// TradeInfo
 					if (Reader.Name == "TradeInfo")

@@ -144,8 +144,7 @@ public sealed class DHResInfoLoader_Mission
 
 					if( Reader.Name == "MapName")
 					{
-						string t = Reader.ReadString();
-						Info.MapName = t;
+						Info.MapName = Reader.ReadString();
 					}
 
 					if( Reader.Name == "MapImage") {
@@ -155,13 +154,11 @@ public sealed class DHResInfoLoader_Mission
 
 					if( Reader.Name == "MissionTitle")
 					{
-						string t = Reader.ReadString();
-						Info.MissionTitle = t;
+						Info.MissionTitle = Reader.ReadString();
 					}
 					if( Reader.Name == "MissionInfo")
 					{
-						string t = Reader.ReadString();
-						Info.MissiontInfo = t;
+						Info.MissiontInfo = Reader.ReadString();
 					}
 
 					if( Reader.Name == "ForceRules")
