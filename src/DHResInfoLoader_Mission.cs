@@ -148,8 +148,8 @@ public sealed class DHResInfoLoader_Mission
 					}
 
 					if( Reader.Name == "MapImage") {
-						string q = Reader.ReadString();
-						Info.MapImage = XmlConvert.ToInt32(q);
+						string mapImage = Reader.ReadString();
+						Info.MapImage = XmlConvert.ToInt32(mapImage);
 					}
 
 					if( Reader.Name == "MissionTitle")
@@ -267,20 +267,20 @@ public sealed class DHResInfoLoader_Mission
 								
 				if( Reader.Name == "SpawningCountPerTurn_Melee")
 				{	// "SpawningCountPerTurn_Melee" 의 단계별 소환
-					string time = Reader.ReadString();
-					spawnInfo.spawnningCountPerTurn_Melee[0] = XmlConvert.ToInt32( time);
+					string countText = Reader.ReadString();
+					spawnInfo.spawnningCountPerTurn_Melee[0] = XmlConvert.ToInt32( countText);
 				}
 
 				if( Reader.Name == "SpawningCountPerTurn_Melee2")
 				{	// "SpawningCountPerTurn_Melee" 의 단계별 소환
-					string time = Reader.ReadString();
-					spawnInfo.spawnningCountPerTurn_Melee[1] = XmlConvert.ToInt32( time);
+					string countText = Reader.ReadString();
+					spawnInfo.spawnningCountPerTurn_Melee[1] = XmlConvert.ToInt32( countText);
 				}
 
 				if( Reader.Name == "SpawningCountPerTurn_Melee3")
 				{	// "SpawningCountPerTurn_Melee" 의 단계별 소환
-					string time = Reader.ReadString();
-					spawnInfo.spawnningCountPerTurn_Melee[2] = XmlConvert.ToInt32( time);
+					string countText = Reader.ReadString();
+					spawnInfo.spawnningCountPerTurn_Melee[2] = XmlConvert.ToInt32( countText);
 				}
 
 				if( Reader.Name == "UniqueCode_BasicMinion_Ranged")
@@ -290,20 +290,20 @@ public sealed class DHResInfoLoader_Mission
 								
 				if( Reader.Name == "SpawningCountPerTurn_Ranged")
 				{	// "SpawningCountPerTurn_Ranged" 의 단계별 소환
-					string time = Reader.ReadString();
-					spawnInfo.spawnningCountPerTurn_Ranged[0] = XmlConvert.ToInt32( time);
+					string countText = Reader.ReadString();
+					spawnInfo.spawnningCountPerTurn_Ranged[0] = XmlConvert.ToInt32( countText);
 				}
 
 				if( Reader.Name == "SpawningCountPerTurn_Ranged2")
 				{	// "SpawningCountPerTurn_Ranged" 의 단계별 소환
-					string time = Reader.ReadString();
-					spawnInfo.spawnningCountPerTurn_Ranged[1] = XmlConvert.ToInt32( time);
+					string countText = Reader.ReadString();
+					spawnInfo.spawnningCountPerTurn_Ranged[1] = XmlConvert.ToInt32( countText);
 				}
 
 				if( Reader.Name == "SpawningCountPerTurn_Ranged3")
 				{	// "SpawningCountPerTurn_Ranged" 의 단계별 소환
-					string time = Reader.ReadString();
-					spawnInfo.spawnningCountPerTurn_Ranged[2] = XmlConvert.ToInt32( time);
+					string countText = Reader.ReadString();
+					spawnInfo.spawnningCountPerTurn_Ranged[2] = XmlConvert.ToInt32( countText);
 				}
 			
 				if( Reader.Name == "UniqueCode_BasicMinion_MightyMinion")
@@ -312,20 +312,20 @@ public sealed class DHResInfoLoader_Mission
 				}
 				
 				if (Reader.Name == "SpawningCountPerTurn_MightyMinion") {   // "SpawningCountPerTurn_MightyMinion" 의 단계별 소환
-					string time = Reader.ReadString();
-					spawnInfo.spawnningCountPerTurn_MightyMinion[0] = XmlConvert.ToInt32( time);
+					string countText = Reader.ReadString();
+					spawnInfo.spawnningCountPerTurn_MightyMinion[0] = XmlConvert.ToInt32( countText);
 				}
 				
 				if( Reader.Name == "SpawningCountPerTurn_MightyMinion2")
 				{	// "SpawningCountPerTurn_MightyMinion" 의 단계별 소환
-					string time = Reader.ReadString();
-					spawnInfo.spawnningCountPerTurn_MightyMinion[1] = XmlConvert.ToInt32( time);
+					string countText = Reader.ReadString();
+					spawnInfo.spawnningCountPerTurn_MightyMinion[1] = XmlConvert.ToInt32( countText);
 				}
 				
 				if( Reader.Name == "SpawningCountPerTurn_MightyMinion3")
 				{	// "SpawningCountPerTurn_MightyMinion" 의 단계별 소환
-					string time = Reader.ReadString();
-					spawnInfo.spawnningCountPerTurn_MightyMinion[2] = XmlConvert.ToInt32( time);
+					string countText = Reader.ReadString();
+					spawnInfo.spawnningCountPerTurn_MightyMinion[2] = XmlConvert.ToInt32( countText);
 				}
 
 				if( Reader.Name == "UniqueCode_SuperMinion")
@@ -335,8 +335,8 @@ public sealed class DHResInfoLoader_Mission
 				
 				if( Reader.Name == "SpawningCountPerTurn_SuperMinion")
 				{
-					string time = Reader.ReadString();
-					spawnInfo.spawningCountPerTurn_SuperMinion = XmlConvert.ToInt32( time);
+					string countText = Reader.ReadString();
+					spawnInfo.spawningCountPerTurn_SuperMinion = XmlConvert.ToInt32( countText);
 				}
 				
 				if( Reader.Name == "SpawningTimeInterval")
