@@ -178,7 +178,7 @@ public sealed class DHResInfoLoader_GlobalSettings
             if (Reader.Name == "GainInPlayMoneyPerTick")
             {
                 string RecordStr = Reader.ReadString();
-                gameDataSettings.gainInPlayMoneyPerTick = DHUtility.GetLimitedNumber(0f, 2147483648f, XmlConvert.ToSingle(RecordStr));
+                gameDataSettings.gainInPlayMoneyPerTick = DHUtility.GetLimitedNumber(0f, int.MaxValue, XmlConvert.ToSingle(RecordStr));
             }
 
             if (Reader.Name == "PlayTimeForEnablePlayResult")
