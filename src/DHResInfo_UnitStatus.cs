@@ -25,7 +25,7 @@ public class DHResInfo_UnitStatus
 	public string						RecordName	= string.Empty;	//< DB File Name
 		 
 
-    public DHUnitSkillData  skillData = new DHUnitSkillData { activeSkillList = new int[4] };
+    public DHUnitSkillData  skillData = new DHUnitSkillData { activeSkillList = new int[DHGameDataDefine.SKILL_ACTIVE_KIND_MAX] };
 
 
 
