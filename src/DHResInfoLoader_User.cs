@@ -46,8 +46,8 @@ public sealed class DHResInfoLoader_User
 	
 	private bool LoadWithTextAsset(UnityEngine.TextAsset XMLAsset, DHResInfoTable_User OwnerTable)
 	{
-		byte[] MB = Encoding.UTF8.GetBytes(XMLAsset.text);
-		MemoryStream InputMemoryStream = new MemoryStream(MB); 
+		byte[] byteArray = Encoding.UTF8.GetBytes(XMLAsset.text);
+		MemoryStream InputMemoryStream = new MemoryStream(byteArray); 
 		
 		if(null == InputMemoryStream)
 			return false;
