@@ -77,19 +77,19 @@ public sealed class DHResInfoLoader_HeroItem
 				}
 				
 				if(Reader.Name == "Type") {
-					string strReadInnerXml = Reader.ReadString();
-					resoureInfo.type = DHTypeConverter.ToHeroItemType(strReadInnerXml);
+					string strValue = Reader.ReadString();
+					resoureInfo.type = DHTypeConverter.ToHeroItemType(strValue);
 					resoureInfo.data = DHHeroItemBase.Create(resoureInfo.type, resoureInfo.code);
 				}
 				
 				if(Reader.Name == "UseType") {
-					string strReadInnerXml = Reader.ReadString();
-					resoureInfo.useType = DHTypeConverter.ToHeroItemUseType(strReadInnerXml);
+					string strValue = Reader.ReadString();
+					resoureInfo.useType = DHTypeConverter.ToHeroItemUseType(strValue);
 				}
 				
 				if(Reader.Name == "CooldownTime") {
-					string strReadInnerXml = Reader.ReadString();
-					resoureInfo.cooldownTime = XmlConvert.ToSingle(strReadInnerXml);
+					string strValue = Reader.ReadString();
+					resoureInfo.cooldownTime = XmlConvert.ToSingle(strValue);
 				}
 				
 				if(Reader.Name == "Name") {
@@ -129,31 +129,31 @@ public sealed class DHResInfoLoader_HeroItem
 			switch(Reader.NodeType) {
 			case XmlNodeType.Element:
 				if(Reader.Name == "Price_Buy") {
-					string strReadInnerXml = Reader.ReadString();
-					Data.setSoulToBuy( XmlConvert.ToInt32(strReadInnerXml));
+					string strValue = Reader.ReadString();
+					Data.setSoulToBuy( XmlConvert.ToInt32(strValue));
 				}
 				if(Reader.Name == "Price_Sell") {
-					string strReadInnerXml = Reader.ReadString();
-					Data.setSoulToSell( XmlConvert.ToInt32(strReadInnerXml));
+					string strValue = Reader.ReadString();
+					Data.setSoulToSell( XmlConvert.ToInt32(strValue));
 				}
 				if(Reader.Name == "RequiredHeroLevel") {
-					string strReadInnerXml = Reader.ReadString();
-					Data.trade.requiredHeroLevel = XmlConvert.ToSByte(strReadInnerXml);
+					string strValue = Reader.ReadString();
+					Data.trade.requiredHeroLevel = XmlConvert.ToSByte(strValue);
 				}
 				if(Reader.Name == "InventorySlotCapacityMax") {
-					string strReadInnerXml = Reader.ReadString();
-					if(strReadInnerXml == "Infinity") {
+					string strValue = Reader.ReadString();
+					if(strValue == "Infinity") {
 						Data.trade.maxInventorySlotCapacity = -1;
 					} else {
-						Data.trade.maxInventorySlotCapacity = XmlConvert.ToInt32(strReadInnerXml);
+						Data.trade.maxInventorySlotCapacity = XmlConvert.ToInt32(strValue);
 					}
 				}
 				if(Reader.Name == "EnablePossessionCountMax") {
-					string strReadInnerXml = Reader.ReadString();
-					if(strReadInnerXml == "Infinity") {
+					string strValue = Reader.ReadString();
+					if(strValue == "Infinity") {
 						Data.trade.maxEnablePossessionCount = -1;
 					} else {
-						Data.trade.maxEnablePossessionCount = XmlConvert.ToInt32(strReadInnerXml);
+						Data.trade.maxEnablePossessionCount = XmlConvert.ToInt32(strValue);
 					}
 				}
 
@@ -179,22 +179,22 @@ public sealed class DHResInfoLoader_HeroItem
 			switch(Reader.NodeType) {
 			case XmlNodeType.Element:
 
-				string strAbilityReadInnerXml = Reader.GetAttribute("Ability");
-				if( strAbilityReadInnerXml != "0"){
+				string strAbility = Reader.GetAttribute("Ability");
+				if( strAbility != "0"){
 					description 
-						+= SetStatus( Data, Reader.Name, "Ability", strAbilityReadInnerXml ) + "\n";
+						+= SetStatus( Data, Reader.Name, "Ability", strAbility ) + "\n";
 				}
 
-				string strConstantReadInnerXml = Reader.GetAttribute("Constant");
-				if( strConstantReadInnerXml != "0"){
+				string strConstant = Reader.GetAttribute("Constant");
+				if( strConstant != "0"){
 					description 
-						+= SetStatus( Data, Reader.Name, "Constant", strConstantReadInnerXml ) + "\n";
+						+= SetStatus( Data, Reader.Name, "Constant", strConstant ) + "\n";
 				}
 
-				string strPercentReadInnerXml = Reader.GetAttribute("Percent");
-				if( strPercentReadInnerXml != "0"){
+				string strPercent = Reader.GetAttribute("Percent");
+				if( strPercent != "0"){
 					description 
-						+= SetStatus( Data, Reader.Name, "Percent", strPercentReadInnerXml ) + "%\n";
+						+= SetStatus( Data, Reader.Name, "Percent", strPercent ) + "%\n";
 				}
 
 
