@@ -16,7 +16,7 @@ public sealed class DHResInfoLoader_HeroItem
 	{
 		if (OwnerTable == null) { return false; }
 
-		TextAsset XMLAsset = (TextAsset)Resources.Load(FilePath, typeof(TextAsset)) as TextAsset;
+		TextAsset XMLAsset = Resources.Load(FilePath, typeof(TextAsset)) as TextAsset;
 		if (null == XMLAsset) { return false; }
 
 		return LoadWithTextAsset(XMLAsset, OwnerTable);
@@ -77,19 +77,19 @@ public sealed class DHResInfoLoader_HeroItem
 				}
 				
 				if(Reader.Name == "Type") {
-					string strReadInnerXml = Reader.ReadString();
-					resoureInfo.type = DHTypeConverter.ToHeroItemType(strReadInnerXml);
+					string strValue = Reader.ReadString();
+					resoureInfo.type = DHTypeConverter.ToHeroItemType(strValue);
 					resoureInfo.data = DHHeroItemBase.Create(resoureInfo.type, resoureInfo.code);
 				}
 				
 				if(Reader.Name == "UseType") {
-					string strReadInnerXml = Reader.ReadString();
-					resoureInfo.useType = DHTypeConverter.ToHeroItemUseType(strReadInnerXml);
+					string strValue = Reader.ReadString();
+					resoureInfo.useType = DHTypeConverter.ToHeroItemUseType(strValue);
 				}
 				
 				if(Reader.Name == "CooldownTime") {
-					string strReadInnerXml = Reader.ReadString();
-					resoureInfo.cooldownTime = XmlConvert.ToSingle(strReadInnerXml);
+					string strValue = Reader.ReadString();
+					resoureInfo.cooldownTime = XmlConvert.ToSingle(strValue);
 				}
 				
 				if(Reader.Name == "Name") {
@@ -129,31 +129,31 @@ public sealed class DHResInfoLoader_HeroItem
 			switch(Reader.NodeType) {
 			case XmlNodeType.Element:
 				if(Reader.Name == "Price_Buy") {
-					string strReadInnerXml = Reader.ReadString();
-					Data.setSoulToBuy( XmlConvert.ToInt32(strReadInnerXml));
+					string strValue = Reader.ReadString();
+					Data.setSoulToBuy( XmlConvert.ToInt32(strValue));
 				}
 				if(Reader.Name == "Price_Sell") {
-					string strReadInnerXml = Reader.ReadString();
-					Data.setSoulToSell( XmlConvert.ToInt32(strReadInnerXml));
+					string strValue = Reader.ReadString();
+					Data.setSoulToSell( XmlConvert.ToInt32(strValue));
 				}
 				if(Reader.Name == "RequiredHeroLevel") {
-					string strReadInnerXml = Reader.ReadString();
-					Data.trade.requiredHeroLevel = XmlConvert.ToSByte(strReadInnerXml);
+					string strValue = Reader.ReadString();
+					Data.trade.requiredHeroLevel = XmlConvert.ToSByte(strValue);
 				}
 				if(Reader.Name == "InventorySlotCapacityMax") {
-					string strReadInnerXml = Reader.ReadString();
-					if(strReadInnerXml == "Infinity") {
+					string strValue = Reader.ReadString();
+					if(strValue == "Infinity") {
 						Data.trade.maxInventorySlotCapacity = -1;
 					} else {
-						Data.trade.maxInventorySlotCapacity = XmlConvert.ToInt32(strReadInnerXml);
+						Data.trade.maxInventorySlotCapacity = XmlConvert.ToInt32(strValue);
 					}
 				}
 				if(Reader.Name == "EnablePossessionCountMax") {
-					string strReadInnerXml = Reader.ReadString();
-					if(strReadInnerXml == "Infinity") {
+					string strValue = Reader.ReadString();
+					if(strValue == "Infinity") {
 						Data.trade.maxEnablePossessionCount = -1;
 					} else {
-						Data.trade.maxEnablePossessionCount = XmlConvert.ToInt32(strReadInnerXml);
+						Data.trade.maxEnablePossessionCount = XmlConvert.ToInt32(strValue);
 					}
 				}
 
@@ -179,22 +179,22 @@ public sealed class DHResInfoLoader_HeroItem
 			switch(Reader.NodeType) {
 			case XmlNodeType.Element:
 
-				string strAbilityReadInnerXml = Reader.GetAttribute("Ability");
-				if( strAbilityReadInnerXml != "0"){
+				string strAbility = Reader.GetAttribute("Ability");
+				if( strAbility != "0"){
 					description 
-						+= SetStatus( Data, Reader.Name, "Ability", strAbilityReadInnerXml ) + "\n";
+						+= SetStatus( Data, Reader.Name, "Ability", strAbility ) + "\n";
 				}
 
-				string strConstantReadInnerXml = Reader.GetAttribute("Constant");
-				if( strConstantReadInnerXml != "0"){
+				string strConstant = Reader.GetAttribute("Constant");
+				if( strConstant != "0"){
 					description 
-						+= SetStatus( Data, Reader.Name, "Constant", strConstantReadInnerXml ) + "\n";
+						+= SetStatus( Data, Reader.Name, "Constant", strConstant ) + "\n";
 				}
 
-				string strPercentReadInnerXml = Reader.GetAttribute("Percent");
-				if( strPercentReadInnerXml != "0"){
+				string strPercent = Reader.GetAttribute("Percent");
+				if( strPercent != "0"){
 					description 
-						+= SetStatus( Data, Reader.Name, "Percent", strPercentReadInnerXml ) + "%\n";
+						+= SetStatus( Data, Reader.Name, "Percent", strPercent ) + "%\n";
 				}
 
 
@@ -219,102 +219,102 @@ public sealed class DHResInfoLoader_HeroItem
 		case "Life":
 			Data.status.SetLife( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (0) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.MaxLife) + " +" + strValue;
 			break;
 		case "RegenerateLife":
 			Data.status.SetRegenerateLife( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (1) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.LifeRegeneration) + " +" + strValue;
 			break;
 		case "Magic":
 			Data.status.SetMagic( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (2) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.MaxMagic) + " +" + strValue;
 			break;
 		case "RegenerateMagic":
 			Data.status.SetRegenerateMagic( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (3) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.MagicRegeneration) + " +" + strValue;
 			break;
 		case "Strength":
 			Data.status.SetStrength( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (4) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.Strength) + " +" + strValue;
 			break;
 		case "Agility":
 			Data.status.SetAgility( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (6) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.Agility) + " +" + strValue;
 			break;
 		case "Intelligence":
 			Data.status.SetIntelligence( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (5) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.Intelligence) + " +" + strValue;
 			break;
 		case "Lucky":
 			Data.status.SetLucky( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (7) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.Luck) + " +" + strValue;
 			break;
 		case "Concentration":
 			Data.status.SetConcentration( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (18) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.Focus) + " +" + strValue;
 			break;
 		case "PhysicalDamage":
 			Data.status.SetPhysicalDamage( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (8) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.PhysicalAttack) + " +" + strValue;
 			break;
 		case "PhysicalDefence":
 			Data.status.SetPhysicalDefence( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (9) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.PhysicalDefence) + " +" + strValue;
 			break;
 		case "PhysicalPenetration":
 			Data.status.SetPhysicalPenetration( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (10) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.IgnorePhysicalDefence) + " +" + strValue;
 			break;
 		case "MagicalDamage":
 			Data.status.SetMagicalDamage( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (11) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.MagicalAttack) + " +" + strValue;
 			break;
 		case "MagicalDefence":
 			Data.status.SetMagicalDefence( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (12) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.MagicalDefence) + " +" + strValue;
 			break;
 		case "MagicalPenetration":
 			Data.status.SetMagicalPenetration( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (13) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.IgnoreMagicalDefence) + " +" + strValue;
 			break;
 		case "MoveSpeed":
 			Data.status.SetMoveSpeed( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (16) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.MoveSpeed) + " +" + strValue;
 			break;
 		case "CriticalStrike":
 			Data.status.SetCriticalStrike( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (14) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.CriticalStroke) + " +" + strValue;
 			break;
 		case "Evasion":
 			Data.status.SetEvasion( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (15) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.Dodge) + " +" + strValue;
 			break;
 		case "ExtraExperience":
 			Data.status.SetExtraExperience( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (20) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.ExpPoint) + " +" + strValue;
 			break;
 		case "ExtraInPlayMoney":
 			Data.status.SetExtraInPlayMoney( statusType, strValue );
 			description 
-				= DHStatusData.TempConvertStatusName (21) + " +" + strValue;
+				= DHStatusData.TempConvertStatusName ((int)DHStatusType.Gold) + " +" + strValue;
 			break;
 		}
 
