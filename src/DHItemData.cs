@@ -70,7 +70,7 @@ public class DHItemData
 			int heroIndex = MiddleCode - 3;
 			if (heroIndex < 0 || heroIndex >= DHHeroDataDefine.Heros.GetLength(0))
 				return string.Empty;
-			return DHHeroDataDefine.Heros[heroIndex, 0] + LowCode.ToString();
+			return DHHeroDataDefine.Heros[heroIndex, (int)DHHeroUtility.eSting.WithOuterLine] + LowCode.ToString();
 		}
 	}
 	#endregion

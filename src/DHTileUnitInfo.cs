@@ -7,7 +7,7 @@ public class DHTileUnitInfo
 
     public DHTileUnitInfo()
     {
-        int forceMaxIndex = 3;
+        int forceMaxIndex = (int)DHGameDataDefine.Force.Max;
         for (int forceIndex = 0; forceIndex < forceMaxIndex; forceIndex++)
         {
             DHGameDataDefine.Force forceCode = (DHGameDataDefine.Force)forceIndex;

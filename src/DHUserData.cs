@@ -319,7 +319,7 @@ public class DHUserData : ICloneable, DHISnapshotHelper
 		ushort SubSubTypeCode = 0 ;
 		DHUniqueCodeInfo.SplitUniqueCode( InsigniaCode, out TypeCode, out SubTypeCode, out SubSubTypeCode ) ;
 		
-		if ( TypeCode != 5 )
+		if ( TypeCode != (sbyte)DHItemManager.KIND_OF_ITEM.GEM )
 			return ;
 
 		DHResInfoTable_GemStatus InfoTable = DHResourceInfoManager.Singleton.infoTable_GemStatus ;
@@ -340,7 +340,7 @@ public class DHUserData : ICloneable, DHISnapshotHelper
 		ushort SubSubTypeCode = 0 ;
 		DHUniqueCodeInfo.SplitUniqueCode( InsigniaCode, out TypeCode, out SubTypeCode, out SubSubTypeCode ) ;
 		
-		if ( TypeCode != 5 )
+		if ( TypeCode != (sbyte)DHItemManager.KIND_OF_ITEM.GEM )
 			return ;
 
 		DHResInfoTable_GemStatus InfoTable = DHResourceInfoManager.Singleton.infoTable_GemStatus ;
