@@ -34,7 +34,7 @@ public class DHEntityManager
 		DHUnitEntity unit;
 		if (false == contEntity.TryGetValue(ID, out unit) || null == unit)
 			return null;
-		return (object)unit as T;
+		return unit as T;
 	}
 
 	/// <summary>
