@@ -104,8 +104,7 @@ public class DHComponent_HeroItemShop : DHComponentBase, DHISnapshotHelper {
 
 		DHGamePlay_TeamInfo teamInfo = DHGameWorld.Singleton.GetTeamInfoByForce(forceCode);
 
-		foreach (DHUnitEntity entity in teamInfo.contHero) {
-			DHUnitEntity currEntity = entity;
+		foreach (DHUnitEntity currEntity in teamInfo.contHero) {
 
 			if (null == currEntity) {
 				continue;

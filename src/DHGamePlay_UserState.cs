@@ -586,8 +586,7 @@ public class DHGamePlay_UserState : MonoBehaviour, DHIFixedUpdatee
             {
                 currTime_blue1 = currTime_blue1 - DHFixedUpdator.currentStepDelta;
                 int waitTime = (int)currTime_blue1;
-                string waitTimes = waitTime.ToString();
-                Blue_Wait_Time1.text = waitTimes;
+                Blue_Wait_Time1.text = waitTime.ToString();
             }
             else
             {
@@ -612,8 +611,7 @@ public class DHGamePlay_UserState : MonoBehaviour, DHIFixedUpdatee
             {
                 currTime_blue2 = currTime_blue2 - DHFixedUpdator.currentStepDelta;
                 int waitTime = (int)currTime_blue2;
-                string waitTimes = waitTime.ToString();
-                Blue_Wait_Time2.text = waitTimes;
+                Blue_Wait_Time2.text = waitTime.ToString();
             }
             else
             {
@@ -638,8 +636,7 @@ public class DHGamePlay_UserState : MonoBehaviour, DHIFixedUpdatee
             {
                 currTime_red1 = currTime_red1 - DHFixedUpdator.currentStepDelta;
                 int waitTime = (int)currTime_red1;
-                string waitTimes = waitTime.ToString();
-                Red_Wait_Time1.text = waitTimes;
+                Red_Wait_Time1.text = waitTime.ToString();
             }
             else
             {
@@ -664,8 +661,7 @@ public class DHGamePlay_UserState : MonoBehaviour, DHIFixedUpdatee
             {
                 currTime_red2 = currTime_red2 - DHFixedUpdator.currentStepDelta;
                 int waitTime = (int)currTime_red2;
-                string waitTimes = waitTime.ToString();
-                Red_Wait_Time2.text = waitTimes;
+                Red_Wait_Time2.text = waitTime.ToString();
             }
             else
             {

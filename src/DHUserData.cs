@@ -108,8 +108,7 @@ public class DHUserData : ICloneable, DHISnapshotHelper
 
 		foreach( KeyValuePair<uint, DHStatusData> pair in sumOfGemStatus )
 		{
-			DHStatusData sumOfStatus = pair.Value ;
-			DHStatusData clone = sumOfStatus.Clone() as DHStatusData ;
+			DHStatusData clone = pair.Value.Clone() as DHStatusData ;
 			T.sumOfGemStatus.Add( pair.Key, clone ) ;
 		}
 
