@@ -246,8 +246,7 @@ public class DHAction : DHITimeObjectSingle
 		// Create action track.
 		foreach (DHResInfo_Action.Track resActionTrackInfo in ActionInfo.contActionTrack)
 		{
-			DHActionTrack resActionTrack = new DHActionTrack(this, resActionTrackInfo);
-			contActionTrack.Add(resActionTrack);
+			contActionTrack.Add(new DHActionTrack(this, resActionTrackInfo));
 		}
 	}
 	

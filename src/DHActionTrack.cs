@@ -69,8 +69,7 @@ public class DHActionTrack
 		
 		// Setup action track.
 		triggerTime = ActionTrackInfo.startTime;
-		DHTriggerUnit currTriggerUnit = DHTriggerManager.Singleton.contTriggerUnit[(int)ActionTrackInfo.triggerMethodID];
-		method = currTriggerUnit.methodOperation;
+		method = DHTriggerManager.Singleton.contTriggerUnit[(int)ActionTrackInfo.triggerMethodID].methodOperation;
 		
 		foreach (object iter in ActionTrackInfo.parameters)
 		{

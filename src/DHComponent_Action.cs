@@ -57,8 +57,7 @@ public class DHComponent_Action : DHComponentBase
 
         foreach (DHResInfo_Action.Action iter in info_Action.contActionList)
         {
-            DHAction buf_action = new DHAction(unitEntity, iter);
-            contAction.Add(iter.type, buf_action);
+            contAction.Add(iter.type, new DHAction(unitEntity, iter));
         }
     }
 

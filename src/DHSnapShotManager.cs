@@ -23,8 +23,7 @@ public class DHSnapShotManager :
 
 		// Recording total data size
 		uint TOTAL_DATA_SIZE = 0;
-		byte[] DataBytes = BitConverter.GetBytes(TOTAL_DATA_SIZE);
-		TOTAL_DATA_SIZE = InsertData(SnapShot, DataBytes, TOTAL_DATA_SIZE);
+		TOTAL_DATA_SIZE = InsertData(SnapShot, BitConverter.GetBytes(TOTAL_DATA_SIZE), TOTAL_DATA_SIZE);
 		
 		// Complete creating snap shot: the total size goes into its header
 		InsertData(SnapShot, BitConverter.GetBytes(TOTAL_DATA_SIZE), 0);
