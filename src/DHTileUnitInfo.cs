@@ -10,21 +10,18 @@ public class DHTileUnitInfo
         int forceMaxIndex = (int)DHGameDataDefine.Force.Max;
         for (int forceIndex = 0; forceIndex < forceMaxIndex; forceIndex++)
         {
-            DHGameDataDefine.Force forceCode = (DHGameDataDefine.Force)forceIndex;
-            hashSetOfUnitData.Add(forceCode, new HashSet<int>());
+            hashSetOfUnitData.Add((DHGameDataDefine.Force)forceIndex, new HashSet<int>());
         }
     }
     
     public void AddUnit(DHGameDataDefine.Force ForceCode, int UnitInstanceID)
     {
-        HashSet<int> hashSetOfUnit = hashSetOfUnitData[ForceCode];
-        hashSetOfUnit.Add(UnitInstanceID);
+        hashSetOfUnitData[ForceCode].Add(UnitInstanceID);
     }
 
     public void RemoveUnit(DHGameDataDefine.Force ForceCode, int UnitInstanceID)
     {
-        HashSet<int> hashSetOfUnit = hashSetOfUnitData[ForceCode];
-        hashSetOfUnit.Remove(UnitInstanceID);
+        hashSetOfUnitData[ForceCode].Remove(UnitInstanceID);
     }
 
     // 获得某个指定派系的部队列表
