@@ -108,8 +108,7 @@ public class DHUserData : ICloneable, DHISnapshotHelper
 
 		foreach( KeyValuePair<uint, DHStatusData> pair in sumOfGemStatus )
 		{
-			DHStatusData sumOfStatus = pair.Value ;
-			DHStatusData clone = sumOfStatus.Clone() as DHStatusData ;
+			DHStatusData clone = pair.Value.Clone() as DHStatusData ;
 			T.sumOfGemStatus.Add( pair.Key, clone ) ;
 		}
 
@@ -319,7 +318,7 @@ public class DHUserData : ICloneable, DHISnapshotHelper
 		ushort SubSubTypeCode = 0 ;
 		DHUniqueCodeInfo.SplitUniqueCode( InsigniaCode, out TypeCode, out SubTypeCode, out SubSubTypeCode ) ;
 		
-		if ( TypeCode != 5 )
+		if ( TypeCode != (sbyte)DHItemManager.KIND_OF_ITEM.GEM )
 			return ;
 
 		DHResInfoTable_GemStatus InfoTable = DHResourceInfoManager.Singleton.infoTable_GemStatus ;
@@ -340,7 +339,7 @@ public class DHUserData : ICloneable, DHISnapshotHelper
 		ushort SubSubTypeCode = 0 ;
 		DHUniqueCodeInfo.SplitUniqueCode( InsigniaCode, out TypeCode, out SubTypeCode, out SubSubTypeCode ) ;
 		
-		if ( TypeCode != 5 )
+		if ( TypeCode != (sbyte)DHItemManager.KIND_OF_ITEM.GEM )
 			return ;
 
 		DHResInfoTable_GemStatus InfoTable = DHResourceInfoManager.Singleton.infoTable_GemStatus ;
