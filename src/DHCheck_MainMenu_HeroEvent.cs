@@ -58,7 +58,7 @@ public class DHCheck_MainMenu_HeroEvent : MonoBehaviour
         for(int i = 0; i < 10; i++)
         {
             Code = HeroPanel[i].GetComponent<DHCheck_MainMenu_HeroSelect>().item;
-            HeroUniqueCode = DHUniqueCodeInfo.MakeUniqueCode(3, Code, 0);
+            HeroUniqueCode = DHUniqueCodeInfo.MakeUniqueCode((uint)DHItemManager.KIND_OF_ITEM.HERO, Code, 0);
             HeroItem = DHMyInfoManager.Singleton.ItemManager.GetShopItemData(DHItemManager.Mode_Shop.Heroes, HeroUniqueCode);
             if (HeroItem != null)
             {
@@ -101,7 +101,7 @@ public class DHCheck_MainMenu_HeroEvent : MonoBehaviour
 
 
                 //---SKIN---
-                SkinUniqueCode = DHUniqueCodeInfo.MakeUniqueCode(4, Code, 2);
+                SkinUniqueCode = DHUniqueCodeInfo.MakeUniqueCode((uint)DHItemManager.KIND_OF_ITEM.SKIN, Code, 2);
                 SkinItem = DHMyInfoManager.Singleton.ItemManager.GetShopItemData(DHItemManager.Mode_Shop.Costume, SkinUniqueCode);
                 if (SkinItem != null)
                 {

@@ -256,7 +256,7 @@ public class DHNonAction_MainMenu_Event_OnOff : MonoBehaviour
             }
             break;
         case DHNonAction_MainMenu_Event_OnOff.type.gemDiscountEvent:
-            base.gameObject.SetActive(DHNetworkManager.Singleton.ClientData.promotion.GetSale(5) != 0u);
+            base.gameObject.SetActive(DHNetworkManager.Singleton.ClientData.promotion.GetSale((int)DHItemManager.KIND_OF_ITEM.GEM) != 0u);
             break;
         case DHNonAction_MainMenu_Event_OnOff.type.SkinSaleEvent:
             break;
