@@ -51,7 +51,7 @@ public class DHCoverFlow_Controller : MonoBehaviour
         {
             Controller[j].TurnBack();
             if((int)Controller[j].LocalLocation_Info == (int)DHHeroSkin_Controller.Location_Info.CENTER )
-                Controller[j].GetComponent<NGUISprite>().spriteName = DHHeroDataDefine.Heros[Index, 0];
+                Controller[j].GetComponent<NGUISprite>().spriteName = DHHeroDataDefine.Heros[Index, (int)DHHeroUtility.eSting.WithOuterLine];
         }
         InitSkinItem();
     }
