@@ -15,7 +15,7 @@ public class DHUIButton_AIRoom_HeroMenu : MonoBehaviour
     }
     public void OnClick()
     {
-        DHScene_MainMenu dHScene_MainMenu = DHGameManager.Singleton.currScene as DHScene_MainMenu;
-        dHScene_MainMenu.AIPlayerMenu(this.playerSlotNumber, this.selectMenu);
+        DHScene_MainMenu scene = DHGameManager.Singleton.currScene as DHScene_MainMenu;
+        scene.AIPlayerMenu(this.playerSlotNumber, this.selectMenu);
     }
 }

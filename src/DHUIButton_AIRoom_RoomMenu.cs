@@ -13,7 +13,7 @@ public class DHUIButton_AIRoom_RoomMenu : MonoBehaviour
     }
     public void OnClick()
     {
-        DHScene_MainMenu dHScene_MainMenu = DHGameManager.Singleton.currScene as DHScene_MainMenu;
-        dHScene_MainMenu.AIRoomMenuSelect(this.selectMenu);
+        DHScene_MainMenu scene = DHGameManager.Singleton.currScene as DHScene_MainMenu;
+        scene.AIRoomMenuSelect(this.selectMenu);
     }
 }

@@ -8,7 +8,7 @@ public class DHUIButton_BuyBoostItem : MonoBehaviour
     }
     public void OnClick()
     {
-        DHScene_MainMenu dHScene_MainMenu = DHGameManager.Singleton.currScene as DHScene_MainMenu;
-        dHScene_MainMenu.BuyBoostShopItem(this.boostType);
+        DHScene_MainMenu scene = DHGameManager.Singleton.currScene as DHScene_MainMenu;
+        scene.BuyBoostShopItem(this.boostType);
     }
 }

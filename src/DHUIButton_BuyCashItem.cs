@@ -17,17 +17,17 @@ public class DHUIButton_BuyCashItem : MonoBehaviour
     }
     public void OnClick()
     {
-        DHScene_MainMenu dHScene_MainMenu = DHGameManager.Singleton.currScene as DHScene_MainMenu;
+        DHScene_MainMenu scene = DHGameManager.Singleton.currScene as DHScene_MainMenu;
         switch(this.type)
         {
         case DHUIEvent_MainMenu_1_Main_CashShop.tabType.soul:
-            dHScene_MainMenu.BuyCashShopItem(this.cashType);
+            scene.BuyCashShopItem(this.cashType);
             break;
         case DHUIEvent_MainMenu_1_Main_CashShop.tabType.boost:
-            dHScene_MainMenu.BuyBoostShopItem(this.boostType);
+            scene.BuyBoostShopItem(this.boostType);
             break;
         case DHUIEvent_MainMenu_1_Main_CashShop.tabType.gem:
-            dHScene_MainMenu.BuyGemShopItem(this.gemType);
+            scene.BuyGemShopItem(this.gemType);
             break;
         default:
             break;

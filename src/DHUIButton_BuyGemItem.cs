@@ -14,7 +14,7 @@ public class DHUIButton_BuyGemItem : MonoBehaviour
     }
     public void OnClick()
     {
-        DHScene_MainMenu dHScene_MainMenu = DHGameManager.Singleton.currScene as DHScene_MainMenu;
-        dHScene_MainMenu.BuyGemShopItem(this.gemType);
+        DHScene_MainMenu scene = DHGameManager.Singleton.currScene as DHScene_MainMenu;
+        scene.BuyGemShopItem(this.gemType);
     }
 }

@@ -9,16 +9,16 @@ public class DHUIButton_HeroChange : MonoBehaviour
         {
             if((int)this.heroType > 0)
             {
-                DHScene_MainMenu dHScene_MainMenu = DHGameManager.Singleton.currScene as DHScene_MainMenu;
-                dHScene_MainMenu.AIRoomMenuSelect(this.selectMenu, (int)this.heroType);
+                DHScene_MainMenu scene = DHGameManager.Singleton.currScene as DHScene_MainMenu;
+                scene.AIRoomMenuSelect(this.selectMenu, (int)this.heroType);
             }
         }
         else
         {
             if((int)this.heroType > 0)
             {
-                DHScene_MainMenu dHScene_MainMenu2 = DHGameManager.Singleton.currScene as DHScene_MainMenu;
-                dHScene_MainMenu2.RoomMenuSelect((DHUIEvent_MainMenu_1_Main_PvPRoom.RoomMenu)this.selectMenu, (int)this.heroType);
+                DHScene_MainMenu scene = DHGameManager.Singleton.currScene as DHScene_MainMenu;
+                scene.RoomMenuSelect((DHUIEvent_MainMenu_1_Main_PvPRoom.RoomMenu)this.selectMenu, (int)this.heroType);
             }
         }
     }

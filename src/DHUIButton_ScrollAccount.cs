@@ -33,8 +33,8 @@ public class DHUIButton_ScrollAccount : MonoBehaviour
             return;
         }
         DHResInfoTable_GUIMainMessage infoTable_GUIMainMessage = DHResourceInfoManager.Singleton.infoTable_GUIMainMessage;
-        DHResInfo_GUIMainMessage dHResInfo_GUIMainMessage = infoTable_GUIMainMessage.contResourceInfo[(int)DHUniqueCodeInfo.MakeUniqueCode((int)eAssetType.GUIPanel, 4, (ushort)this.lowCode)];
-        this.skillAccountLabel.text = dHResInfo_GUIMainMessage.Message;
+        DHResInfo_GUIMainMessage resInfo_GUIMainMessage = infoTable_GUIMainMessage.contResourceInfo[(int)DHUniqueCodeInfo.MakeUniqueCode((int)eAssetType.GUIPanel, 4, (ushort)this.lowCode)];
+        this.skillAccountLabel.text = resInfo_GUIMainMessage.Message;
         this.skillAccountPanel.gameObject.SetActive(true);
         this.Boost_Explain.gameObject.SetActive(true);
     }

@@ -14,7 +14,7 @@ public class DHUIButton_SelectCashItem : MonoBehaviour
     }
     public void OnClick()
     {
-        DHScene_MainMenu dHScene_MainMenu = DHGameManager.Singleton.currScene as DHScene_MainMenu;
-        dHScene_MainMenu.SelectCashShopItem(this.cashType);
+        DHScene_MainMenu scene = DHGameManager.Singleton.currScene as DHScene_MainMenu;
+        scene.SelectCashShopItem(this.cashType);
     }
 }
