@@ -45,11 +45,11 @@ public class DHNonAction_MainMenu_Image_Colorring : MonoBehaviour
             this.changeColorSub = Color.white - this.changeColor;
             this.colorOn = true;
         }
-        NGUIWidget[] array = this.targetWidgets;
-        for(int i = 0; i < array.Length; i++)
+        NGUIWidget[] widgets = this.targetWidgets;
+        for(int i = 0; i < widgets.Length; i++)
         {
-            NGUIWidget nGUIWidget = array[i];
-            nGUIWidget.color = new Color(1f - this.changeColorSub.r / 100f * this.currentTick, 1f - this.changeColorSub.g / 100f * this.currentTick, 1f - this.changeColorSub.b / 100f * this.currentTick);
+            NGUIWidget widget = widgets[i];
+            widget.color = new Color(1f - this.changeColorSub.r / 100f * this.currentTick, 1f - this.changeColorSub.g / 100f * this.currentTick, 1f - this.changeColorSub.b / 100f * this.currentTick);
         }
     }
 }
