@@ -443,9 +443,9 @@ public class DHUIEvent_MainMenu_1_Main_Reinforce : DHUIEventBase
 				ReinforceSlotInit();
 				for (int i = 0; i < panel_Item_Grid.childCount; i++)
 				{
-					uint res = (uint)panel_Item_Grid.GetChild(i).GetComponent<DHUIButton_SelectReinforcePopupItem>().ItemCode;
-					uint moveSpeed = DHUniqueCodeInfo.GetLowCode(res);
-					if(moveSpeed % 5 == 0)
+					uint itemCode = panel_Item_Grid.GetChild(i).GetComponent<DHUIButton_SelectReinforcePopupItem>().ItemCode;
+					uint lowCode = DHUniqueCodeInfo.GetLowCode(itemCode);
+					if(lowCode % 5 == 0)
 						panel_Item_Grid.GetChild(i).FindChild("Deactive").gameObject.SetActive(true);
 					else
 						panel_Item_Grid.GetChild(i).FindChild("Deactive").gameObject.SetActive(false);
@@ -730,10 +730,10 @@ public class DHUIEvent_MainMenu_1_Main_Reinforce : DHUIEventBase
 	{
 		for (int i = 0; i < panel_Item_Grid.childCount; i++)
 		{
-			uint itemGrade = panel_Item_Grid.GetChild(i).GetComponent<DHUIButton_SelectReinforcePopupItem>().ItemCode;
+			uint itemCode = panel_Item_Grid.GetChild(i).GetComponent<DHUIButton_SelectReinforcePopupItem>().ItemCode;
 
 			uint centerGrade = DHUniqueCodeInfo.GetLowCode(centerSlotCode) % 5;
-			uint itemPoupGrade = DHUniqueCodeInfo.GetLowCode(itemGrade) % 5;
+			uint itemPoupGrade = DHUniqueCodeInfo.GetLowCode(itemCode) % 5;
 
 			if (centerGrade < itemPoupGrade || itemPoupGrade == 0)
 				panel_Item_Grid.GetChild(i).FindChild("Deactive").gameObject.SetActive(true);
