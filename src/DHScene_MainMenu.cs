@@ -365,9 +365,7 @@ public sealed class DHScene_MainMenu :
 
     public GameObject GetGameObject(string pathPrefab)
     {
-        GameObject objs = Instantiate(Resources.Load(pathPrefab)) as GameObject;
-
-        return objs;
+        return Instantiate(Resources.Load(pathPrefab)) as GameObject;
     }
 
     public void SelectReinforceItem(DHUIEvent_MainMenu_1_Main_Reinforce.selectedSlotType type, bool Priority)
