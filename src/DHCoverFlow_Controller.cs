@@ -267,9 +267,9 @@ public class DHCoverFlow_Controller : MonoBehaviour
         {
             if ((int)Controller[i].LocalLocation_Info == (int)DHHeroSkin_Controller.Location_Info.CENTER)
             {
-                int _currentstring = Controller[i].GetComponent<NGUISprite>().spriteName.Length;
+                int spriteNameLength = Controller[i].GetComponent<NGUISprite>().spriteName.Length;
                 //normal
-                if (Controller[i].GetComponent<NGUISprite>().spriteName.Substring(_currentstring - 1) == "1")
+                if (Controller[i].GetComponent<NGUISprite>().spriteName.Substring(spriteNameLength - 1) == "1")
                 {
                     selected = i;
                     uint _CurrentSkinUniqueCode = DHUniqueCodeInfo.MakeUniqueCode((uint)DHItemManager.KIND_OF_ITEM.SKIN, (byte)DHUniqueCodeInfo.GetMiddleCode(DHNetworkManager.Singleton.ClientData.UserData.Hero), (ushort)DHHeroCommon.RATINGS.NORMAL);
@@ -277,7 +277,7 @@ public class DHCoverFlow_Controller : MonoBehaviour
                     break;
                 }
                 //bronze
-                else if (Controller[i].GetComponent<NGUISprite>().spriteName.Substring(_currentstring - 1) == "2")
+                else if (Controller[i].GetComponent<NGUISprite>().spriteName.Substring(spriteNameLength - 1) == "2")
                 {
                     selected = i;
                     uint _CurrentSkinUniqueCode = DHUniqueCodeInfo.MakeUniqueCode((uint)DHItemManager.KIND_OF_ITEM.SKIN, (byte)DHUniqueCodeInfo.GetMiddleCode(DHNetworkManager.Singleton.ClientData.UserData.Hero), (ushort)DHHeroCommon.RATINGS.BRONZE);
@@ -285,7 +285,7 @@ public class DHCoverFlow_Controller : MonoBehaviour
                     break;
                 }
                 //silver
-                else if (Controller[i].GetComponent<NGUISprite>().spriteName.Substring(_currentstring - 1) == "3")
+                else if (Controller[i].GetComponent<NGUISprite>().spriteName.Substring(spriteNameLength - 1) == "3")
                 {
                     selected = i;
                     uint _CurrentSkinUniqueCode = DHUniqueCodeInfo.MakeUniqueCode((uint)DHItemManager.KIND_OF_ITEM.SKIN, (byte)DHUniqueCodeInfo.GetMiddleCode(DHNetworkManager.Singleton.ClientData.UserData.Hero), (ushort)DHHeroCommon.RATINGS.SILVER);
@@ -293,7 +293,7 @@ public class DHCoverFlow_Controller : MonoBehaviour
                     break;
                 }
                 //gold
-                else if (Controller[i].GetComponent<NGUISprite>().spriteName.Substring(_currentstring - 1) == "4")
+                else if (Controller[i].GetComponent<NGUISprite>().spriteName.Substring(spriteNameLength - 1) == "4")
                 {
                     selected = i;
                     uint _CurrentSkinUniqueCode = DHUniqueCodeInfo.MakeUniqueCode((uint)DHItemManager.KIND_OF_ITEM.SKIN, (byte)DHUniqueCodeInfo.GetMiddleCode(DHNetworkManager.Singleton.ClientData.UserData.Hero), (ushort)DHHeroCommon.RATINGS.GOLD);
