@@ -482,7 +482,7 @@ public sealed class DHScene_MainMenu :
             if (PvP_Play == false)
             {
                 DHMyInfoManager.Singleton.selectedForce = DHGameDataDefine.Force.Ataracia;
-                DHGlobalData.Singleton.currForceRelationship = DHGlobalData.Singleton.FORCE_RELATIONSHIP_CHART[1];
+                DHGlobalData.Singleton.currForceRelationship = DHGlobalData.Singleton.FORCE_RELATIONSHIP_CHART[(int)DHGameDataDefine.Force.Ataracia];
             }
 
             this.uiEvent.StartGame(PvP_Play, MatchType);
