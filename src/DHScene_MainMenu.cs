@@ -365,9 +365,7 @@ public sealed class DHScene_MainMenu :
 
     public GameObject GetGameObject(string pathPrefab)
     {
-        GameObject objs = Instantiate(Resources.Load(pathPrefab)) as GameObject;
-
-        return objs;
+        return Instantiate(Resources.Load(pathPrefab)) as GameObject;
     }
 
     public void SelectReinforceItem(DHUIEvent_MainMenu_1_Main_Reinforce.selectedSlotType type, bool Priority)
@@ -484,7 +482,7 @@ public sealed class DHScene_MainMenu :
             if (PvP_Play == false)
             {
                 DHMyInfoManager.Singleton.selectedForce = DHGameDataDefine.Force.Ataracia;
-                DHGlobalData.Singleton.currForceRelationship = DHGlobalData.Singleton.FORCE_RELATIONSHIP_CHART[1];
+                DHGlobalData.Singleton.currForceRelationship = DHGlobalData.Singleton.FORCE_RELATIONSHIP_CHART[(int)DHGameDataDefine.Force.Ataracia];
             }
 
             this.uiEvent.StartGame(PvP_Play, MatchType);
