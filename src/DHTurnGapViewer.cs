@@ -41,17 +41,17 @@ public class DHTurnGapViewer : MonoBehaviour
 
 	public void Start()
 	{
-		StartCoroutine( UpdateSomething() );
+		StartCoroutine( UpdateTurnGaps() );
 	}
 
 
-	IEnumerator UpdateSomething()
+	IEnumerator UpdateTurnGaps()
 	{
 		while( true ) {
 			yield return new WaitForSeconds( updateRate );
 
 			ExamineTurnInterval();
-			SetNGUIToSomething();
+			ScaleBars();
 		}
 	}
 
@@ -74,7 +74,7 @@ public class DHTurnGapViewer : MonoBehaviour
 	}
 
 
-	void SetNGUIToSomething()
+	void ScaleBars()
 	{
 		int i = 0;
 		foreach( QueuedTurn bar in turnQueue ) {
