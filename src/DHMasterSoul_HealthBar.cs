@@ -35,13 +35,13 @@ public class DHMasterSoul_HealthBar : MonoBehaviour
 
     public void SetVisible(bool Value)
     {
-        if ((Object) statusBarObject != (Object) null)
+        if (statusBarObject != null)
             statusBarObject.SetVisible(Value);
     }
 
     public void SetValue(int Value)
     {
-        if ((Object) statusBarObject != (Object) null)
+        if (statusBarObject != null)
             statusBarObject.SetValue(Value);
     }
 

@@ -78,7 +78,7 @@ public sealed class DHScene_Credit : DHSceneBase
 		int height = 30;
 		this.Rect_DisplayCurrentScene = new Rect
 		(
-		    (int)(Screen.width/2) - (width/2),
+		    Screen.width/2 - (width/2),
 		    height, 
 		    width, 
 		    height
@@ -88,7 +88,7 @@ public sealed class DHScene_Credit : DHSceneBase
 		height = (int)((float)Screen.height*0.0625f);		
 		this.Rect_PrevButton = new Rect
 		(
-		    Screen.width - (int)width - (int)((float)Screen.width * 0.0125f),
+		    Screen.width - width - (int)((float)Screen.width * 0.0125f),
 		    (int)((float)Screen.height * 0.0125f), 
 		    width, 
 		    height
@@ -98,7 +98,7 @@ public sealed class DHScene_Credit : DHSceneBase
 		height = (int)((float)Screen.height*0.0625f);
 		this.Rect_AddGame = new Rect
 		(
-		    Screen.width - (int)width - (int)((float)Screen.width * 0.0125f),
+		    Screen.width - width - (int)((float)Screen.width * 0.0125f),
 		    (int)((float)Screen.height * 0.1125f), 
 		    width, 
 		    height

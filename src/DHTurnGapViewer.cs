@@ -79,7 +79,7 @@ public class DHTurnGapViewer : MonoBehaviour
 		int i = 0;
 		foreach( QueuedTurn bar in turnQueue ) {
 			Vector3 oldScale = bars[ i ].transform.localScale;
-			oldScale.y = (float)originalSize * bar.turnInterval;
+			oldScale.y = originalSize * bar.turnInterval;
 			bars[ i ].transform.localScale = oldScale;
 			i++;
 		}

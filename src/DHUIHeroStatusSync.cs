@@ -44,10 +44,10 @@ public class DHUIHeroStatusSync : MonoBehaviour
 		PlayScene =  DHGameManager.Singleton.currScene as DHScene_GamePlay;
 
 		Panel_Score = gameObject.transform.parent.parent.parent.FindChild( "NGUIAnchor_Center" ).FindChild( "NGUIPanel_Score" );
-		HeroBlue1Level = Panel_Score.FindChild( "Blue_Hero1_Score" ).FindChild( "HeroLevel" ).GetComponent<NGUILabel>() as NGUILabel;
-		HeroBlue2Level = Panel_Score.FindChild( "Blue_Hero2_Score" ).FindChild( "HeroLevel" ).GetComponent<NGUILabel>() as NGUILabel;
-		HeroRed1Level = Panel_Score.FindChild( "Red_Hero1_Score" ).FindChild( "HeroLevel" ).GetComponent<NGUILabel>() as NGUILabel;
-		HeroRed2Level = Panel_Score.FindChild( "Red_Hero2_Score" ).FindChild( "HeroLevel" ).GetComponent<NGUILabel>() as NGUILabel;
+		HeroBlue1Level = Panel_Score.FindChild( "Blue_Hero1_Score" ).FindChild( "HeroLevel" ).GetComponent<NGUILabel>();
+		HeroBlue2Level = Panel_Score.FindChild( "Blue_Hero2_Score" ).FindChild( "HeroLevel" ).GetComponent<NGUILabel>();
+		HeroRed1Level = Panel_Score.FindChild( "Red_Hero1_Score" ).FindChild( "HeroLevel" ).GetComponent<NGUILabel>();
+		HeroRed2Level = Panel_Score.FindChild( "Red_Hero2_Score" ).FindChild( "HeroLevel" ).GetComponent<NGUILabel>();
 
 		AtaraciaTeam =  DHGameWorld.Singleton.GetTeamInfoByForce( DHGameDataDefine.Force.Ataracia );
 		DemoniciaTeam =  DHGameWorld.Singleton.GetTeamInfoByForce( DHGameDataDefine.Force.Demonicia );

@@ -374,7 +374,7 @@ public class DHUILabel_ShowHeroStatus : MonoBehaviour
         if (attackRange != null)
         {
             attackRange_Name.text = DHStatusData.TempConvertStatusName((int)DHStatusType.AttackRange);
-            attackRange_Ability.text = DHStatusData.GetStringForGUI((int)DHStatusType.AttackRange, (float)Unit.AttackRange);            
+            attackRange_Ability.text = DHStatusData.GetStringForGUI((int)DHStatusType.AttackRange, Unit.AttackRange);            
         }
     }
 }

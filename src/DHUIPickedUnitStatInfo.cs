@@ -181,7 +181,7 @@ public class DHUIPickedUnitStatInfo : MonoBehaviour
                 continue;
             }
 
-            if ((object)UnitID.linkedUserData != (object)DT)
+            if (UnitID.linkedUserData != DT)
             {
                 continue;
             }
@@ -196,7 +196,7 @@ public class DHUIPickedUnitStatInfo : MonoBehaviour
                 continue;
             }
 
-            if ((object)UnitID.linkedUserData != (object)DT)
+            if (UnitID.linkedUserData != DT)
             {
                 continue;
             }
