@@ -25,43 +25,43 @@ public class DHUI_MyMoney : MonoBehaviour
         int gold = DHMyInfoManager.Singleton.MoneyManager.Gold;
         if(gold < 10)
         {
-            this.GoldImage.transform.localPosition = new Vector3(170f, -77f, -9f);
+            this.GoldImage.transform.localPosition = new Vector3((float)xPos.Singlefigures, -77f, -9f);
         }
         else
         {
             if(gold >= 10 && gold < 100)
             {
-                this.GoldImage.transform.localPosition = new Vector3(160f, -77f, -9f);
+                this.GoldImage.transform.localPosition = new Vector3((float)xPos.Doublefigures, -77f, -9f);
             }
             else
             {
                 if(gold >= 100 && gold < 1000)
                 {
-                    this.GoldImage.transform.localPosition = new Vector3(145f, -77f, -9f);
+                    this.GoldImage.transform.localPosition = new Vector3((float)xPos.Threefigures, -77f, -9f);
                 }
                 else
                 {
                     if(gold >= 1000 && gold < 10000)
                     {
-                        this.GoldImage.transform.localPosition = new Vector3(125f, -77f, -9f);
+                        this.GoldImage.transform.localPosition = new Vector3((float)xPos.Fourfigures, -77f, -9f);
                     }
                     else
                     {
                         if(gold >= 10000 && gold < 100000)
                         {
-                            this.GoldImage.transform.localPosition = new Vector3(110f, -77f, -9f);
+                            this.GoldImage.transform.localPosition = new Vector3((float)xPos.Fivefigures, -77f, -9f);
                         }
                         else
                         {
                             if(gold >= 100000 && gold < 1000000)
                             {
-                                this.GoldImage.transform.localPosition = new Vector3(100f, -77f, -9f);
+                                this.GoldImage.transform.localPosition = new Vector3((float)xPos.SixFigures, -77f, -9f);
                             }
                             else
                             {
                                 if(gold >= 1000000 && gold < 10000000)
                                 {
-                                    this.GoldImage.transform.localPosition = new Vector3(75f, -77f, -9f);
+                                    this.GoldImage.transform.localPosition = new Vector3((float)xPos.SevenFigures, -77f, -9f);
                                 }
                             }
                         }
