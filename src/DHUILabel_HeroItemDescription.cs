@@ -53,9 +53,7 @@ public class DHUILabel_HeroItemDescription : MonoBehaviour
 
 		if(currentUISlot != null)
 		{
-			Vector3 temp = new Vector3(currentUISlot.transform.position.x, transform.position.y, transform.position.z);
-
-			transform.position = temp;
+			transform.position = new Vector3(currentUISlot.transform.position.x, transform.position.y, transform.position.z);
 		}
 	}
 	

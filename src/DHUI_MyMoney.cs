@@ -73,8 +73,7 @@ public class DHUI_MyMoney : MonoBehaviour
     }
     private void SetNumberLabel(int number, NGUILabel label)
     {
-        string text = string.Format("{0:###,###,###,##0}", number);
-        label.text = text;
+        label.text = string.Format("{0:###,###,###,##0}", number);
     }
     public void Decline(int pirce)
     {
