@@ -19,8 +19,8 @@ public class DHMasterSoul_HealthBar : MonoBehaviour
                 return;
             if (statusBarPrefab == null)
                 return;
-            GameObject gameObject = Instantiate(statusBarPrefab) as GameObject;
-            statusBarObject = gameObject.GetComponent<DHUICrystalHealthBar>();
+            GameObject barObject = Instantiate(statusBarPrefab) as GameObject;
+            statusBarObject = barObject.GetComponent<DHUICrystalHealthBar>();
             if (null == DHScene_GamePlay.Singleton)
                 return;
             DHUIEvent_GamePlay uiEvent = DHScene_GamePlay.Singleton.uiEvent;

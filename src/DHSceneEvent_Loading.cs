@@ -237,8 +237,8 @@ public class DHSceneEvent_Loading
 		lastScreenWidth = Screen.width;
 		lastScreenHeight = Screen.height;
 
-		NGUIRoot MainCamera = ownerScene.object_UIScreenSpace.GetComponent<NGUIRoot>( );
-		float ManualHeightRatio = ( (float)MainCamera.manualHeight/(float)Screen.height );
+		NGUIRoot uiRoot = ownerScene.object_UIScreenSpace.GetComponent<NGUIRoot>( );
+		float ManualHeightRatio = ( (float)uiRoot.manualHeight/(float)Screen.height );
 		sprite_Background.transform.localScale = new Vector3( Screen.width*ManualHeightRatio, Screen.height*ManualHeightRatio, 1.0f );
 	}
 }

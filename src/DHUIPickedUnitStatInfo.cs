@@ -174,34 +174,34 @@ public class DHUIPickedUnitStatInfo : MonoBehaviour
         }
 
         DHScene_GamePlay SceneRef = DHGameManager.Singleton.currScene as DHScene_GamePlay;
-        foreach (var UnitID in SceneRef.MyTeamInfo.contHero)
+        foreach (var Hero in SceneRef.MyTeamInfo.contHero)
         {
-            if (UnitID.linkedUserData == null)
+            if (Hero.linkedUserData == null)
             {
                 continue;
             }
 
-            if (UnitID.linkedUserData != DT)
+            if (Hero.linkedUserData != DT)
             {
                 continue;
             }
 
-            return UnitID;
+            return Hero;
         }
 
-        foreach (var UnitID in SceneRef.EnemyTeamInfo.contHero)
+        foreach (var Hero in SceneRef.EnemyTeamInfo.contHero)
         {
-            if (UnitID.linkedUserData == null)
+            if (Hero.linkedUserData == null)
             {
                 continue;
             }
 
-            if (UnitID.linkedUserData != DT)
+            if (Hero.linkedUserData != DT)
             {
                 continue;
             }
 
-            return UnitID;
+            return Hero;
         }
 
         return null;
