@@ -19,8 +19,8 @@ public class DHMasterSoul_HealthBar : MonoBehaviour
                 return;
             if (statusBarPrefab == null)
                 return;
-            GameObject gameObject = Instantiate(statusBarPrefab) as GameObject;
-            statusBarObject = gameObject.GetComponent<DHUICrystalHealthBar>();
+            GameObject barObject = Instantiate(statusBarPrefab) as GameObject;
+            statusBarObject = barObject.GetComponent<DHUICrystalHealthBar>();
             if (null == DHScene_GamePlay.Singleton)
                 return;
             DHUIEvent_GamePlay uiEvent = DHScene_GamePlay.Singleton.uiEvent;
@@ -35,13 +35,13 @@ public class DHMasterSoul_HealthBar : MonoBehaviour
 
     public void SetVisible(bool Value)
     {
-        if ((Object) statusBarObject != (Object) null)
+        if (statusBarObject != null)
             statusBarObject.SetVisible(Value);
     }
 
     public void SetValue(int Value)
     {
-        if ((Object) statusBarObject != (Object) null)
+        if (statusBarObject != null)
             statusBarObject.SetValue(Value);
     }
 

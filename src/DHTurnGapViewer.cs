@@ -41,17 +41,17 @@ public class DHTurnGapViewer : MonoBehaviour
 
 	public void Start()
 	{
-		StartCoroutine( UpdateSomething() );
+		StartCoroutine( UpdateTurnGaps() );
 	}
 
 
-	IEnumerator UpdateSomething()
+	IEnumerator UpdateTurnGaps()
 	{
 		while( true ) {
 			yield return new WaitForSeconds( updateRate );
 
 			ExamineTurnInterval();
-			SetNGUIToSomething();
+			ScaleBars();
 		}
 	}
 
@@ -74,12 +74,12 @@ public class DHTurnGapViewer : MonoBehaviour
 	}
 
 
-	void SetNGUIToSomething()
+	void ScaleBars()
 	{
 		int i = 0;
 		foreach( QueuedTurn bar in turnQueue ) {
 			Vector3 oldScale = bars[ i ].transform.localScale;
-			oldScale.y = (float)originalSize * bar.turnInterval;
+			oldScale.y = originalSize * bar.turnInterval;
 			bars[ i ].transform.localScale = oldScale;
 			i++;
 		}
