@@ -50,11 +50,11 @@ public class DHUserData : ICloneable, DHISnapshotHelper
 	{
 		public uint code;
 		public uint skin;
-		public uint[] insigniaList = new uint[30];
+		public uint[] insigniaList = new uint[DHUIEvent_MainMenu.INSIGNIA_SLOT_COUNT];
 		public DHStatusData sumOfStatusInsignia = new DHStatusData();
 		public HeroInfo()
 		{
-			for (int i = 0; i < 30; ++i)
+			for (int i = 0; i < DHUIEvent_MainMenu.INSIGNIA_SLOT_COUNT; ++i)
 			{
 				insigniaList[i] = 0;
 			}
@@ -152,7 +152,7 @@ public class DHUserData : ICloneable, DHISnapshotHelper
 
 		if (!ret)
 		{
-			contGem = new uint[30] ;
+			contGem = new uint[DHUIEvent_MainMenu.INSIGNIA_SLOT_COUNT] ;
 			contGemSlot.Add( hero, contGem) ;
 			sumOfGemStatus.Add( hero, new DHStatusData() ) ;
 			contInitializedGem.Add( hero, false ) ;
@@ -368,7 +368,7 @@ public class DHUserData : ICloneable, DHISnapshotHelper
 		//	처음 요청. 테이블만 만들어주고 패킷에서 초기화 한다.
 		else 
 		{
-			uint[] insigniaSlot = new uint[30];
+			uint[] insigniaSlot = new uint[DHUIEvent_MainMenu.INSIGNIA_SLOT_COUNT];
 			contGemSlot.Add(hero, insigniaSlot);
 			if (!contInitializedGem.ContainsKey(hero))
 			{
@@ -454,7 +454,7 @@ public class DHUserData : ICloneable, DHISnapshotHelper
 			}
 			else
 			{
-				contGem = new uint[30] ;
+				contGem = new uint[DHUIEvent_MainMenu.INSIGNIA_SLOT_COUNT] ;
 				for ( int i=0; i<contGem.Length; ++i )
 				{
 					contGem[i] = 0 ;
